@@ -1,0 +1,310 @@
+/*
+ * Holds the settings of a two-limit RSI indicator, storing each entry's period ranges, limit
+ * ranges, four maxima, period, start bar and delay in parallel arrays. Defaults set by SetDefaults
+ * are copied into each entry that AddEntry appends. RemoveAt and SwapEntries operate on every
+ * array at once. Accessors for period, start bar and the native buffers work on the entry at
+ * one-based position M.
+ */
+using System;
+
+[Serializable()]
+public class Rsi2Indicator
+{
+	public double dmax_def_0;
+	public double dmax_def_1;
+	public double dmax_def_2;
+	public double dmax_def_3;
+	/// <summary>
+	/// Every per-entry array here has one row per entry and must stay the same length as the
+	/// others.
+	/// </summary>
+	public int[][] Period1Ranges;
+	public int[][] Period2Ranges;
+	public double[][] Limit3Ranges;
+	public double[][] Limit4Ranges;
+	public int[] Period1Default;
+	public int[] Period2Default;
+	public double[] Limit3Default;
+	public double[] Limit4Default;
+	public string name_long;
+	public string name_short;
+	public string[] parameters;
+	public int[] delay;
+	/// <summary>
+	/// The default period also sets the element count of the three native buffers when the
+	/// constructor runs.
+	/// </summary>
+	private int N_def;
+	private int t0_def;
+	private int M;
+	private int[] N;
+	private int[] t0;
+	private int[] d11;
+	private int[] d22;
+	private double[] d33;
+	private double[] d44;
+	/// <summary>
+	/// One row of four maxima per entry; zero-based indexing by entry, then by column.
+	/// </summary>
+	private double[][] dmax;
+
+	[NonSerialized()]
+	private unsafe double* doubleBuffer1;
+	[NonSerialized()]
+	private unsafe double* doubleBuffer2;
+	[NonSerialized()]
+	private unsafe int* intBuffer;
+	public unsafe Rsi2Indicator(int def_N,int M,int expert_index,int def_t0)
+	{
+		name_long = "RSI 2";
+		name_short = "RSI2";
+		N_def = def_N;
+		t0_def = def_t0;
+		this.M = M;
+		N = new int[0];
+		t0 = new int[0];
+		delay = new int[0];
+		Period1Ranges = new int[0][];
+		Period2Ranges = new int[0][];
+		Limit3Ranges = new double[0][];
+		Limit4Ranges = new double[0][];
+		dmax = new double[0][];
+		Period1Default = new int[2];
+		Period2Default = new int[2];
+		Limit3Default = new double[2];
+		Limit4Default = new double[2];
+		this.d11 = new int[1];
+		this.d22 = new int[1];
+		this.d33 = new double[1];
+		this.d44 = new double[1];
+		parameters = new string[4];
+		// A too-large or negative N_def makes the size -1, passed on as uint.MaxValue. For N_def =
+		// 500 this requests 2000 bytes, and each double buffer gets 4000.
+		intBuffer = (int*)Module1.AllocateNativeArray((uint)((uint)N_def <= 1073741823u ? N_def * 4 : -1));
+		doubleBuffer1 = (double*)Module1.AllocateNativeArray((uint)((uint)N_def <= 536870911u ? N_def * 8 : -1));
+		doubleBuffer2 = (double*)Module1.AllocateNativeArray((uint)((uint)N_def <= 536870911u ? N_def * 8 : -1));
+	}	
+	/// <summary>
+	/// Unlike the stochastic holders, parameter 0 here is the OptAMA period and parameter 1 the RSI
+	/// period. Each default maximum lies in its matching range, for example 91.25 between 50 and
+	/// 95.
+	/// </summary>
+	public void SetDefaults(int def_N,int def_t0)
+	{
+		N_def = def_N;
+		t0_def = def_t0;
+		dmax_def_0 = 60.0;
+		dmax_def_1 = 11.0;
+		dmax_def_2 = 47.63158;
+		dmax_def_3 = 91.25;
+		Period1Default[0] = 8;
+		Period1Default[1] = 60;
+		Period2Default[0] = 3;
+		Period2Default[1] = 75;
+		Limit3Default[0] = 35.0;
+		Limit3Default[1] = 75.0;
+		Limit4Default[0] = 50.0;
+		Limit4Default[1] = 95.0;
+		parameters[0] = "OptAMA Period Length";
+		parameters[1] = "RSI Period Length";
+		parameters[2] = "RSI Oscillator Lower Limit";
+		parameters[3] = "RSI Oscillator Upper Limit";
+	}
+	/// <summary>
+	/// Removes zero-based entry i from all eight per-entry arrays. The entry count drops by one,
+	/// and a removal from an empty list throws when the array is created.
+	/// </summary>
+	public void RemoveAt(int i)
+	{
+		int[][] tmpResult47 = null;
+		int[][] tmpResult46 = null;
+		double[][] tmpResult45 = null;
+		double[][] tmpResult44 = null;
+		double[][] tmpResult43 = null;
+		int[] tmpResult42 = null;
+		int[] tmpResult41 = null;
+		int[] tmpResult40 = null;
+		tmpResult47 = new int[Period1Ranges.Length - 1][];
+		Array.Copy(Period1Ranges, 0, tmpResult47, 0, i);
+		Array.Copy(Period1Ranges, i + 1, tmpResult47, i, Period1Ranges.Length - i - 1);
+		Period1Ranges = tmpResult47;
+		tmpResult46 = new int[Period2Ranges.Length - 1][];
+		Array.Copy(Period2Ranges, 0, tmpResult46, 0, i);
+		Array.Copy(Period2Ranges, i + 1, tmpResult46, i, Period2Ranges.Length - i - 1);
+		Period2Ranges = tmpResult46;
+		tmpResult45 = new double[Limit3Ranges.Length - 1][];
+		Array.Copy(Limit3Ranges, 0, tmpResult45, 0, i);
+		Array.Copy(Limit3Ranges, i + 1, tmpResult45, i, Limit3Ranges.Length - i - 1);
+		Limit3Ranges = tmpResult45;
+		tmpResult44 = new double[Limit4Ranges.Length - 1][];
+		Array.Copy(Limit4Ranges, 0, tmpResult44, 0, i);
+		Array.Copy(Limit4Ranges, i + 1, tmpResult44, i, Limit4Ranges.Length - i - 1);
+		Limit4Ranges = tmpResult44;
+		tmpResult43 = new double[dmax.Length - 1][];
+		Array.Copy(dmax, 0, tmpResult43, 0, i);
+		Array.Copy(dmax, i + 1, tmpResult43, i, dmax.Length - i - 1);
+		dmax = tmpResult43;
+		tmpResult42 = new int[N.Length - 1];
+		Array.Copy(N, 0, tmpResult42, 0, i);
+		Array.Copy(N, i + 1, tmpResult42, i, N.Length - i - 1);
+		N = tmpResult42;
+		tmpResult41 = new int[t0.Length - 1];
+		Array.Copy(t0, 0, tmpResult41, 0, i);
+		Array.Copy(t0, i + 1, tmpResult41, i, t0.Length - i - 1);
+		t0 = tmpResult41;
+		tmpResult40 = new int[delay.Length - 1];
+		Array.Copy(delay, 0, tmpResult40, 0, i);
+		Array.Copy(delay, i + 1, tmpResult40, i, delay.Length - i - 1);
+		delay = tmpResult40;
+		return;
+	}
+	/// <summary>
+	/// Appended values come from the defaults, so SetDefaults must have run, or the new ranges and
+	/// maxima are all zero.
+	/// </summary>
+	public void AddEntry()
+	{
+		int tmpVar = Period1Ranges.Length + 1;
+		System.Array.Resize(ref Period1Ranges, tmpVar);
+		System.Array.Resize(ref Period2Ranges, tmpVar);
+		System.Array.Resize(ref Limit3Ranges, tmpVar);
+		System.Array.Resize(ref Limit4Ranges, tmpVar);
+		System.Array.Resize(ref dmax, tmpVar);
+		System.Array.Resize(ref N, tmpVar);
+		System.Array.Resize(ref t0, tmpVar);
+		System.Array.Resize(ref delay, tmpVar);
+		Period1Ranges[tmpVar - 1] = new int[2];
+		Period2Ranges[tmpVar - 1] = new int[2];
+		Limit3Ranges[tmpVar - 1] = new double[2];
+		Limit4Ranges[tmpVar - 1] = new double[2];
+		dmax[tmpVar - 1] = new double[4];
+		Period1Ranges[tmpVar - 1][0] = Period1Default[0];
+		Period1Ranges[tmpVar - 1][1] = Period1Default[1];
+		Period2Ranges[tmpVar - 1][0] = Period2Default[0];
+		Period2Ranges[tmpVar - 1][1] = Period2Default[1];
+		Limit3Ranges[tmpVar - 1][0] = Limit3Default[0];
+		Limit3Ranges[tmpVar - 1][1] = Limit3Default[1];
+		Limit4Ranges[tmpVar - 1][0] = Limit4Default[0];
+		Limit4Ranges[tmpVar - 1][1] = Limit4Default[1];
+		dmax[tmpVar - 1][0] = dmax_def_0;
+		dmax[tmpVar - 1][1] = dmax_def_1;
+		dmax[tmpVar - 1][2] = dmax_def_2;
+		dmax[tmpVar - 1][3] = dmax_def_3;
+		N[tmpVar - 1] = N_def;
+		t0[tmpVar - 1] = t0_def;
+		return;
+	}
+	/// <summary>
+	/// Reads the period of entry M - 1, so M must lie between 1 and the entry count.
+	/// </summary>
+	public int GetPeriod()
+	{
+		int tmpResult37 = 0;
+		tmpResult37 = N[M - 1];
+		return tmpResult37;
+	}
+	public int GetActiveIndex()
+	{
+		int tmpResult36 = 0;
+		tmpResult36 = M;
+		return tmpResult36;
+	}
+	public int GetStartBar()
+	{
+		int tmpResult35 = 0;
+		tmpResult35 = t0[M - 1];
+		return tmpResult35;
+	}
+	public double GetMax(int i1,int i2)
+	{
+		double tmpResult34 = 0.0;
+		tmpResult34 = dmax[i1][i2];
+		return tmpResult34;
+	}
+	public double[][] GetMaxes()
+	{
+		double[][] tmpResult33 = null;
+		tmpResult33 = dmax;
+		return tmpResult33;
+	}
+	/// <summary>
+	/// For t0 = 20 and last = 100 the arguments are 18 and 82, starting two bars before the start
+	/// bar.
+	/// </summary>
+	public unsafe int[] GetIntBuffer(int last)
+	{
+		int[] tmpResult32 = null;
+		int[] trans = null;
+		trans = Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
+		tmpResult32 = trans;
+		return tmpResult32;
+	}
+	/// <summary>
+	/// Copies last values out of native memory before slicing, so the copy's size follows last, not
+	/// N_def.
+	/// </summary>
+	public unsafe double[] GetDoubleBuffer1(int last)
+	{
+		double[] tmpResult31 = null;
+		double[] trans = null;
+		trans = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer1, trans, last);
+		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		tmpResult31 = trans;
+		return tmpResult31;
+	}
+	public unsafe double[] GetDoubleBuffer2(int last)
+	{
+		double[] tmpResult30 = null;
+		double[] trans = null;
+		trans = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer2, trans, last);
+		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		tmpResult30 = trans;
+		return tmpResult30;
+	}
+	/// <summary>
+	/// Writes only the active entry's period, at M - 1.
+	/// </summary>
+	public void SetPeriod(int x)
+	{
+		N[M - 1] = x;
+		return;
+	}
+	/// <summary>
+	/// No range check: an out-of-range m fails later, when an accessor indexes M - 1.
+	/// </summary>
+	public void SetActiveIndex(int m)
+	{
+		M = m;
+		return;
+	}
+	public void SetStartBar(int x,int index)
+	{
+		t0[index - 1] = x;
+		return;
+	}
+	/// <summary>
+	/// i1 and i2 are zero-based, as in GetMax.
+	/// </summary>
+	public void SetMax(double pa,int i1,int i2)
+	{
+		dmax[i1][i2] = pa;
+		return;
+	}
+	/// <summary>
+	/// Swaps two zero-based entries in every parallel array, leaving M untouched.
+	/// </summary>
+	public void SwapEntries(int i,int j)
+	{
+		Module1.SwapIntRows(Period1Ranges, i, j);
+		Module1.SwapIntRows(Period2Ranges, i, j);
+		Module1.SwapDoubleRows(Limit3Ranges, i, j);
+		Module1.SwapDoubleRows(Limit4Ranges, i, j);
+		Module1.SwapDoubleRows(dmax, i, j);
+		Module1.SwapInts(delay, i, j);
+		Module1.SwapInts(N, i, j);
+		Module1.SwapInts(t0, i, j);
+		return;
+	}
+}

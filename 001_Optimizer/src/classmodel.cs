@@ -1,0 +1,114 @@
+/*
+ * Holds the indicator's names and three native buffers of N elements each: an int window and two
+ * double series. The constructor allocates them, and the getters copy out the part from index M0-2
+ * onward. The pointer fields are not serialized, so they are null after deserialization.
+ */
+using System;
+using System.Runtime.InteropServices;
+
+#pragma warning disable 618
+#pragma warning disable 1587
+#pragma warning disable 169
+#pragma warning disable 1591
+
+[Serializable]
+public class classmodel
+{
+	public string name_long;
+
+	public string name_short;
+
+	public string[] parameters;
+
+	[NonSerialized]
+	private unsafe double* seriesA;
+
+	[NonSerialized]
+	private unsafe double* seriesB;
+
+	[NonSerialized]
+	private unsafe int* indexWindow;
+
+	public unsafe classmodel(int N, int M0, int t0, int mask)
+	{
+		name_long = "Statistical Classification Indicator";
+		name_short = "Stat.Class.Ind.";
+		parameters = new string[0];
+		int num = N;
+		int num2;
+		// An N that is negative, or too large to multiply by 4 within an int, becomes -1, which
+		// the uint cast turns into uint.MaxValue bytes. For example, N = 100 requests 400 bytes.
+		if ((uint)num <= 1073741823u)
+		{
+			num2 = num * 4;
+		}
+		else
+		{
+			num2 = -1;
+		}
+		indexWindow = (int*)Module1.AllocateNativeArray((uint)num2);
+		int num3 = N;
+		int num4;
+		if ((uint)num3 <= 536870911u)
+		{
+			num4 = num3 * 8;
+		}
+		else
+		{
+			num4 = -1;
+		}
+		seriesA = (double*)Module1.AllocateNativeArray((uint)num4);
+		int num5 = N;
+		int num6;
+		if ((uint)num5 <= 536870911u)
+		{
+			num6 = num5 * 8;
+		}
+		else
+		{
+			num6 = -1;
+		}
+		seriesB = (double*)Module1.AllocateNativeArray((uint)num6);
+	}
+
+	public double GetValue(int N, int M0)
+	{
+		return 0.0;
+	}
+
+	public double[][] GetMatrix()
+	{
+		return null;
+	}
+
+	public unsafe int[] GetIndexWindow(int N, int M0)
+	{
+		// The window covers indexes M0-2 through N-1. For example, N = 100 and M0 = 10 give 92
+		// values starting at index 8.
+		return Module1.SliceIntsFromPointer(indexWindow, M0 - 2, checked(N - M0 + 2));
+	}
+
+	public unsafe double[] GetSeriesA(int N, int M0)
+	{
+		double[] array = new double[N];
+		// All N doubles are copied into a managed array first, and then only the same M0-2 window
+		// is returned.
+		Module1.CopyPointerToArrayLocked(seriesA, array, N);
+		return Module1.SliceDoubles(array, checked(M0 - 2), checked(N - M0 + 2));
+	}
+
+	public unsafe double[] GetSeriesB(int N, int M0)
+	{
+		double[] array = new double[N];
+		Module1.CopyPointerToArrayLocked(seriesB, array, N);
+		return Module1.SliceDoubles(array, checked(M0 - 2), checked(N - M0 + 2));
+	}
+
+	public void SetValue(double prob, int t_num, int M0)
+	{
+	}
+
+	public void Calculate(double[] quotes, double[] t, double[] extr, int[] type, string date, [MarshalAs(UnmanagedType.U1)] bool rescale, double min, [MarshalAs(UnmanagedType.U1)] bool mirror_X, [MarshalAs(UnmanagedType.U1)] bool mirror_Y)
+	{
+	}
+}

@@ -1,0 +1,304 @@
+/*
+ * Keeps a list of parameter series for the parabolic stop-and-reverse indicator. Their data sits
+ * in eight parallel per-series arrays. Period1 ranges are integer pairs, and the other three range
+ * kinds are double pairs. Three native buffers, sized at construction, hold the trend and the two
+ * signal series that the Read methods return. SetDefaults must come before AddSeries, which
+ * appends a copy of the defaults. RemoveSeries and MoveSeries act on the same position in every
+ * array. The 1-based M selects the series used by the period, offset and Read methods.
+ */
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The pointer fields carry NonSerialized, so serialization neither saves nor restores them.
+/// </summary>
+[Serializable()]
+unsafe public class parabolic
+    {
+        /// <summary>
+        /// These values seed each new dmax row in AddSeries and are zero before SetDefaults.
+        /// </summary>
+        public double dmax_def_0;
+        public double dmax_def_1;
+        public double dmax_def_2;
+        public double dmax_def_3;
+        /// <summary>
+        /// Range rows hold two entries per series. Position i here matches position i in dmax, N,
+        /// t0 and delay, because add, remove and move always change the eight arrays together.
+        /// </summary>
+        public int[][] Period1Ranges;
+        public double[][] Period2Ranges;
+        public double[][] Limit1Ranges;
+        public double[][] Limit2Ranges;
+        public int[] Period1Default;
+        public double[] Period2Default;
+        public double[] Limit1Default;
+        public double[] Limit2Default;
+        public string name_long;
+        public string name_short;
+        public string[] parameters;
+        /// <summary>
+        /// AddSeries only resizes this array, so a newly added series holds 0 here.
+        /// </summary>
+        public int[] delay;
+        int N_def;
+        int t0_def;
+        /// <summary>
+        /// This 1-based number is read as index M - 1 by CurrentPeriod, CurrentOffset, SetPeriod
+        /// and the three Read methods.
+        /// </summary>
+        int M;
+        int[] N;
+        int[] t0;
+        int[] d11;
+        double[] d22;
+        double[] d33;
+        double[] d44;
+
+        double[][] dmax;
+        /// <summary>
+        /// Each buffer gets N_def entries, allocated only in the constructor. SetDefaults later
+        /// changes N_def but does not resize these buffers.
+        /// </summary>
+        [NonSerialized]
+        double* PosSig;
+        [NonSerialized]
+        double* NegSig;
+        [NonSerialized]
+        int* trend;
+
+        /// <summary>
+        /// All per-series arrays start with length zero, so the M-based methods index out of range
+        /// until at least M series have been added. With N = 300, each of the three buffers has 300
+        /// entries.
+        /// </summary>
+        public parabolic(int N, int M, int signal, int th)
+        {
+            name_long = "Parabolic SAR";
+            name_short = "Parabolic";
+            N_def = N; t0_def = th;
+            this.M = M;
+            int max1 = 0;
+            this.N = new int[max1];
+            t0 = new int[max1];
+            delay = new int[max1];
+            Period1Ranges = new int[max1][];
+            Period2Ranges = new double[max1][];
+            Limit1Ranges = new double[max1][];
+            Limit2Ranges = new double[max1][];
+            dmax = new double[max1][];
+            Period1Default = new int[2];
+            Period2Default = new double[2];
+            Limit1Default = new double[2];
+            Limit2Default = new double[2];
+            d11 = new int[1];
+            d22 = new double[1];
+            d33 = new double[1];
+            d44 = new double[1];
+            parameters = new string[4];
+            Int32* trend1 = (Int32*)Module1.AllocateNativeArray((uint)(N_def * sizeof(Int32)));
+            trend = trend1;
+            double* PosSig1 = (double*)Module1.AllocateNativeArray((uint)(N_def * sizeof(double)));
+            PosSig = PosSig1;
+            double* NegSig1 = (double*)Module1.AllocateNativeArray((uint)(N_def * sizeof(double)));
+            NegSig = NegSig1;
+        }
+        public void SetDefaults(int N, int t0)
+        {
+            this.N_def = N;this.t0_def = t0;
+            dmax_def_0 = 6.0; dmax_def_1 = 0.001; dmax_def_2 = 0.01; dmax_def_3 = 0.01;
+            Period1Default[0] = 1; Period1Default[1] = 30;
+            Period2Default[0] = 0.001; Period2Default[1] = 0.04;
+            Limit1Default[0] = 0.005; Limit1Default[1] = 0.04;
+            Limit2Default[0] = 0.01; Limit2Default[1] = 0.3;
+            parameters[0] = "OptAMA (adaptive MA)";
+            parameters[1] = "Initial acceleration";
+            parameters[2] = "Acceleration Step";
+            parameters[3] = "Max Acceleration";
+        }
+        /// <summary>
+        /// Takes a 0-based i and rebuilds each parallel array one shorter, copying the entries
+        /// before i and then the entries after i shifted down. With four series and i = 3, entries
+        /// 0 to 2 are kept and nothing is shifted. With no series, creating a length -1 array
+        /// throws. M is not touched.
+        /// </summary>
+        public void RemoveSeries(int i)
+        {
+            int[][] a1_int;
+            double[][] a2_double;
+            double[][] a3_int;
+            double[][] a4_double;
+            double[][] a5_double;
+            a1_int = null; a3_int = null; a4_double = null; a2_double = null; a5_double = null;
+            int[] a1, a2, a3;
+            a1 = null; a2 = null; a3 = null;
+            a1_int = new int[Period1Ranges.Length - 1][];
+            Array.Copy(Period1Ranges, 0, a1_int, 0, i);
+            Array.Copy(Period1Ranges, i + 1, a1_int, i, Period1Ranges.Length - i - 1);
+            Period1Ranges = a1_int;
+            a2_double = new double[Period2Ranges.Length - 1][];
+            Array.Copy(Period2Ranges, 0, a2_double, 0, i);
+            Array.Copy(Period2Ranges, i + 1, a2_double, i, Period2Ranges.Length - i - 1);
+            Period2Ranges = a2_double;
+            a3_int = new double[Limit1Ranges.Length - 1][];
+            Array.Copy(Limit1Ranges, 0, a3_int, 0, i);
+            Array.Copy(Limit1Ranges, i + 1, a3_int, i, Limit1Ranges.Length - i - 1);
+            Limit1Ranges = a3_int;
+            a4_double = new double[Limit2Ranges.Length - 1][];
+            Array.Copy(Limit2Ranges, 0, a4_double, 0, i);
+            Array.Copy(Limit2Ranges, i + 1, a4_double, i, Limit2Ranges.Length - i - 1);
+            Limit2Ranges = a4_double;
+            a5_double = new double[dmax.Length - 1][];
+            Array.Copy(dmax, 0, a5_double, 0, i);
+            Array.Copy(dmax, i + 1, a5_double, i, dmax.Length - i - 1);
+            dmax = a5_double;
+            a2 = new int[N.Length - 1];
+            Array.Copy(N, 0, a2, 0, i);
+            Array.Copy(N, i + 1, a2, i, N.Length - i - 1);
+            N = a2;
+            a1 = new int[t0.Length - 1];
+            Array.Copy(t0, 0, a1, 0, i);
+            Array.Copy(t0, i + 1, a1, i, t0.Length - i - 1);
+            t0 = a1;
+            a3 = new int[delay.Length - 1];
+            Array.Copy(delay, 0, a3, 0, i);
+            Array.Copy(delay, i + 1, a3, i, delay.Length - i - 1);
+            delay = a3;
+        }
+        /// <summary>
+        /// The new count is Period1Ranges.Length + 1, and all eight arrays are resized to it. The
+        /// new last series gets new two-entry rows and a four-entry dmax row copied from the
+        /// defaults, so it shares no array with them.
+        /// </summary>
+        public void AddSeries()
+        {
+            int a1 = Period1Ranges.Length + 1;
+            Array.Resize(ref Period1Ranges, a1);
+            Array.Resize(ref Period2Ranges, a1);
+            Array.Resize(ref Limit1Ranges, a1);
+            Array.Resize(ref Limit2Ranges, a1);
+            Array.Resize(ref dmax, a1);
+            Array.Resize(ref N, a1);
+            Array.Resize(ref t0, a1);
+            Array.Resize(ref delay, a1);
+            Period1Ranges[a1 - 1] = new int[2];
+            Period2Ranges[a1 - 1] = new double[2];
+            Limit1Ranges[a1 - 1] = new double[2];
+            Limit2Ranges[a1 - 1] = new double[2];
+            dmax[a1 - 1] = new double[4];
+            Period1Ranges[a1 - 1][0] = Period1Default[0];
+            Period1Ranges[a1 - 1][1] = Period1Default[1];
+            Period2Ranges[a1 - 1][0] = Period2Default[0];
+            Period2Ranges[a1 - 1][1] = Period2Default[1];
+            Limit1Ranges[a1 - 1][0] = Limit1Default[0];
+            Limit1Ranges[a1 - 1][1] = Limit1Default[1];
+            Limit2Ranges[a1 - 1][0] = Limit2Default[0];
+            Limit2Ranges[a1 - 1][1] = Limit2Default[1];
+            dmax[a1 - 1][0] = dmax_def_0;
+            dmax[a1 - 1][1] = dmax_def_1;
+            dmax[a1 - 1][2] = dmax_def_2;
+            dmax[a1 - 1][3] = dmax_def_3;
+            N[a1 - 1] = N_def;
+            t0[a1 - 1] = t0_def;
+        }
+        public int CurrentPeriod()
+        {
+            int result = N[M - 1];
+            return result;
+        }
+        /// <summary>
+        /// Gives back M, the current series number, not how many series exist.
+        /// </summary>
+        public int SeriesCount()
+        {
+            int result = M;
+            return result;
+        }
+        public int CurrentOffset()
+        {
+            int result = t0[M - 1];
+            return result;
+        }
+        public double GetMaxValue(int i, int j)
+        {
+            double result = dmax[i][j];
+            return result;
+        }
+        /// <summary>
+        /// Hands out the live dmax array. AddSeries and RemoveSeries swap in a new array, so a kept
+        /// reference stops reflecting them.
+        /// </summary>
+        public double[][] GetMaxValues()
+        {
+            double[][] result = dmax;
+            return result;
+        }
+        /// <summary>
+        /// The start t0 - 2 plus the count N - t0 + 2 equals N. With t0 = 20 and N = 200, the start
+        /// is 18 and the count 182, using the current series' t0.
+        /// </summary>
+        public int[] ReadIndices(int N)
+        {
+            int[] Xl = null;
+            Xl = Module1.SliceIntsFromPointer(trend, t0[M - 1] - 2, N - t0[M - 1] + 2);
+            int[] result = Xl;
+            return result;
+        }
+        /// <summary>
+        /// PosSig is first copied, N entries, into a new array, which is then cut with the same
+        /// start and count as ReadIndices.
+        /// </summary>
+        public double[] ReadValues(int N)
+        {
+            double[] Xl = null;
+            Xl = new double[N];
+            Module1.CopyPointerToArrayLocked(PosSig, Xl, N);
+            Xl = Module1.SliceDoubles(Xl, t0[M - 1] - 2, N - t0[M - 1] + 2);
+            double[] result = Xl;
+            return result;
+        }
+        public double[] ReadSignal(int N)
+        {
+            double[] Xl = null;
+            Xl = new double[N];
+            Module1.CopyPointerToArrayLocked(NegSig, Xl, N);
+            Xl = Module1.SliceDoubles(Xl, t0[M - 1] - 2, N - t0[M - 1] + 2);
+            double[] result = Xl;
+            return result;
+        }
+        public void SetPeriod(int v)
+        {
+            N[M - 1] = v;
+        }
+        public void SetCurrentIndex(int M)
+        {
+            this.M = M;
+        }
+        /// <summary>
+        /// The second argument is a 1-based series number, unlike the 0-based indices of
+        /// GetMaxValue, SetMaxValue, RemoveSeries and MoveSeries.
+        /// </summary>
+        public void SetOffset(int x, int y)
+        {
+            t0[y - 1] = x;
+        }
+        public void SetMaxValue(double x, int i, int j)
+        {
+            dmax[i][j] = x;
+        }
+        /// <summary>
+        /// Exchanges positions i and j in all eight arrays at once. M still names the same
+        /// position, which now holds the other series.
+        /// </summary>
+        public void MoveSeries(int i, int j)
+        {
+            Module1.SwapIntRows(Period1Ranges, i, j);
+            Module1.SwapDoubleRows(Period2Ranges, i, j);
+            Module1.SwapDoubleRows(Limit1Ranges, i, j);
+            Module1.SwapDoubleRows(Limit2Ranges, i, j);
+            Module1.SwapDoubleRows(dmax, i, j);
+            Module1.SwapInts(delay, i, j);
+            Module1.SwapInts(N, i, j);
+            Module1.SwapInts(t0, i, j);
+        }
+    }
