@@ -1,0 +1,58 @@
+using System;
+using Xunit;
+
+public class MainFormTests
+{
+	[Fact]
+	public void ImportedPriceFileBecomesAnEquityOldestFirst()
+	{
+		using (MainForm main = TestSupport.NewMainForm())
+		{
+			string path = TestSupport.WritePriceFile("ACME", "4/03/2009\t219", "4/01/2009\t213", "not a price", "4/02/2009\t227,5");
+			TestSupport.ImportFile(main, path);
+			database equity = main.database_array.item[0];
+			Assert.Equal(new double[] { 213, 227.5, 219 }, equity.kursdata);
+			Assert.Equal(new DateTime(2009, 4, 1), equity.dates[0]);
+			Assert.Equal("ACME", equity.name_short);
+			Assert.Single(main.settings.models);
+			Assert.Equal("ACME", main.EquityGrid.Rows[0].Cells[0].Value);
+			Assert.Equal("", main.AddEquityView.DownloadFilePath);
+		}
+	}
+
+	[Fact]
+	public void RemovingTheMiddleEquityKeepsPricesAndSettingsInStep()
+	{
+		using (MainForm main = TestSupport.NewMainForm())
+		{
+			for (int i = 1; i <= 3; i++)
+			{
+				TestSupport.ImportFile(main, TestSupport.WritePriceFile("EQ" + i, "4/01/2009\t" + i));
+				main.settings.courtage[i - 1] = i;
+			}
+			main.EquityGrid.CurrentCell = main.EquityGrid.Rows[1].Cells[0];
+			main.EquityMenu.DropDownItems[1].PerformClick();
+			Assert.Equal(new double[] { 1 }, main.database_array.item[0].kursdata);
+			Assert.Equal(new double[] { 3 }, main.database_array.item[1].kursdata);
+			Assert.Equal(new double[] { 1, 3 }, main.settings.courtage);
+			Assert.Equal(2, main.EquityGrid.Rows.Count);
+		}
+	}
+
+	[Fact]
+	public void SaveThenLoadGivesBackTheEquities()
+	{
+		using (MainForm main = TestSupport.NewMainForm())
+		{
+			TestSupport.ImportFile(main, TestSupport.WritePriceFile("SAVED", "4/01/2009\t10", "4/02/2009\t11"));
+			main.FileMenu.DropDownItems[0].PerformClick();
+		}
+		using (MainForm main = new MainForm())
+		{
+			Assert.Equal("SAVED", main.database_array.item[0].name_short);
+			Assert.Equal(new double[] { 10, 11 }, main.database_array.item[0].kursdata);
+			Assert.Single(main.settings.model_0);
+			Assert.Equal(1, main.EquityGrid.Rows.Count);
+		}
+	}
+}
