@@ -61,6 +61,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		this.Controls.Add(this.EquityGrid);
 		this.Controls.Add(this.MainMenu);
 		this.MainMenuStrip = this.MainMenu;
+		InitializeModelsMenu();
 		this.Text = "VelteRen";
 		this.FormClosing += new FormClosingEventHandler(this.OnMainFormClosing);
 	}
@@ -107,6 +108,7 @@ public partial class MainForm : System.Windows.Forms.Form
 				MessageBox.Show("The saved portfolio could not be read:\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
+		RebuildModels();
 		FillGrid();
 	}
 
@@ -147,6 +149,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		Array.Resize(ref database_array.item, database_array.item.Length + 1);
 		database_array.item[database_array.item.Length - 1] = equity;
 		settings.AddModel(new int[] { 1, 2, 3, 4, 5 });
+		AddModelSeries(database_array.item.Length - 1);
 		FillGrid();
 		EquityGrid.CurrentCell = EquityGrid.Rows[EquityGrid.Rows.Count - 1].Cells[0];
 	}
@@ -155,6 +158,7 @@ public partial class MainForm : System.Windows.Forms.Form
 	{
 		database_array.RemoveAt(index);
 		settings.RemoveModel(index);
+		RemoveModelSeries(index);
 		FillGrid();
 	}
 

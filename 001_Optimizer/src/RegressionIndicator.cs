@@ -404,4 +404,20 @@ public void SetLevel(double dmax_def,int count,int j)
 		Module1.SwapInts(N, pos1, pos2);
 		Module1.SwapInts(t0, pos1, pos2);
 	}
+
+	/// <summary>
+	/// Runs reg1_func on the current series (M) with equity index's options: quotes, dates (OLE
+	/// days) and window hold at least N entries. The values used go into the series' dmax row.
+	/// </summary>
+	public unsafe void Calculate(double[] quotes, double[] dates, double[] window, settings options, int index)
+	{
+		NativeStructOps text = new NativeStructOps();
+		Module1.SetNativeString(options.window[index], &text);
+		fixed (double* q = quotes, d = dates, w = window, m = dmax[M - 1])
+		fixed (int* r1 = Param1Ranges[M - 1], r2 = Param2Ranges[M - 1], r3 = Param3Ranges[M - 1], r4 = Param4Ranges[M - 1])
+		{
+			Module1.reg1_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], zh, r1, 2, r2, 2, r3, 2, r4, 2, zf, zg, zi, m, m + 1, m + 2, m + 3);
+		}
+		NativeStructOps.Clear(&text);
+	}
 }

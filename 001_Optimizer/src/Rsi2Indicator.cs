@@ -307,4 +307,20 @@ public class Rsi2Indicator
 		Module1.SwapInts(t0, i, j);
 		return;
 	}
+
+	/// <summary>
+	/// Runs rsi2_func on the current series (M) with equity index's options: quotes, dates (OLE
+	/// days) and window hold at least N entries. The values used go into the series' dmax row.
+	/// </summary>
+	public unsafe void Calculate(double[] quotes, double[] dates, double[] window, settings options, int index)
+	{
+		NativeStructOps text = new NativeStructOps();
+		Module1.SetNativeString(options.window[index], &text);
+		fixed (double* q = quotes, d = dates, w = window, r3 = Limit3Ranges[M - 1], r4 = Limit4Ranges[M - 1], m = dmax[M - 1])
+		fixed (int* r1 = Period1Ranges[M - 1], r2 = Period2Ranges[M - 1])
+		{
+			Module1.rsi2_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], intBuffer, r1, 2, r2, 2, r3, 2, r4, 2, doubleBuffer1, doubleBuffer2, m, m + 1, m + 2, m + 3);
+		}
+		NativeStructOps.Clear(&text);
+	}
 }

@@ -108,7 +108,18 @@ public class classmodel
 	{
 	}
 
-	public void Calculate(double[] quotes, double[] t, double[] extr, int[] type, string date, [MarshalAs(UnmanagedType.U1)] bool rescale, double min, [MarshalAs(UnmanagedType.U1)] bool mirror_X, [MarshalAs(UnmanagedType.U1)] bool mirror_Y)
+	/// <summary>
+	/// Runs classmodel_func: quotes, t (OLE days) and extr (window) hold at least type[0] entries;
+	/// type holds N, the first classified index M0, the trailing window and the horizon in days.
+	/// </summary>
+	public unsafe void Calculate(double[] quotes, double[] t, double[] extr, int[] type, string date, [MarshalAs(UnmanagedType.U1)] bool rescale, double min, [MarshalAs(UnmanagedType.U1)] bool mirror_X, [MarshalAs(UnmanagedType.U1)] bool mirror_Y)
 	{
+		NativeStructOps text = new NativeStructOps();
+		Module1.SetNativeString(date, &text);
+		fixed (double* q = quotes, d = t, w = extr)
+		{
+			Module1.classmodel_func(q, d, w, type[0], type[1], type[2], type[3], &text, rescale, min, mirror_X, mirror_Y, 0, 0d, 0d, 0d, 0d, 0, indexWindow, seriesA, seriesB);
+		}
+		NativeStructOps.Clear(&text);
 	}
 }

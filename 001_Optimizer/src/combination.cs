@@ -529,4 +529,21 @@ public class combination
 		stlParams[1] = 1.0 - 0.01 * dmax_stl[checked(M - 1)][1];
 		stlParams[2] = 1.0 + 0.01 * dmax_stl[checked(M - 1)][2];
 	}
+
+	/// <summary>
+	/// Runs combination_func on the current entry (M) with equity index's options and its five
+	/// models (options.models[index]), whose parameters FillPointers takes from the dmax_* rows.
+	/// </summary>
+	public unsafe void Calculate(double[] quotes, double[] dates, double[] window, settings options, int index)
+	{
+		FillPointers();
+		NativeStructOps text = new NativeStructOps();
+		Module1.SetNativeString(options.window[index], &text);
+		fixed (double* q = quotes, d = dates, w = window, r1 = d11_int[M - 1], r2 = d22_int[M - 1], r3 = d33_int[M - 1], r4 = d44_int[M - 1], r5 = d55_int[M - 1], m = dmax[M - 1])
+		fixed (int* models = options.models[index])
+		{
+			Module1.combination_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], delay[M - 1], t0Series, r1, 2, r2, 2, r3, 2, r4, 2, r5, 2, delaySeries, m, m + 1, m + 2, m + 3, m + 4, models, st1Params, st1bParams, st2Params, mskParams, momParams, rs1Params, rs2Params, rg1Params, rg2Params, parParams, ms2Params, mo2Params, strParams, stlParams);
+		}
+		NativeStructOps.Clear(&text);
+	}
 }

@@ -310,4 +310,21 @@ public class neural
             for (nr = 0; nr < dmax_def_1; ++nr)
                 Module1.LoadNestedFromFile(weight, nr2, nr, numLayers, layerSize, "sw.txt");
     }
+
+    /// <summary>
+    /// Runs neural_func on the current entry (M) with equity index's options: quotes, dates (OLE
+    /// days) and window hold at least N entries; the entry's dmax row (epochs, networks, beta start
+    /// and end, momentum) goes in.
+    /// </summary>
+    public unsafe void Calculate(double[] quotes, double[] dates, double[] window, settings options, int index)
+    {
+        NativeStructOps text = new NativeStructOps();
+        Module1.SetNativeString(options.window[index], &text);
+        double[] row = dmax[M - 1];
+        fixed (double* q = quotes, d = dates, w = window)
+        {
+            Module1.neural_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, layerSize[0], &text, options.start_condition[index], options.courtage[index], options.robopt[index], delay[M - 1], intBuffer, (int)row[0], (int)row[1], row[2], row[3], row[4], valueBuffer, weightBuffer, standard_param, options.robpar[index]);
+        }
+        NativeStructOps.Clear(&text);
+    }
 }

@@ -124,4 +124,19 @@ public class neural_global
     public void TrainWithData(double[] d, double[] w, double[] m, int[] iop, string msg, bool b, double l, bool b2, bool b3)
     {
     }
+
+    /// <summary>
+    /// Runs neural_global_func over the first N of quotes, dates (OLE days) and window, with
+    /// signals from t0_def on and equity index's options.
+    /// </summary>
+    public unsafe void Calculate(double[] quotes, double[] dates, double[] window, settings options, int index, int N, int t0_def)
+    {
+        NativeStructOps text = new NativeStructOps();
+        Module1.SetNativeString(options.window[index], &text);
+        fixed (double* q = quotes, d = dates, w = window)
+        {
+            Module1.neural_global_func(q, d, w, N, t0_def, options.compress[index] ? 1 : 0, layerSize_d[0], &text, options.start_condition[index], options.courtage[index], 0, options.robopt[index] ? 1 : 0, intBuffer, valueBuffer, firstWeights);
+        }
+        NativeStructOps.Clear(&text);
+    }
 }

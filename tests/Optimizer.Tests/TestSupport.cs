@@ -22,6 +22,19 @@ internal static class TestSupport
 		return path;
 	}
 
+	/// <summary>
+	/// A price file of count days from 1 January 2008, price(t) on day t.
+	/// </summary>
+	internal static string WriteSeries(string ticker, int count, Func<int, double> price)
+	{
+		string[] lines = new string[count];
+		for (int t = 0; t < count; t++)
+		{
+			lines[t] = new DateTime(2008, 1, 1).AddDays(t).ToString("M/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "\t" + price(t).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+		return WritePriceFile(ticker, lines);
+	}
+
 	internal static void Click(object form, string handler)
 	{
 		form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });

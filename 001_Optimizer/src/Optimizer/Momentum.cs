@@ -287,5 +287,21 @@ namespace Optimizer
             Module1.SwapInts(N, pos, new_pos);
             Module1.SwapInts(t0, pos, new_pos);
         }
+
+        /// <summary>
+        /// Runs momentum_func on the current series (M) with equity index's options: quotes, dates (OLE
+        /// days) and window hold at least N entries. The values used go into the series' dmax row.
+        /// </summary>
+        public unsafe void Calculate(double[] quotes, double[] dates, double[] window, settings options, int index)
+        {
+                NativeStructOps text = new NativeStructOps();
+                Module1.SetNativeString(options.window[index], &text);
+                fixed (double* q = quotes, d = dates, w = window, m = dmax[M - 1])
+                fixed (int* r1 = Range11[M - 1], r2 = Range22[M - 1])
+                {
+                        Module1.momentum_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], pMRBUFFER, r1, 2, r2, 2, dr_value1, dr_value1_summ, m, m + 1);
+                }
+                NativeStructOps.Clear(&text);
+        }
     }
 }
