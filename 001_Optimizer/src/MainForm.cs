@@ -30,6 +30,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		InitializeComponent();
 		DataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "VelteRen");
 		Directory.CreateDirectory(DataFolder);
+		LoadProtocolSettings();
 		LoadPortfolio();
 	}
 
@@ -215,6 +216,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		{
 			AddEquityView = new AddEquityForm();
 			AddEquityView._Deleted += new AddEquityForm.ItemActionHandler(this.OnAddEquityRequested);
+			HookAddEquityLists();
 		}
 		if (AddEquityView.Visible)
 		{
@@ -252,6 +254,14 @@ public partial class MainForm : System.Windows.Forms.Form
 			{
 				AddEquity(equity);
 			}
+		}
+		else if (!string.IsNullOrEmpty(AddEquityView.YahooTicker))
+		{
+			DownloadYahooTicker(AddEquityView.YahooTicker);
+		}
+		else
+		{
+			DownloadChosenEquity();
 		}
 		AddEquityView.DownloadFilePath = "";
 		AddEquityView.YahooTicker = "";

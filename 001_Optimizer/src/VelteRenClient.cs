@@ -120,7 +120,7 @@ internal class VelteRenClient {
 		int num2 = text.IndexOf("<string xmlns=\"velteren\">");
 		int num3 = text.IndexOf("</string>");
 		text = text.Remove(num3);
-		text = text.Remove(0, num2 + 30);
+		text = text.Remove(0, num2 + 25);
 		text = Module1.DecryptStringTripleDes(text, key);
 		int num4 = text.IndexOf("<kurs_str>");
 		int num5 = text.IndexOf("</kurs_str>");

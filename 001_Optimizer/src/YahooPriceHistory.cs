@@ -317,7 +317,7 @@ internal class YahooPriceHistory {
 		text = streamReader.ReadToEnd();
 		streamReader.Close();
 		httpWebResponse.Close();
-		regex = new System.Text.RegularExpressions.Regex(symbol.ToUpper() + ":.+-\\sYahoo!");
+		regex = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(symbol.ToUpper()) + ":.+-\\sYahoo!");
 		match = regex.Match(text);
 		text2 = match.Value;
 		text2 = text2.Replace("- Yahoo!", "");

@@ -1,10 +1,16 @@
 /*
- * Helpers of the tests: a MainForm on an empty portfolio, a price file, and the click of a
- * form's private button handler as a user's click raises it.
+ * Helpers of the tests: a MainForm on an empty portfolio, a price file, the click of a form's
+ * private button handler as a user's click raises it, answering modal dialogs, and the stand-in
+ * server as the program's proxy.
  */
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 
 internal static class TestSupport
 {
@@ -48,5 +54,92 @@ internal static class TestSupport
 		main.EquityMenu.DropDownItems[0].PerformClick();
 		main.AddEquityView.DownloadFilePath = path;
 		Click(main.AddEquityView, "addFavouritesOk_Click");
+	}
+
+	/// <summary>
+	/// Runs action while a timer hands every open form to answer, which returns true when it
+	/// dealt with it (a modal dialog blocks action until then); gives how many it dealt with.
+	/// </summary>
+	internal static int Answer(Func<Form, bool> answer, Action action)
+	{
+		int count = 0;
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+			{
+				if (form.Visible && answer(form))
+				{
+					count++;
+				}
+			}
+		};
+		timer.Start();
+		action();
+		timer.Stop();
+		timer.Dispose();
+		return count;
+	}
+
+	/// <summary>
+	/// Closes the message boxes that action shows and counts them.
+	/// </summary>
+	internal static int CountMessages(Action action)
+	{
+		return Answer(delegate(Form form)
+		{
+			if (form.GetType().Name != "MessageBoxForm")
+			{
+				return false;
+			}
+			form.Close();
+			return true;
+		}, action);
+	}
+}
+
+/// <summary>
+/// stubs/server on a free port of this machine, set as the program's proxy.
+/// </summary>
+public sealed class StandInServer : IDisposable
+{
+	private readonly Process process;
+
+	public StandInServer()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		string root = AppDomain.CurrentDomain.BaseDirectory;
+		while (!Directory.Exists(Path.Combine(root, "stubs")))
+		{
+			root = Path.GetDirectoryName(root.TrimEnd('/'));
+		}
+		ProcessStartInfo start = new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "server", "server.py") + "\" " + port);
+		start.UseShellExecute = false;
+		start.RedirectStandardError = true;
+		process = Process.Start(start);
+		process.BeginErrorReadLine();
+		for (int tries = 0; tries < 100; tries++)
+		{
+			try
+			{
+				new TcpClient("127.0.0.1", port).Close();
+				break;
+			}
+			catch (SocketException)
+			{
+				System.Threading.Thread.Sleep(100);
+			}
+		}
+		WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+	}
+
+	public void Dispose()
+	{
+		process.Kill();
+		process.WaitForExit();
 	}
 }
