@@ -171,7 +171,11 @@ public class MultiDownloadForm : Form
 		{
 			if (!this.flagEvent && e.ColumnIndex == 0)
 			{
+				// Under Mono, EndEdit raises CellValueChanged again: flagEvent keeps it from
+				// coming back here.
+				this.flagEvent = true;
 				this.EquityGrid.EndEdit();
+				this.flagEvent = false;
 				if ((bool)this.EquityGrid.CurrentCell.Value == true)
 				{
 					Color lightSteelBlue = Color.LightSteelBlue;
