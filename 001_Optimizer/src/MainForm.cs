@@ -63,6 +63,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		this.Controls.Add(this.MainMenu);
 		this.MainMenuStrip = this.MainMenu;
 		InitializeModelsMenu();
+		InitializePortfolioMenu();
 		this.Text = "VelteRen";
 		this.FormClosing += new FormClosingEventHandler(this.OnMainFormClosing);
 	}

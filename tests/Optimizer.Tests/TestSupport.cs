@@ -11,6 +11,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 internal static class TestSupport
 {
@@ -41,9 +42,31 @@ internal static class TestSupport
 		return WritePriceFile(ticker, lines);
 	}
 
-	internal static void Click(object form, string handler)
+	internal static void Click(object form, string handler, EventArgs args = null)
 	{
-		form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+		form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, args ?? EventArgs.Empty });
+	}
+
+	/// <summary>
+	/// A private field of a form, such as one of its controls.
+	/// </summary>
+	internal static T Field<T>(object form, string name)
+	{
+		return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+	}
+
+	/// <summary>
+	/// Lets the form's events run until done says so, for at most 30 seconds.
+	/// </summary>
+	internal static void WaitFor(Func<bool> done)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!done() && watch.Elapsed.TotalSeconds < 30)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(10);
+		}
+		Assert.True(done());
 	}
 
 	/// <summary>
