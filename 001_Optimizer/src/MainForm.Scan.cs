@@ -19,6 +19,7 @@ public partial class MainForm
 	{
 		PortfolioMenu = new ToolStripMenuItem("&Portfolio");
 		PortfolioMenu.DropDownItems.Add("Portfolio &Scan...", null, new EventHandler(this.OnPortfolioScanClicked));
+		PortfolioMenu.DropDownItems.Add("Portfolio &Optimization...", null, new EventHandler(this.OnPortfolioOptimizationClicked));
 		MainMenu.Items.Add(PortfolioMenu);
 	}
 

@@ -477,6 +477,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         this.dataGridViewEstimated.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewEstimated_CellValueChanged);
         this.dataGridViewEstimated.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dataGridViewEstimated_CellValidating);
         this.dataGridViewEstimated.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewEstimated_CellEndEdit);
+        this.dataGridViewEstimated.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridViewEstimated_DataError);
         this.dataGridViewEstimated.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewEstimated_CurrentCellDirtyStateChanged);
         //
         // Include
@@ -1441,7 +1442,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
 
         for (int obs = 0; obs < mu_geom.Length; obs++)
         {
-            ret = (Math.Min(1 - temp, bmax[obs]));
+            ret = (Math.Min(1 - temp, bmax[obs] - bmin[obs]));
             maxret += orr[obs] * ret;
             temp += ret;
 
@@ -1473,7 +1474,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
 
         for (int obs = 0; obs < mu_geom.Length; obs++)
         {
-            ret = (Math.Min(1 - temp, bmax[obs]));
+            ret = (Math.Min(1 - temp, bmax[obs] - bmin[obs]));
             minret += orr[obs] * ret;
             temp += ret;
 
@@ -2139,16 +2140,15 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
             // set the default label...
             this.EfficientZedGraphControl.GraphPane.YAxis.Title.Text = "Exp. Return (%/day)";
             this.ExpReturn.HeaderText = "Exp. Ret/Y";
-            this.Optimize();
 
             // deselect other menu items
             this.toolStripMenuItem_default.Checked = false;
-            // The menu state changes only after Optimize returns.
             this.toolStripMenuItem_default.Enabled = true;
             this.toolStripMenuItem_scan.Checked = false;
             this.toolStripMenuItem_scan.Enabled = true;
             this.toolStripMenuItem_statistical.Checked = true;
             this.toolStripMenuItem_statistical.Enabled = false;
+            this.Optimize();
         }
         else
         {
@@ -2594,7 +2594,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
                         // is refused.
                         wtmpmin = this.GetData(e.ColumnIndex);
 
-                        if (Module1.SumDoubles(wtmpmin) - wtmpmin[e.RowIndex] + ret > 1)
+                        if (Module1.SumDoubles(wtmpmin) - wtmpmin[(int)dataGridViewEstimated.Rows[e.RowIndex].Cells["PortfolioIndex"].Value] + ret > 1)
                         {
                             System.Windows.Forms.MessageBox.Show("The sum of min values can not be larger than 100%");
                             e.Cancel = true;
@@ -2622,7 +2622,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
 
                         // Mirror test for maximums: the included maxima must still add up to at
                         // least 100% after the edit.
-                        if (Module1.SumDoubles(wtmpmax) - wtmpmax[e.RowIndex] + ret < 1)
+                        if (Module1.SumDoubles(wtmpmax) - wtmpmax[(int)dataGridViewEstimated.Rows[e.RowIndex].Cells["PortfolioIndex"].Value] + ret < 1)
                         {
                             System.Windows.Forms.MessageBox.Show("The sum of max values can not be smaller than 100%");
                             e.Cancel = true;

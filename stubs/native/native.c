@@ -22,7 +22,9 @@
  *   double* per parameter that receives the value used (the range's midpoint).
  * A C# bool is passed as a 4-byte int.
  */
+#include <math.h>
 #include <stdlib.h>
+#include <string.h>
 
 static int imid(const int *r, int n) { return n >= 2 ? (r[0] + r[1] + 1) / 2 : r[0]; }
 static double dmid(const double *r, int n) { return n >= 2 ? (r[0] + r[1]) / 2.0 : r[0]; }
@@ -270,4 +272,263 @@ void iir_filt(double *in, double *out, int N, int start, double a)
 	out[start] = in[start];
 	for (i = start + 1; i < N; i++)
 		out[i] = out[i - 1] + a * (in[i] - out[i - 1]);
+}
+
+/*
+ * solve_quadprog: a working replacement of the outside quadratic-programming library, a dual
+ * active-set method in the manner of Goldfarb and Idnani. It minimises 1/2 x'Gx + g0'x subject
+ * to CE'x + ce0 = 0 and CI'x + ci0 >= 0 (G n x n, CE n x p, CI n x m, as row-pointer arrays),
+ * writes x and returns the cost, or +infinity when the constraints cannot be met. G must be
+ * positive definite; it is left unchanged.
+ */
+/* Cholesky factor of G in L (lower, n x n), with a small ridge when G is only semidefinite. */
+static int cholesky(double **G, int n, double *L)
+{
+	double ridge = 0.0;
+	int tries, i, j, k;
+	for (tries = 0; tries < 8; tries++) {
+		int ok = 1;
+		for (i = 0; i < n && ok; i++)
+			for (j = 0; j <= i; j++) {
+				double s = G[i][j] + (i == j ? ridge : 0.0);
+				for (k = 0; k < j; k++)
+					s -= L[i * n + k] * L[j * n + k];
+				if (i == j) {
+					if (s <= 0.0) { ok = 0; break; }
+					L[i * n + i] = sqrt(s);
+				} else
+					L[i * n + j] = s / L[j * n + j];
+			}
+		if (ok)
+			return 1;
+		ridge = ridge == 0.0 ? 1e-12 * (1.0 + fabs(G[0][0])) : ridge * 100.0;
+	}
+	return 0;
+}
+
+/* Solves G y = b through its Cholesky factor. */
+static void chol_solve(const double *L, int n, const double *b, double *y)
+{
+	int i, k;
+	for (i = 0; i < n; i++) {
+		double s = b[i];
+		for (k = 0; k < i; k++)
+			s -= L[i * n + k] * y[k];
+		y[i] = s / L[i * n + i];
+	}
+	for (i = n - 1; i >= 0; i--) {
+		double s = y[i];
+		for (k = i + 1; k < n; k++)
+			s -= L[k * n + i] * y[k];
+		y[i] = s / L[i * n + i];
+	}
+}
+
+/* Solves the q x q system M r = b by Gaussian elimination with partial pivoting (M, b are
+ * overwritten); 0 when M is singular. */
+static int gauss(double *M, int q, double *b, double *r)
+{
+	int i, j, k;
+	for (k = 0; k < q; k++) {
+		int piv = k;
+		for (i = k + 1; i < q; i++)
+			if (fabs(M[i * q + k]) > fabs(M[piv * q + k]))
+				piv = i;
+		if (fabs(M[piv * q + k]) < 1e-14)
+			return 0;
+		if (piv != k) {
+			for (j = 0; j < q; j++) {
+				double t = M[k * q + j]; M[k * q + j] = M[piv * q + j]; M[piv * q + j] = t;
+			}
+			{ double t = b[k]; b[k] = b[piv]; b[piv] = t; }
+		}
+		for (i = k + 1; i < q; i++) {
+			double f = M[i * q + k] / M[k * q + k];
+			for (j = k; j < q; j++)
+				M[i * q + j] -= f * M[k * q + j];
+			b[i] -= f * b[k];
+		}
+	}
+	for (i = q - 1; i >= 0; i--) {
+		double s = b[i];
+		for (j = i + 1; j < q; j++)
+			s -= M[i * q + j] * r[j];
+		r[i] = s / M[i * q + i];
+	}
+	return 1;
+}
+
+typedef struct {
+	int n, p, m;
+	double **CE, **CI;
+	const double *L;
+} qp_problem;
+
+/* Column j of the constraints: equalities first (0..p-1), then inequalities. */
+static double normal(const qp_problem *P, int c, int i)
+{
+	return c < P->p ? P->CE[i][c] : P->CI[i][c - P->p];
+}
+
+/*
+ * The step for adding constraint c with the active set A (q of them): the primal direction
+ * z = H n_c and the change of the active multipliers r = N* n_c, where with B = G^-1 N and
+ * M = N'G^-1 N, r = M^-1 B'n_c and z = G^-1 n_c - B r. Returns 0 when c depends on the active
+ * constraints, with z = 0 and r as far as it can be solved.
+ */
+static int step(const qp_problem *P, const int *A, int q, int c, double *z, double *r, double *work)
+{
+	int n = P->n, i, j, k;
+	double *col = work, *a = work + n, *B = work + 2 * n, *M = B + n * q, *rhs = M + q * q;
+	for (i = 0; i < n; i++)
+		col[i] = normal(P, c, i);
+	chol_solve(P->L, n, col, a);
+	for (j = 0; j < q; j++) {
+		for (i = 0; i < n; i++)
+			col[i] = normal(P, A[j], i);
+		chol_solve(P->L, n, col, B + j * n);
+	}
+	for (j = 0; j < q; j++) {
+		rhs[j] = 0.0;
+		for (i = 0; i < n; i++)
+			rhs[j] += B[j * n + i] * normal(P, c, i);
+		for (k = 0; k < q; k++) {
+			double s = 0.0;
+			for (i = 0; i < n; i++)
+				s += normal(P, A[j], i) * B[k * n + i];
+			M[j * q + k] = s;
+		}
+	}
+	if (q > 0 && !gauss(M, q, rhs, r))
+		for (j = 0; j < q; j++)
+			r[j] = 0.0;
+	for (i = 0; i < n; i++) {
+		z[i] = a[i];
+		for (j = 0; j < q; j++)
+			z[i] -= B[j * n + i] * r[j];
+	}
+	{
+		double zz = 0.0, nn = 0.0;
+		for (i = 0; i < n; i++) {
+			zz += z[i] * z[i];
+			nn += normal(P, c, i) * normal(P, c, i);
+		}
+		if (zz <= 1e-20 * (nn > 1.0 ? nn : 1.0)) {
+			for (i = 0; i < n; i++)
+				z[i] = 0.0;
+			return 0;
+		}
+	}
+	return 1;
+}
+
+static double slack(const qp_problem *P, int c, const double *x, const double *ce0, const double *ci0)
+{
+	double s = c < P->p ? ce0[c] : ci0[c - P->p];
+	int i;
+	for (i = 0; i < P->n; i++)
+		s += normal(P, c, i) * x[i];
+	return s;
+}
+
+double solve_quadprog(double **G, double *g0, int n, double **CE, double *ce0, int p,
+	double **CI, double *ci0, int m, double *x)
+{
+	qp_problem P;
+	int total = p + m, q = 0, i, j, c, iter;
+	double *L = malloc(sizeof(double) * n * n);
+	double *z = malloc(sizeof(double) * n);
+	double *r = malloc(sizeof(double) * (total + 1));
+	double *u = malloc(sizeof(double) * (total + 1));
+	double *work = malloc(sizeof(double) * (3 * n + n * (total + 1) + (total + 1) * (total + 1) + total + 1));
+	int *A = malloc(sizeof(int) * (total + 1));
+	double cost = INFINITY, eps = 1e-10;
+	memset(L, 0, sizeof(double) * n * n);
+	P.n = n; P.p = p; P.m = m; P.CE = CE; P.CI = CI; P.L = L;
+	if (!cholesky(G, n, L))
+		goto done;
+	/* The unconstrained minimum. */
+	for (i = 0; i < n; i++)
+		z[i] = -g0[i];
+	chol_solve(L, n, z, x);
+	/* The equalities, each taken with a full step; they stay active. */
+	for (c = 0; c < p; c++) {
+		double s = slack(&P, c, x, ce0, ci0), zn = 0.0, t;
+		if (!step(&P, A, q, c, z, r, work)) {
+			if (fabs(s) > 1e-8)
+				goto done;
+			continue;
+		}
+		for (i = 0; i < n; i++)
+			zn += z[i] * normal(&P, c, i);
+		t = -s / zn;
+		for (i = 0; i < n; i++)
+			x[i] += t * z[i];
+		for (j = 0; j < q; j++)
+			u[j] -= t * r[j];
+		A[q] = c;
+		u[q++] = t;
+	}
+	for (iter = 0; iter < 50 * (total + 1); iter++) {
+		/* The most violated inequality. */
+		int worst = -1;
+		double up = 0.0, s, least = -eps;
+		for (c = p; c < total; c++) {
+			int active = 0;
+			for (j = 0; j < q; j++)
+				active |= A[j] == c;
+			s = slack(&P, c, x, ce0, ci0);
+			if (!active && s < least) {
+				least = s;
+				worst = c;
+			}
+		}
+		if (worst < 0) {
+			cost = 0.0;
+			for (i = 0; i < n; i++) {
+				double gx = 0.0;
+				for (j = 0; j < n; j++)
+					gx += G[i][j] * x[j];
+				cost += 0.5 * x[i] * gx + g0[i] * x[i];
+			}
+			goto done;
+		}
+		for (;;) {
+			int full = step(&P, A, q, worst, z, r, work), drop = -1;
+			double t1 = INFINITY, t2 = INFINITY, zn = 0.0, t;
+			s = slack(&P, worst, x, ce0, ci0);
+			for (j = p; j < q; j++)
+				if (r[j] > eps && u[j] / r[j] < t1) {
+					t1 = u[j] / r[j];
+					drop = j;
+				}
+			if (full) {
+				for (i = 0; i < n; i++)
+					zn += z[i] * normal(&P, worst, i);
+				t2 = -s / zn;
+			}
+			if (isinf(t1) && isinf(t2))
+				goto done;
+			t = t1 < t2 ? t1 : t2;
+			if (!isinf(t2))
+				for (i = 0; i < n; i++)
+					x[i] += t * z[i];
+			for (j = 0; j < q; j++)
+				u[j] -= t * r[j];
+			up += t;
+			if (t2 <= t1) {
+				A[q] = worst;
+				u[q++] = up;
+				break;
+			}
+			for (j = drop; j < q - 1; j++) {
+				A[j] = A[j + 1];
+				u[j] = u[j + 1];
+			}
+			q--;
+		}
+	}
+done:
+	free(L); free(z); free(r); free(u); free(work); free(A);
+	return cost;
 }

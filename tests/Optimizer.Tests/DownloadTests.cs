@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-public class DownloadTests : IClassFixture<StandInServer>
+public class DownloadTests : FormTests, IClassFixture<StandInServer>
 {
 	private static void ChooseFromLists(AddEquityForm view, string market, string sub, string item)
 	{

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-public class MainFormTests
+public class MainFormTests : FormTests
 {
 	[Fact]
 	public void ImportedPriceFileBecomesAnEquityOldestFirst()

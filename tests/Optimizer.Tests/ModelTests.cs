@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-public class ModelTests
+public class ModelTests : FormTests
 {
 	[Fact]
 	public void ModelsBuyOnARisingSeriesAndSellOnAFallingOneWithValuesInTheirRanges()

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Xunit;
 
-public class ScanTests
+public class ScanTests : FormTests
 {
 	private static MainForm WithThreeEquities()
 	{

@@ -123,6 +123,20 @@ internal static class TestSupport
 }
 
 /// <summary>
+/// Disposes every form a test left open, so that no form is left to the finalizer.
+/// </summary>
+public abstract class FormTests : IDisposable
+{
+	public void Dispose()
+	{
+		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+		{
+			form.Dispose();
+		}
+	}
+}
+
+/// <summary>
 /// stubs/server on a free port of this machine, set as the program's proxy.
 /// </summary>
 public sealed class StandInServer : IDisposable
