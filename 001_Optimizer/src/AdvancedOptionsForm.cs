@@ -1454,7 +1454,7 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
     private void OnConvertPriceCheckedChanged(object sender, System.EventArgs e)
     {
         var
-            blockedState = true;
+            blockedState = false;
         // The currency list is usable only while the checkbox is checked.
         if (ConvertPriceCheckBox.Checked)
         {

@@ -192,7 +192,7 @@ public partial class MainForm
 		database equity = database_array.item[i];
 		int n = SeriesLength(i);
 		int t0 = SeriesStart(i);
-		double[] quotes = Module1.SliceDoubles(equity.kursdata, equity.kursdata.Length - n, n);
+		double[] quotes = Module1.SliceDoubles(EquityPrices(i), equity.kursdata.Length - n, n);
 		double[] dates = new double[n];
 		for (int k = 0; k < n; k++)
 		{

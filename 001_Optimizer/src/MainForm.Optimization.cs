@@ -26,7 +26,7 @@ public partial class MainForm
 		DateTime[][] dates = new DateTime[count][];
 		for (int i = 0; i < count; i++)
 		{
-			prices[i] = (double[])database_array.item[i].kursdata.Clone();
+			prices[i] = (double[])EquityPrices(i).Clone();
 			dates[i] = (DateTime[])database_array.item[i].dates.Clone();
 		}
 		PortfolioOptimizationForm optimization = new PortfolioOptimizationForm();

@@ -34,7 +34,7 @@ public partial class MainForm
 		for (int i = 0; i < count; i++)
 		{
 			database equity = database_array.item[i];
-			prices[i] = (double[])equity.kursdata.Clone();
+			prices[i] = (double[])EquityPrices(i).Clone();
 			dates[i] = new int[equity.dates.Length];
 			for (int k = 0; k < equity.dates.Length; k++)
 			{

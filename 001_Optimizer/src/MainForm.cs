@@ -64,8 +64,10 @@ public partial class MainForm : System.Windows.Forms.Form
 		this.MainMenuStrip = this.MainMenu;
 		InitializeModelsMenu();
 		InitializePortfolioMenu();
+		InitializeOptionsMenu();
 		this.Text = "VelteRen";
 		this.FormClosing += new FormClosingEventHandler(this.OnMainFormClosing);
+		this.Shown += new EventHandler(this.OnMainFormShown);
 	}
 
 	/// <summary>
@@ -199,6 +201,11 @@ public partial class MainForm : System.Windows.Forms.Form
 		prices.Keys.CopyTo(equity.dates, 0);
 		prices.Values.CopyTo(equity.kursdata, 0);
 		return equity;
+	}
+
+	private void OnMainFormShown(object sender, EventArgs e)
+	{
+		CheckForUpdate();
 	}
 
 	private void OnSaveClicked(object sender, EventArgs e)

@@ -254,6 +254,7 @@ public partial class RegistrationForm : System.Windows.Forms.Form
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Create a User Key";
 			this.Shown += new System.EventHandler(this.registration_Shown);
+			this.VisibleChanged += new System.EventHandler(this.registration_VisibleChanged);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.registration_FormClosing);
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -8,9 +8,11 @@ its data files, never with fixed values:
                               (CURRENCY_<pair> for currency_class)
   ../../001_Optimizer/lists.txt  market, sub category, ticker and name of each equity
   ../../001_Optimizer/App.config the protocol key (ProtocolKey), as the program reads it
+  server.conf (or the file given after PORT)  latest_version, the newest program version
+The licence call always refuses.
 The vendor's payloads are TripleDES (ECB, PKCS7) in base64 with '+' as '.' and '/' as ',', as
 Module1.EncryptStringTripleDes writes them; openssl does the cipher.
-Usage: server.py PORT
+Usage: server.py PORT [CONFIG]
 """
 import base64
 import datetime
@@ -31,6 +33,20 @@ KEY = base64.b64decode(SETTINGS["ProtocolKey"]).hex()
 def cipher(data, decrypt=False):
     args = ["openssl", "enc", "-des-ede3", "-K", KEY, "-nosalt"] + (["-d"] if decrypt else [])
     return subprocess.run(args, input=data, capture_output=True, check=True).stdout
+
+
+def setting(name):
+    path = sys.argv[2] if len(sys.argv) > 2 else os.path.join(HERE, "server.conf")
+    with open(path) as f:
+        for line in f:
+            key, _, value = line.partition("=")
+            if key.strip() == name:
+                return value.strip()
+    return None
+
+
+def decrypt(text):
+    return cipher(base64.b64decode(text.replace(".", "+").replace(",", "/")), True).decode("cp1252")
 
 
 def encrypt(text):
@@ -88,6 +104,8 @@ class Handler(BaseHTTPRequestHandler):
         handlers = {
             "www.vendor.example/Yahoo.asmx/gp": self.vendor_quotes,
             "www.vendor.example/Yahoo.asmx/get_name_country": self.vendor_name,
+            "www.vendor.example/Yahoo.asmx/eup": self.vendor_update,
+            "www.vendor.example/Yahoo.asmx/register": self.vendor_licence,
             "ichart.yahoo.com/table.csv": self.yahoo_history,
             "download.finance.yahoo.com/d/quotes.csv": self.yahoo_quote,
             "finance.yahoo.com/q": self.yahoo_summary,
@@ -115,6 +133,21 @@ class Handler(BaseHTTPRequestHandler):
             return self.fail(500, "unknown ticker")
         self.answer('<?xml version="1.0" encoding="utf-8"?>\n<string xmlns="velteren"><items_str>%s--XX--%s</items_str></string>'
                     % (fields[0], fields[3]))
+
+    def vendor_update(self, form, query):
+        """1 when the program's version (ui) is the latest, else 0, with today's date."""
+        def parts(version):
+            return [int(p) for p in version.split(".")]
+        try:
+            current = parts(decrypt(form.get("ui", "")))
+        except (ValueError, subprocess.CalledProcessError):
+            return self.fail(500, "bad version")
+        state = "1" if current >= parts(setting("latest_version")) else "0"
+        self.answer('<?xml version="1.0" encoding="utf-8"?>\n<string xmlns="velteren">%s</string>'
+                    % encrypt("%s %s" % (state, datetime.date.today().isoformat())))
+
+    def vendor_licence(self, form, query):
+        self.answer('<?xml version="1.0" encoding="utf-8"?>\n<string xmlns="velteren">refused</string>')
 
     def yahoo_history(self, form, query):
         rows = prices(query.get("s", ""))

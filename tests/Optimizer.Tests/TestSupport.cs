@@ -42,6 +42,19 @@ internal static class TestSupport
 		return WritePriceFile(ticker, lines);
 	}
 
+	/// <summary>
+	/// The project's stubs folder, found upward from the tests' folder.
+	/// </summary>
+	internal static string StubsFolder()
+	{
+		string root = AppDomain.CurrentDomain.BaseDirectory;
+		while (!Directory.Exists(Path.Combine(root, "stubs")))
+		{
+			root = Path.GetDirectoryName(root.TrimEnd('/'));
+		}
+		return Path.Combine(root, "stubs");
+	}
+
 	internal static void Click(object form, string handler, EventArgs args = null)
 	{
 		form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, args ?? EventArgs.Empty });
@@ -143,18 +156,34 @@ public sealed class StandInServer : IDisposable
 {
 	private readonly Process process;
 
-	public StandInServer()
+	private readonly IWebProxy previousProxy = WebRequest.DefaultWebProxy;
+
+	public StandInServer() : this(null)
+	{
+	}
+
+	/// <summary>
+	/// A server configured with latestVersion as the newest program version.
+	/// </summary>
+	public static StandInServer WithLatestVersion(string latestVersion)
+	{
+		return new StandInServer(latestVersion);
+	}
+
+	private StandInServer(string latestVersion)
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
-		string root = AppDomain.CurrentDomain.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(root, "stubs")))
+		string arguments = "\"" + Path.Combine(TestSupport.StubsFolder(), "server", "server.py") + "\" " + port;
+		if (latestVersion != null)
 		{
-			root = Path.GetDirectoryName(root.TrimEnd('/'));
+			string config = Path.GetTempFileName();
+			File.WriteAllText(config, "latest_version = " + latestVersion + "\n");
+			arguments += " \"" + config + "\"";
 		}
-		ProcessStartInfo start = new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "server", "server.py") + "\" " + port);
+		ProcessStartInfo start = new ProcessStartInfo("python3", arguments);
 		start.UseShellExecute = false;
 		start.RedirectStandardError = true;
 		process = Process.Start(start);
@@ -178,5 +207,6 @@ public sealed class StandInServer : IDisposable
 	{
 		process.Kill();
 		process.WaitForExit();
+		WebRequest.DefaultWebProxy = previousProxy;
 	}
 }
