@@ -92,6 +92,7 @@ public partial class MainForm
 			OptionsView._Deleted += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsOk);
 			OptionsView.Hidden += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsHidden);
 			OptionsView.ResetRequested += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsReset);
+			OptionsView.Calculated += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsExecute);
 		}
 		optionsEquity = CurrentIndex;
 		FillOptions(optionsEquity);

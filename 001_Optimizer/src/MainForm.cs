@@ -63,6 +63,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		this.Controls.Add(this.MainMenu);
 		this.MainMenuStrip = this.MainMenu;
 		InitializeModelsMenu();
+		InitializeBackTestMenu();
 		InitializePortfolioMenu();
 		InitializeOptionsMenu();
 		this.Text = "VelteRen";
