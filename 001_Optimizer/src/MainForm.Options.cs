@@ -93,6 +93,7 @@ public partial class MainForm
 			OptionsView.Hidden += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsHidden);
 			OptionsView.ResetRequested += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsReset);
 			OptionsView.Calculated += new AdvancedOptionsForm.OptionsEventHandler(this.OnOptionsExecute);
+			HookOptionsData();
 		}
 		optionsEquity = CurrentIndex;
 		FillOptions(optionsEquity);

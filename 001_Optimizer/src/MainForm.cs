@@ -97,29 +97,48 @@ public partial class MainForm : System.Windows.Forms.Form
 		settings = new settings();
 		if (File.Exists(PortfolioPath))
 		{
-			try
-			{
-				using (FileStream stream = File.OpenRead(PortfolioPath))
-				{
-					BinaryFormatter formatter = new BinaryFormatter();
-					database_array loadedData = (database_array)formatter.Deserialize(stream);
-					settings loadedSettings = (settings)formatter.Deserialize(stream);
-					database_array = loadedData;
-					settings = loadedSettings;
-				}
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show("The saved portfolio could not be read:\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-			}
+			ReadPortfolio(PortfolioPath);
 		}
 		RebuildModels();
 		FillGrid();
 	}
 
+	/// <summary>
+	/// The portfolio (equities and settings) from a file written by SavePortfolio; false, after a
+	/// message and with nothing changed, when the file does not read.
+	/// </summary>
+	public bool ReadPortfolio(string path)
+	{
+		try
+		{
+			using (FileStream stream = File.OpenRead(path))
+			{
+				BinaryFormatter formatter = new BinaryFormatter();
+				database_array loadedData = (database_array)formatter.Deserialize(stream);
+				settings loadedSettings = (settings)formatter.Deserialize(stream);
+				database_array = loadedData;
+				settings = loadedSettings;
+			}
+			return true;
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show("The portfolio could not be read:\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return false;
+		}
+	}
+
 	public void SavePortfolio()
 	{
-		using (FileStream stream = File.Create(PortfolioPath))
+		SavePortfolio(PortfolioPath);
+	}
+
+	/// <summary>
+	/// The portfolio (equities and settings) to path, in the format ReadPortfolio reads.
+	/// </summary>
+	public void SavePortfolio(string path)
+	{
+		using (FileStream stream = File.Create(path))
 		{
 			BinaryFormatter formatter = new BinaryFormatter();
 			formatter.Serialize(stream, database_array);
