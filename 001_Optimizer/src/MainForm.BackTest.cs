@@ -266,6 +266,7 @@ public partial class MainForm
 				models.Add(k + 1);
 			}
 		}
+		AddBestModel(models);
 		if (models.Count == 0)
 		{
 			MessageBox.Show("Choose at least one model!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -64,6 +64,7 @@ public partial class MainForm : System.Windows.Forms.Form
 		this.MainMenuStrip = this.MainMenu;
 		InitializeModelsMenu();
 		InitializeBackTestMenu();
+		InitializeBestModelsMenu();
 		InitializePortfolioMenu();
 		InitializeOptionsMenu();
 		this.Text = "VelteRen";
