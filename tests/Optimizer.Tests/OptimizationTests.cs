@@ -96,12 +96,12 @@ public unsafe class OptimizationTests : FormTests
 			DataGridView grid = TestSupport.Field<DataGridView>(form, "dataGridViewEstimated");
 			grid.CurrentCell = grid.Rows[0].Cells["MaxWeight"];
 			grid.BeginEdit(true);
-			grid.EditingControl.Text = "40%";
+			grid.EditingControl.Text = "20%";
 			grid.NotifyCurrentCellDirty(true);
 			TestSupport.CountMessages(() => grid.EndEdit());
-			Assert.Equal(0.4, (double)grid.Rows[0].Cells["MaxWeight"].Value, 9);
+			Assert.Equal(0.2, (double)grid.Rows[0].Cells["MaxWeight"].Value, 9);
 			Assert.Equal(false, grid.Rows[0].Cells["DefaultSettings"].Value);
-			Assert.All(TestSupport.Field<double[][]>(form, "weights").Where(w => w != null), w => Assert.True(w[0] <= 0.4 + 1e-9));
+			Assert.All(TestSupport.Field<double[][]>(form, "weights").Where(w => w != null), w => Assert.True(w[0] <= 0.2 + 1e-9));
 		}
 	}
 
