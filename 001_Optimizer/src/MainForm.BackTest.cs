@@ -215,13 +215,10 @@ public partial class MainForm
 		{
 			return;
 		}
-		using (SaveFileDialog dialog = new SaveFileDialog())
+		string path = AskSavePath("Export daily signals", TextFiles);
+		if (path != null)
 		{
-			dialog.Filter = "Text file (*.txt)|*.txt|All files (*.*)|*.*";
-			if (dialog.ShowDialog(this) == DialogResult.OK)
-			{
-				ExportSignals(run, dialog.FileName);
-			}
+			ExportSignals(run, path);
 		}
 	}
 
@@ -233,9 +230,8 @@ public partial class MainForm
 
 	private void OnBackTestMenuClicked(object sender, EventArgs e)
 	{
-		if (CurrentIndex < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		if (ModelInclusionView == null)

@@ -108,9 +108,8 @@ public partial class MainForm
 
 	private void OnBestModelsMenuClicked(object sender, EventArgs e)
 	{
-		if (CurrentIndex < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		if (BestModelsView == null)
@@ -288,9 +287,8 @@ public partial class MainForm
 
 	private void OnReportClicked(object sender, EventArgs e)
 	{
-		if (CurrentIndex < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		ShowReport("Report", new Reportmanager2(ReportTable(ReportEquities(), false)).GetReports());
@@ -298,9 +296,8 @@ public partial class MainForm
 
 	private void OnCompleteReportClicked(object sender, EventArgs e)
 	{
-		if (CurrentIndex < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		ShowReport("Complete Report", new ReportCompleteManager(ReportTable(ReportEquities(), true)).GetCompleteReports());

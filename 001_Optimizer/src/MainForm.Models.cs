@@ -242,9 +242,8 @@ public partial class MainForm
 	private void OnChooseModelsClicked(object sender, EventArgs e)
 	{
 		int i = CurrentIndex;
-		if (i < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		if (ModelChooserView == null)

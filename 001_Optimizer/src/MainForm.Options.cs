@@ -80,9 +80,8 @@ public partial class MainForm
 
 	private void OnOptionsClicked(object sender, EventArgs e)
 	{
-		if (CurrentIndex < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		if (OptionsView == null)

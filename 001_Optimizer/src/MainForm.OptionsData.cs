@@ -13,6 +13,9 @@ using System.Windows.Forms;
 
 public partial class MainForm
 {
+	private const string TextFiles = "Text file (*.txt)|*.txt|All files (*.*)|*.*";
+	private const string BackupFiles = "Backup (*.bak)|*.bak|All files (*.*)|*.*";
+
 	private void HookOptionsData()
 	{
 		OptionsView.ImportRequested += new AdvancedOptionsForm.OptionsEventHandler(this.OnImportPricesRequested);
@@ -42,12 +45,12 @@ public partial class MainForm
 	/// <summary>
 	/// The chosen file's path, or null when the dialog was cancelled.
 	/// </summary>
-	private string AskSavePath(string title)
+	private string AskSavePath(string title, string filter)
 	{
 		using (SaveFileDialog dialog = new SaveFileDialog())
 		{
 			dialog.Title = title;
-			dialog.Filter = "Text file (*.txt)|*.txt|All files (*.*)|*.*";
+			dialog.Filter = filter;
 			return dialog.ShowDialog(this) == DialogResult.OK ? dialog.FileName : null;
 		}
 	}
@@ -82,7 +85,7 @@ public partial class MainForm
 
 	private void OnExportPricesRequested(object sender, EventArgs e)
 	{
-		string path = AskSavePath("Export price data");
+		string path = AskSavePath("Export price data", TextFiles);
 		if (path != null)
 		{
 			ExportPrices(optionsEquity, path);
@@ -168,7 +171,7 @@ public partial class MainForm
 
 	private void OnExportPortfolioRequested(object sender, EventArgs e)
 	{
-		string path = AskSavePath("Export portfolio");
+		string path = AskSavePath("Export portfolio", TextFiles);
 		if (path != null)
 		{
 			ExportPortfolio(path);
@@ -259,14 +262,10 @@ public partial class MainForm
 
 	private void OnBackupRequested(object sender, EventArgs e)
 	{
-		using (SaveFileDialog dialog = new SaveFileDialog())
+		string path = AskSavePath("Make Backup", BackupFiles);
+		if (path != null)
 		{
-			dialog.Title = "Make Backup";
-			dialog.Filter = "Backup (*.bak)|*.bak|All files (*.*)|*.*";
-			if (dialog.ShowDialog(this) == DialogResult.OK)
-			{
-				SavePortfolio(dialog.FileName);
-			}
+			SavePortfolio(path);
 		}
 	}
 
@@ -292,7 +291,7 @@ public partial class MainForm
 		using (OpenFileDialog dialog = new OpenFileDialog())
 		{
 			dialog.Title = "Restore From Backup";
-			dialog.Filter = "Backup (*.bak)|*.bak|All files (*.*)|*.*";
+			dialog.Filter = BackupFiles;
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
 				Restore(dialog.FileName);

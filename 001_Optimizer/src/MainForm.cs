@@ -87,6 +87,19 @@ public partial class MainForm : System.Windows.Forms.Form
 		}
 	}
 
+	/// <summary>
+	/// True when an equity is selected; else the user is told to select one.
+	/// </summary>
+	private bool EquitySelected()
+	{
+		if (CurrentIndex < 0)
+		{
+			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			return false;
+		}
+		return true;
+	}
+
 	private string PortfolioPath
 	{
 		get { return Path.Combine(DataFolder, "portfolio.dat"); }
@@ -298,9 +311,8 @@ public partial class MainForm : System.Windows.Forms.Form
 
 	private void OnRemoveEquityClicked(object sender, EventArgs e)
 	{
-		if (CurrentIndex < 0)
+		if (!EquitySelected())
 		{
-			MessageBox.Show("Select an equity first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		RemoveEquity(CurrentIndex);
