@@ -30,11 +30,13 @@ public partial class MarketScanForm
     }
 
     /// <summary>
-    /// The mean daily return of the last range days of prices.
+    /// The mean daily return of the last range days of prices, or of all of them where range
+    /// reaches back to the first price.
     /// </summary>
     private static double Trend(double[] prices, int range)
     {
-        return Module1.Mean(Module1.PercentChanges(Module1.SliceDoubles(prices, prices.Length - range - 1, range + 1)));
+        int start = Math.Max(prices.Length - range - 1, 0);
+        return Module1.Mean(Module1.PercentChanges(Module1.SliceDoubles(prices, start, prices.Length - start)));
     }
 
     private void main_background(BackgroundWorker worker, DoWorkEventArgs e)

@@ -5,12 +5,12 @@ using Xunit;
 
 public class ScanTests : FormTests
 {
-	private static MainForm WithThreeEquities()
+	private static MainForm WithThreeEquities(int count = 400)
 	{
 		MainForm main = TestSupport.NewMainForm();
-		TestSupport.ImportFile(main, TestSupport.WriteSeries("FLAT", 400, t => 100 + 5 * Math.Sin(t / 7.0)));
-		TestSupport.ImportFile(main, TestSupport.WriteSeries("UP", 400, t => 100 * Math.Exp(0.002 * t) + 3 * Math.Sin(t / 5.0)));
-		TestSupport.ImportFile(main, TestSupport.WriteSeries("DOWN", 400, t => 100 * Math.Exp(-0.001 * t) + 2 * Math.Cos(t / 3.0)));
+		TestSupport.ImportFile(main, TestSupport.WriteSeries("FLAT", count, t => 100 + 5 * Math.Sin(t / 7.0)));
+		TestSupport.ImportFile(main, TestSupport.WriteSeries("UP", count, t => 100 * Math.Exp(0.002 * t) + 3 * Math.Sin(t / 5.0)));
+		TestSupport.ImportFile(main, TestSupport.WriteSeries("DOWN", count, t => 100 * Math.Exp(-0.001 * t) + 2 * Math.Cos(t / 3.0)));
 		main.Show();
 		return main;
 	}
@@ -37,6 +37,17 @@ public class ScanTests : FormTests
 			scan.Close();
 			Assert.Null(main.ScanView);
 			Assert.Equal(scan.totalScores, main.LastScanScores);
+		}
+	}
+
+	[Fact]
+	public void ScanOfAHistoryAsLongAsTheLongRangeGivesNonZeroScores()
+	{
+		using (MainForm main = WithThreeEquities(110))
+		{
+			MarketScanForm scan = OpenAndScan(main);
+			Assert.All(TestSupport.Field<double[]>(scan, "std_array"), v => Assert.NotEqual(0d, v));
+			Assert.All(scan.totalScores, v => Assert.NotEqual(0d, v));
 		}
 	}
 
