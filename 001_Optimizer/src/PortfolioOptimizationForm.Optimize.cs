@@ -338,18 +338,18 @@ public partial class PortfolioOptimizationForm
     }
 
     /// <summary>
-    /// A typed value reaches the cell as text: it becomes a double as CellValidating reads it,
-    /// percent to fraction but for a scan-mode return; the row leaves its defaults and the
+    /// A typed value reaches the cell as the number Mono parsed from it once CellValidating
+    /// passed it, or as the DataError handler hands it on: it is read as CellValidating reads
+    /// input, percent to fraction but for a scan-mode return; the row leaves its defaults and the
     /// portfolio is optimized again.
     /// </summary>
     private void dataGridViewEstimated_CellEndEdit(object sender, DataGridViewCellEventArgs e)
     {
         string column = dataGridViewEstimated.Columns[e.ColumnIndex].Name;
         DataGridViewCell cell = dataGridViewEstimated.Rows[e.RowIndex].Cells[e.ColumnIndex];
-        if (cell.Value is string)
+        if (cell.Value is double)
         {
-            string text = System.Text.RegularExpressions.Regex.Replace((string)cell.Value, @"\s", "").Replace("%", "");
-            double value = Module1.ParseInvariantDouble(text);
+            double value = (double)cell.Value;
             cell.Value = toolStripMenuItem_scan.Checked && column == "ExpReturn" ? value : 0.01 * value;
             dataGridViewEstimated.Rows[e.RowIndex].Cells["DefaultSettings"].Value = false;
             Optimize();
@@ -357,8 +357,9 @@ public partial class PortfolioOptimizationForm
     }
 
     /// <summary>
-    /// Mono parses typed text with the converter of the double the cell held, so "20%" fails
-    /// there: the edit ends and the text is taken as CellEndEdit takes it.
+    /// Mono parses typed text with the converter of the double the cell held, so "20%" or "abc"
+    /// fails there before CellValidating is raised: the edit ends with the old value, the form's
+    /// checks run on the text, and a text they pass is taken as CellEndEdit takes a number.
     /// </summary>
     private void dataGridViewEstimated_DataError(object sender, DataGridViewDataErrorEventArgs e)
     {
@@ -368,9 +369,14 @@ public partial class PortfolioOptimizationForm
             return;
         }
         string text = editor.Text;
+        DataGridViewCellValidatingEventArgs check = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { e.ColumnIndex, e.RowIndex, text }, null);
         dataGridViewEstimated.CancelEdit();
-        dataGridViewEstimated.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = text;
-        dataGridViewEstimated_CellEndEdit(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+        dataGridViewEstimated_CellValidating(sender, check);
+        if (!check.Cancel)
+        {
+            dataGridViewEstimated.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = Module1.ParseInvariantDouble(System.Text.RegularExpressions.Regex.Replace(text, @"\s", "").Replace("%", ""));
+            dataGridViewEstimated_CellEndEdit(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+        }
     }
 
     private void dataGridViewEstimated_CellValueChanged(object sender, DataGridViewCellEventArgs e)

@@ -87,21 +87,36 @@ public unsafe class OptimizationTests : FormTests
 		}
 	}
 
+	/// <summary>
+	/// Types text into a cell and ends the edit as Enter does; gives how many messages it raised.
+	/// </summary>
+	private static int Type(DataGridView grid, int row, string column, string text)
+	{
+		grid.CurrentCell = grid.Rows[row].Cells[column];
+		grid.BeginEdit(true);
+		grid.EditingControl.Text = text;
+		grid.NotifyCurrentCellDirty(true);
+		return TestSupport.CountMessages(() => grid.EndEdit());
+	}
+
 	[Fact]
-	public void MaximumWeightTypedAsPercentIsStoredAsAFraction()
+	public void TypedWeightsAreCheckedAndReadAsPercentages()
 	{
 		using (MainForm main = WithThreeEquities())
 		{
 			PortfolioOptimizationForm form = Open(main);
 			DataGridView grid = TestSupport.Field<DataGridView>(form, "dataGridViewEstimated");
-			grid.CurrentCell = grid.Rows[0].Cells["MaxWeight"];
-			grid.BeginEdit(true);
-			grid.EditingControl.Text = "20%";
-			grid.NotifyCurrentCellDirty(true);
-			TestSupport.CountMessages(() => grid.EndEdit());
+			double[][] frontier = TestSupport.Field<double[][]>(form, "weights");
+			Assert.Equal(1, Type(grid, 0, "MaxWeight", "abc"));
+			Assert.Equal(1, Type(grid, 0, "MaxWeight", "150%"));
+			Assert.Equal(1d, grid.Rows[0].Cells["MaxWeight"].Value);
+			Assert.Same(frontier, TestSupport.Field<double[][]>(form, "weights"));
+			Assert.Equal(0, Type(grid, 0, "MaxWeight", "20%"));
+			Assert.Equal(0, Type(grid, 1, "MaxWeight", "30"));
 			Assert.Equal(0.2, (double)grid.Rows[0].Cells["MaxWeight"].Value, 9);
-			Assert.Equal(false, grid.Rows[0].Cells["DefaultSettings"].Value);
-			Assert.All(TestSupport.Field<double[][]>(form, "weights").Where(w => w != null), w => Assert.True(w[0] <= 0.2 + 1e-9));
+			Assert.Equal(0.3, (double)grid.Rows[1].Cells["MaxWeight"].Value, 9);
+			Assert.Equal(false, grid.Rows[1].Cells["DefaultSettings"].Value);
+			Assert.All(TestSupport.Field<double[][]>(form, "weights").Where(w => w != null), w => Assert.True(w[0] <= 0.2 + 1e-9 && w[1] <= 0.3 + 1e-9));
 		}
 	}
 
