@@ -274,7 +274,8 @@ public partial class PortfolioOptimizationForm
         int k = limits.Length;
         for (int j = 0; j < k; j++)
         {
-            if (x[j] > 1e-9 && x[j] < limits[j] - 1e-9)
+            // Where the minimum already equals the limit, that branch has been taken.
+            if (x[j] > 1e-9 && x[j] < limits[j] - 1e-9 && -ci0[j] < limits[j])
             {
                 double[] zero = (double[])ci0.Clone();
                 double[] above = (double[])ci0.Clone();

@@ -408,12 +408,13 @@ static int step(const qp_problem *P, const int *A, int q, int c, double *z, doub
 			z[i] -= B[j * n + i] * r[j];
 	}
 	{
-		double zz = 0.0, nn = 0.0;
+		/* Dependent when what the active set leaves of G^-1 n_c is negligible beside it. */
+		double zz = 0.0, aa = 0.0;
 		for (i = 0; i < n; i++) {
 			zz += z[i] * z[i];
-			nn += normal(P, c, i) * normal(P, c, i);
+			aa += a[i] * a[i];
 		}
-		if (zz <= 1e-20 * (nn > 1.0 ? nn : 1.0)) {
+		if (zz <= 1e-14 * aa) {
 			for (i = 0; i < n; i++)
 				z[i] = 0.0;
 			return 0;
@@ -484,6 +485,14 @@ double solve_quadprog(double **G, double *g0, int n, double **CE, double *ce0, i
 			}
 		}
 		if (worst < 0) {
+			/* An active set that rounding made nearly singular can leave an equality unmet. */
+			for (c = 0; c < p; c++) {
+				double nn = 0.0;
+				for (i = 0; i < n; i++)
+					nn += normal(&P, c, i) * normal(&P, c, i);
+				if (fabs(slack(&P, c, x, ce0, ci0)) > 1e-8 * sqrt(nn))
+					goto done;
+			}
 			cost = 0.0;
 			for (i = 0; i < n; i++) {
 				double gx = 0.0;

@@ -121,6 +121,26 @@ public unsafe class OptimizationTests : FormTests
 	}
 
 	[Fact]
+	public void WeightLimitOnFourEquitiesGivesWeightsOfZeroOrAtLeastTheLimit()
+	{
+		using (MainForm main = TestSupport.NewMainForm())
+		{
+			for (int k = 0; k < 4; k++)
+			{
+				TestSupport.ImportFile(main, TestSupport.WriteSeries("W" + k, 120, t => 100 * Math.Exp(0.0004 * k * t) + (3 + k) * Math.Sin(t / (2.0 + k) + k) + 2 * Math.Cos(t * 0.7 * (k + 1))));
+			}
+			main.Show();
+			PortfolioOptimizationForm form = Open(main);
+			DataGridView grid = TestSupport.Field<DataGridView>(form, "dataGridViewEstimated");
+			Type(grid, 0, "WeightLimit", "10%");
+			TestSupport.CountMessages(() => TestSupport.Click(form, "applyToWholeColumnToolStripMenuItem_Click"));
+			double[][] weights = TestSupport.Field<double[][]>(form, "weights");
+			Assert.True(weights.Count(w => w != null) > 50);
+			Assert.All(weights.Where(w => w != null), w => Assert.All(w, v => Assert.True(v < 1e-9 || v > 0.1 - 1e-9)));
+		}
+	}
+
+	[Fact]
 	public void DeselectByModelOneUnticksAnEquityWithASellSignal()
 	{
 		using (MainForm main = WithThreeEquities())
