@@ -43,7 +43,8 @@ public partial class MainForm
 	}
 
 	/// <summary>
-	/// New holders with one series for each equity of the portfolio, as after a load.
+	/// New holders with one series for each equity of the portfolio, as after a load, with the
+	/// kept delays.
 	/// </summary>
 	public void RebuildModels()
 	{
@@ -69,6 +70,14 @@ public partial class MainForm
 		for (int i = 0; i < database_array.item.Length; i++)
 		{
 			AddModelSeries(i);
+		}
+		if (keptDelays != null)
+		{
+			foreach (int[] delays in DelayArrays())
+			{
+				Array.Copy(keptDelays, delays, Math.Min(keptDelays.Length, delays.Length));
+			}
+			keptDelays = null;
 		}
 	}
 

@@ -32,13 +32,8 @@ public partial class MainForm
 	/// </summary>
 	private void RefreshModels()
 	{
-		int[][] delays = DelayArrays().Select(d => (int[])d.Clone()).ToArray();
+		keptDelays = (int[])Stoch1.delay.Clone();
 		RebuildModels();
-		int[][] rebuilt = DelayArrays();
-		for (int h = 0; h < rebuilt.Length; h++)
-		{
-			Array.Copy(delays[h], rebuilt[h], Math.Min(delays[h].Length, rebuilt[h].Length));
-		}
 		FillGrid();
 	}
 

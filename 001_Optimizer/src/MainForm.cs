@@ -24,6 +24,11 @@ public partial class MainForm : System.Windows.Forms.Form
 	public MenuStrip MainMenu;
 	public ToolStripMenuItem FileMenu;
 	public ToolStripMenuItem EquityMenu;
+	/// <summary>
+	/// Each equity's delay, which RebuildModels gives back to the new holders; set by a read of
+	/// the portfolio and by RefreshModels.
+	/// </summary>
+	private int[] keptDelays;
 
 	public MainForm()
 	{
@@ -118,8 +123,9 @@ public partial class MainForm : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// The portfolio (equities and settings) from a file written by SavePortfolio; false, after a
-	/// message and with nothing changed, when the file does not read.
+	/// The portfolio (equities, settings and delays) from a file written by SavePortfolio; false,
+	/// after a message and with nothing changed, when the file does not read. A file written
+	/// before the delays were kept gives none.
 	/// </summary>
 	public bool ReadPortfolio(string path)
 	{
@@ -130,8 +136,10 @@ public partial class MainForm : System.Windows.Forms.Form
 				BinaryFormatter formatter = new BinaryFormatter();
 				database_array loadedData = (database_array)formatter.Deserialize(stream);
 				settings loadedSettings = (settings)formatter.Deserialize(stream);
+				int[] loadedDelays = stream.Position < stream.Length ? (int[])formatter.Deserialize(stream) : null;
 				database_array = loadedData;
 				settings = loadedSettings;
+				keptDelays = loadedDelays;
 			}
 			return true;
 		}
@@ -148,7 +156,8 @@ public partial class MainForm : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// The portfolio (equities and settings) to path, in the format ReadPortfolio reads.
+	/// The portfolio (equities, settings and each equity's delay) to path, in the format
+	/// ReadPortfolio reads.
 	/// </summary>
 	public void SavePortfolio(string path)
 	{
@@ -157,6 +166,7 @@ public partial class MainForm : System.Windows.Forms.Form
 			BinaryFormatter formatter = new BinaryFormatter();
 			formatter.Serialize(stream, database_array);
 			formatter.Serialize(stream, settings);
+			formatter.Serialize(stream, Stoch1.delay);
 		}
 	}
 
@@ -192,8 +202,19 @@ public partial class MainForm : System.Windows.Forms.Form
 		EquityGrid.CurrentCell = EquityGrid.Rows[EquityGrid.Rows.Count - 1].Cells[0];
 	}
 
+	/// <summary>
+	/// Removes equity index; the windows that hold an equity's number are hidden first, so that
+	/// none acts on a stale one.
+	/// </summary>
 	public void RemoveEquity(int index)
 	{
+		foreach (Form view in new Form[] { OptionsView, ModelInclusionView, ModelChooserView })
+		{
+			if (view != null)
+			{
+				view.Visible = false;
+			}
+		}
 		database_array.RemoveAt(index);
 		settings.RemoveModel(index);
 		RemoveModelSeries(index);

@@ -21,7 +21,7 @@ public class MainFormTests : FormTests
 	}
 
 	[Fact]
-	public void RemovingTheMiddleEquityKeepsPricesAndSettingsInStep()
+	public void RemovingTheMiddleEquityKeepsPricesAndSettingsInStepAndHidesItsWindows()
 	{
 		using (MainForm main = TestSupport.NewMainForm())
 		{
@@ -30,8 +30,14 @@ public class MainFormTests : FormTests
 				TestSupport.ImportFile(main, TestSupport.WritePriceFile("EQ" + i, "4/01/2009\t" + i));
 				main.settings.courtage[i - 1] = i;
 			}
+			main.Show();
 			main.EquityGrid.CurrentCell = main.EquityGrid.Rows[1].Cells[0];
+			main.MainMenu.Items[4].PerformClick();
+			main.OptionsView.BrokerageFeeTextBox.Text = "9";
+			main.ModelsMenu.DropDownItems[0].PerformClick();
+			main.ModelsMenu.DropDownItems[1].PerformClick();
 			main.EquityMenu.DropDownItems[1].PerformClick();
+			Assert.False(main.OptionsView.Visible || main.ModelChooserView.Visible || main.ModelInclusionView.Visible);
 			Assert.Equal(new double[] { 1 }, main.database_array.item[0].kursdata);
 			Assert.Equal(new double[] { 3 }, main.database_array.item[1].kursdata);
 			Assert.Equal(new double[] { 1, 3 }, main.settings.courtage);
@@ -40,11 +46,15 @@ public class MainFormTests : FormTests
 	}
 
 	[Fact]
-	public void SaveThenLoadGivesBackTheEquities()
+	public void SaveThenLoadGivesBackTheEquitiesAndTheirDelay()
 	{
 		using (MainForm main = TestSupport.NewMainForm())
 		{
 			TestSupport.ImportFile(main, TestSupport.WritePriceFile("SAVED", "4/01/2009\t10", "4/02/2009\t11"));
+			main.Show();
+			main.MainMenu.Items[4].PerformClick();
+			main.OptionsView.DelayComboBox.SelectedIndex = 2;
+			TestSupport.Click(main.OptionsView, "OnOkClicked");
 			main.FileMenu.DropDownItems[0].PerformClick();
 		}
 		using (MainForm main = new MainForm())
@@ -53,6 +63,8 @@ public class MainFormTests : FormTests
 			Assert.Equal(new double[] { 10, 11 }, main.database_array.item[0].kursdata);
 			Assert.Single(main.settings.model_0);
 			Assert.Equal(1, main.EquityGrid.Rows.Count);
+			Assert.Equal(new int[] { 2 }, main.Stoch1.delay);
+			Assert.Equal(new int[] { 2 }, main.Neural.delay);
 		}
 	}
 }

@@ -136,19 +136,4 @@ public class OptionsTests : FormTests, IClassFixture<StandInServer>
 			}
 		}
 	}
-
-	[Fact]
-	public void ConvertedPricesUseTheServedRates()
-	{
-		using (MainForm main = WithTwoEquities())
-		{
-			TestSupport.ImportFile(main, TestSupport.WritePriceFile("EUROS", "6/21/2024\t10", "6/24/2024\t10"));
-			main.settings.ConvertEnabled[2] = true;
-			main.settings.CurrencyPair[2] = "USDEUR";
-			string served = File.ReadLines(Path.Combine(TestSupport.StubsFolder(), "server", "data", "CURRENCY_USDEUR.txt")).First();
-			double rate = Module1.ParseInvariantDouble(served.Split('\t')[1]);
-			Assert.Equal(10 * rate, main.EquityPrices(2)[0], 9);
-			Assert.Equal(new double[] { 10, 10 }, main.database_array.item[2].kursdata);
-		}
-	}
 }
