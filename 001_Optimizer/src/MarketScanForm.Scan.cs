@@ -129,95 +129,52 @@ public partial class MarketScanForm
     /// Each time-range box parses its text into its range field. On a parse failure the field
     /// keeps its previous value and focus returns to the box, as the weight boxes do.
     /// </summary>
-    private void short_term_time_textBox_Validating(object sender, CancelEventArgs e)
+    private void ValidateRange(TextBox box, ref int range)
     {
         try
         {
-            shortTermRange = Int32.Parse(short_term_time_textBox.Text);
+            range = Int32.Parse(box.Text);
         }
         catch (Exception)
         {
             MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = short_term_time_textBox;
+            ActiveControl = box;
         }
+    }
+
+    private void short_term_time_textBox_Validating(object sender, CancelEventArgs e)
+    {
+        ValidateRange(short_term_time_textBox, ref shortTermRange);
     }
 
     private void medium_term_time_textBox_Validating(object sender, CancelEventArgs e)
     {
-        try
-        {
-            mediumTermRange = Int32.Parse(medium_term_time_textBox.Text);
-        }
-        catch (Exception)
-        {
-            MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = medium_term_time_textBox;
-        }
+        ValidateRange(medium_term_time_textBox, ref mediumTermRange);
     }
 
     private void long_term_time_textBox_Validating(object sender, CancelEventArgs e)
     {
-        try
-        {
-            longTermRange = Int32.Parse(long_term_time_textBox.Text);
-        }
-        catch (Exception)
-        {
-            MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = long_term_time_textBox;
-        }
+        ValidateRange(long_term_time_textBox, ref longTermRange);
     }
 
     private void ann_time_textBox_Validating(object sender, CancelEventArgs e)
     {
-        try
-        {
-            annTimeRange = Int32.Parse(ann_time_textBox.Text);
-        }
-        catch (Exception)
-        {
-            MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = ann_time_textBox;
-        }
+        ValidateRange(ann_time_textBox, ref annTimeRange);
     }
 
     private void volatility_time_textBox_Validating(object sender, CancelEventArgs e)
     {
-        try
-        {
-            volatilityTimeRange = Int32.Parse(volatility_time_textBox.Text);
-        }
-        catch (Exception)
-        {
-            MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = volatility_time_textBox;
-        }
+        ValidateRange(volatility_time_textBox, ref volatilityTimeRange);
     }
 
     private void short_term_volfac_time_textBox_Validating(object sender, CancelEventArgs e)
     {
-        try
-        {
-            volFactorTimeRange = Int32.Parse(short_term_volfac_time_textBox.Text);
-        }
-        catch (Exception)
-        {
-            MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = short_term_volfac_time_textBox;
-        }
+        ValidateRange(short_term_volfac_time_textBox, ref volFactorTimeRange);
     }
 
     private void covariance_time_validating(object sender, CancelEventArgs e)
     {
-        try
-        {
-            betaTimeRange = Int32.Parse(covariance_time_textBox.Text);
-        }
-        catch (Exception)
-        {
-            MessageBox.Show("Only integers allowed", "Illegal value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            ActiveControl = covariance_time_textBox;
-        }
+        ValidateRange(covariance_time_textBox, ref betaTimeRange);
     }
     #endregion
 }
