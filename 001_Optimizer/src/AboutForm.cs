@@ -28,8 +28,11 @@ using System.Windows.Forms;
         }
 
         private void about_FormClosing(object sender, FormClosingEventArgs e) {
-            // Cancelling the close keeps the form alive; without it a closed form could not be
-            // shown again.
+            // Cancelling a user's close keeps the form alive; without it a closed form could not
+            // be shown again. Any other close (exit, shutdown, owner) goes through.
+            if (e.CloseReason != CloseReason.UserClosing) {
+                return;
+            }
             e.Cancel = true;
             EventArgs ev = new EventArgs();
             OnDismissed(this, ev);

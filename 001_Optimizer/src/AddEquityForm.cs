@@ -3,8 +3,8 @@
  * events; the dialog itself fills no lists and downloads nothing. The Download button, the ticker
  * download and the file import all raise the same _Deleted event. The ticker and file paths first
  * store their input in YahooTicker or DownloadFilePath, so the handler reads those fields to tell
- * the sources apart. Closing is cancelled and turned into a hide plus the cancel event, so the
- * host can show the same instance again. The list-update and multi-download buttons raise their
+ * the sources apart. A user's close is cancelled and turned into a hide plus the cancel event, so
+ * the host can show the same instance again. The list-update and multi-download buttons raise their
  * events only after checking that the needed combo boxes have a selection.
  */
 using System;
@@ -490,11 +490,15 @@ public class AddEquityForm : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// Cancelling the close keeps the form and its controls alive; without it a closed form would
-	/// be disposed and the host could not show it again.
+	/// Cancelling a user's close keeps the form and its controls alive; without it a closed form
+	/// would be disposed and the host could not show it again. Any other close goes through.
 	/// </summary>
 	private void form1addFavouritesCancelClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 	{
+		if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing)
+		{
+			return;
+		}
 		EventArgs e2 = new EventArgs();
 		e.Cancel = true;
 

@@ -1322,9 +1322,14 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
     private void OnFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
         System.EventArgs args = null;
-          // Closing is always cancelled, whether by the title-bar button or Alt+F4, so the form is
-          // never destroyed this way. Unlike OnCancelClicked, this handler does not set Visible
-          // itself; it only raises Hidden.
+          // A user's close is always cancelled, whether by the title-bar button or Alt+F4, so the
+          // form is never destroyed this way; any other close (exit, shutdown, owner) goes
+          // through. Unlike OnCancelClicked, this handler does not set Visible itself; it only
+          // raises Hidden.
+          if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing)
+          {
+              return;
+          }
           e.Cancel = true;
         args = new System.EventArgs();
         this.RaiseHidden((object)this, args);

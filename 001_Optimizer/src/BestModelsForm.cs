@@ -2,7 +2,7 @@
  * Holds the choice of how best models are selected automatically, with report and apply-to-all
  * options, in a reusable window that is hidden rather than closed. OK raises _Deleted through
  * RaiseDismissed and leaves the form shown, so the subscriber reads the public radio buttons and
- * check boxes and decides what follows. Cancel and any close attempt call RaiseHidden and hide the
+ * check boxes and decides what follows. Cancel and any user's close attempt call RaiseHidden and hide the
  * form, which keeps the instance alive for the next showing.
  */
 using System;
@@ -269,8 +269,12 @@ public class BestModelsForm : System.Windows.Forms.Form
     private void BestModelsForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
         System.EventArgs args;
-        // Cancelling the close keeps the form and its current selections, so it can be shown
-        // again.
+        // Cancelling a user's close keeps the form and its current selections, so it can be shown
+        // again; any other close (exit, shutdown, owner) goes through.
+        if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing)
+        {
+            return;
+        }
         e.Cancel = true;
         args = (new System.EventArgs());
         this.RaiseHidden(this, args);

@@ -1,6 +1,6 @@
 /*
  * A download progress dialog that works the same way as the scan dialog. Its Cancel button and
- * every close attempt raise _Deleted, and the window never closes by itself. The icon is loaded
+ * every user's close attempt raise _Deleted, and the window never closes by itself. The icon is loaded
  * from resources, but ShowIcon is false, so it does not appear in the title bar.
  */
 using System;
@@ -143,8 +143,12 @@ public class DownloadProgressForm : Form
 	private void download_info_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		EventArgs e2 = new EventArgs();
-		// Cancelling here means even Close() from code leaves the form open, so subscribers must
-		// hide or dispose it.
+		// Cancelling a user's close means even Close() from code leaves the form open, so
+		// subscribers must hide or dispose it; any other close (exit, shutdown, owner) goes through.
+		if (e.CloseReason != CloseReason.UserClosing)
+		{
+			return;
+		}
 		e.Cancel = true;
 		OnDeleted(this, e2);
 	}

@@ -3,7 +3,7 @@
  * models" option with three modes, and OK and Cancel buttons. The caller assigns selectedModels
  * and subscribes to _Deleted. Each numbered box's handler consults that array so that, while the
  * combined box is checked, a listed model cannot be cleared. Checking the combined box ticks every
- * listed model at once. Closing the window only hides it, so one instance can be shown again, and
+ * listed model at once. Closing the window by hand only hides it, so one instance can be shown again, and
  * its public fields expose the boxes' states.
  */
 using System;
@@ -461,12 +461,17 @@ public class ModelInclusionForm : Form
     }
 
     /// <summary>
-    /// Cancelling the close keeps the form and its check box states alive. Raising Hidden and then
-    /// setting Visible to false turns every close request into a hide.
+    /// Cancelling a user's close keeps the form and its check box states alive. Raising Hidden and
+    /// then setting Visible to false turns every such close request into a hide; any other close
+    /// (exit, shutdown, owner) goes through.
     /// </summary>
     private void simulation_models_choose_FormClosing(object sender, FormClosingEventArgs e)
     {
         EventArgs args1;
+        if (e.CloseReason != CloseReason.UserClosing)
+        {
+            return;
+        }
         e.Cancel = true;
         args1 = new EventArgs();
         this.OnHidden(this, args1);

@@ -1,6 +1,6 @@
 /*
- * A progress dialog that turns both its Cancel button and every attempt to close it into the
- * _Deleted event, so subscribers decide what happens next. The window never closes itself, so a
+ * A progress dialog that turns both its Cancel button and every user's attempt to close it into
+ * the _Deleted event, so subscribers decide what happens next. The window never closes itself, so a
  * subscriber has to hide or dispose it.
  */
 using System;
@@ -84,8 +84,13 @@ public partial class ScanProgressForm : Form
 	private void calc_info_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		EventArgs e2 = new EventArgs();
-		// Cancelling the close keeps the form alive, because Close() from code raises FormClosing
-		// too. Disposing the form does not go through this handler.
+		// Cancelling a user's close keeps the form alive, because Close() from code raises
+		// FormClosing too; any other close (exit, shutdown, owner) goes through. Disposing the form
+		// does not go through this handler.
+		if (e.CloseReason != CloseReason.UserClosing)
+		{
+			return;
+		}
 		e.Cancel = true;
 		OnDeleted(this, e2);
 	}

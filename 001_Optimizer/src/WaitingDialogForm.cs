@@ -1,7 +1,7 @@
 /*
  * Shows a message and a progress bar while a long job runs, and reports when the user asks to
  * stop. The owner writes MessageLabel and ProgressBar directly and subscribes to _Deleted. Both
- * the Cancel button and every close attempt raise that event. The form never hides or closes
+ * the Cancel button and every user's close attempt raise that event. The form never hides or closes
  * itself, so the subscriber has to stop the work and remove the dialog.
  */
 using System;
@@ -143,8 +143,12 @@ public class WaitingDialogForm : System.Windows.Forms.Form
     private void WaitingDialogForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
         System.EventArgs args;
-        // The close is always refused, so each further click or close attempt raises another
-        // cancel request.
+        // A user's close is always refused, so each further click or close attempt raises another
+        // cancel request; any other close (exit, shutdown, owner) goes through.
+        if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing)
+        {
+            return;
+        }
         e.Cancel = true;
         args = (new System.EventArgs());
         this.RaiseCancelRequested(this, args);

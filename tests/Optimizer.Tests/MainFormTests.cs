@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 public class MainFormTests : FormTests
@@ -42,6 +44,38 @@ public class MainFormTests : FormTests
 			Assert.Equal(new double[] { 3 }, main.database_array.item[1].kursdata);
 			Assert.Equal(new double[] { 1, 3 }, main.settings.courtage);
 			Assert.Equal(2, main.EquityGrid.Rows.Count);
+		}
+	}
+
+	/// <summary>
+	/// Raises the form's FormClosing for reason as a close does; gives whether it was cancelled.
+	/// </summary>
+	private static bool CloseCancelled(Form form, CloseReason reason)
+	{
+		FormClosingEventArgs args = new FormClosingEventArgs(reason, false);
+		typeof(Form).GetMethod("OnFormClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { args });
+		return args.Cancel;
+	}
+
+	[Fact]
+	public void AUsersCloseHidesTheDialogsWhileExitAndShutdownCloseThem()
+	{
+		using (MainForm main = TestSupport.NewMainForm())
+		{
+			TestSupport.ImportFile(main, TestSupport.WritePriceFile("EQ", "4/01/2009\t1"));
+			main.Show();
+			main.MainMenu.Items[4].PerformClick();
+			main.ModelsMenu.DropDownItems[0].PerformClick();
+			main.ModelsMenu.DropDownItems[1].PerformClick();
+			main.ModelsMenu.DropDownItems[2].PerformClick();
+			foreach (Form dialog in new Form[] { main.AddEquityView, main.OptionsView, TestSupport.Field<AboutForm>(main.OptionsView, "aboutView"), main.ModelChooserView, main.ModelInclusionView, main.BestModelsView })
+			{
+				Assert.False(CloseCancelled(dialog, CloseReason.ApplicationExitCall));
+				Assert.False(CloseCancelled(dialog, CloseReason.WindowsShutDown));
+				Assert.False(CloseCancelled(dialog, CloseReason.FormOwnerClosing));
+				Assert.True(CloseCancelled(dialog, CloseReason.UserClosing));
+			}
+			Assert.False(main.ModelChooserView.Visible || main.ModelInclusionView.Visible || main.BestModelsView.Visible);
 		}
 	}
 

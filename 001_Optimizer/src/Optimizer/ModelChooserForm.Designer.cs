@@ -339,6 +339,11 @@ namespace Optimizer
 
 		private void models_form_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// A user's close hides the form; any other close (exit, shutdown, owner) goes through.
+			if (e.CloseReason != CloseReason.UserClosing)
+			{
+				return;
+			}
 			e.Cancel = true;
 			EventArgs arg = new EventArgs();
 			this.OnCancelled(this, arg);
