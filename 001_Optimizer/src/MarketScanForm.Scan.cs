@@ -54,9 +54,12 @@ public partial class MarketScanForm
         global::settings options = new global::settings();
         options.AddModel(new int[5]);
         classmodel classification = new classmodel(length, 2, 2, 0);
-        neural network = new neural(annTimeRange, 1, 0, 2);
+        // The network is made only where its factor is weighted: a short history leaves it no
+        // time range.
+        neural network = null;
         if (settings[3] != 0)
         {
+            network = new neural(annTimeRange, 1, 0, 2);
             network.SetDefaults(annTimeRange, 2);
             network.AddEntry();
         }

@@ -162,13 +162,10 @@ public partial class MarketScanForm : Form
     }
 
     /// <summary>
-    /// Raises _Deleted and then closes. Close also runs market_scan_FormClosing, which raises
-    /// _Deleted again, so subscribers get two notifications from this path.
+    /// Closes the form; market_scan_FormClosing raises _Deleted once.
     /// </summary>
     private void close_button_Click(object sender, EventArgs e)
     {
-        EventArgs ez = new EventArgs();
-        OnDeleted(this, ez);
         this.Close();
     }
 
@@ -793,12 +790,17 @@ public partial class MarketScanForm : Form
     /// <summary>
     /// Divides each weight by the value Module1.SumInts returns for settings, scales by 100 and
     /// rounds half away from zero. Rounding can leave a sum that is not 100: if that value is the
-    /// plain sum, weights 1, 1, 1 become 33 each, totalling 99.
+    /// plain sum, weights 1, 1, 1 become 33 each, totalling 99. Weights that are all zero have
+    /// nothing to scale and stay as they are.
     /// </summary>
     private void normalize_weights()
     {
         double[] temp_weights = new double[settings.Length];
         double temp_sum = Module1.SumInts(settings);
+        if (temp_sum == 0)
+        {
+            return;
+        }
         for (int i = 0; i < settings.Length; i++)
         {
             temp_weights[i] = ((double)settings[i] / (double)temp_sum);
@@ -867,9 +869,13 @@ public partial class MarketScanForm : Form
 
     private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        // A cancelled scan skips scoring and leaves the table empty, because start already cleared
-        // it.
-        if (!e.Cancelled)
+        // A cancelled or failed scan skips scoring and leaves the table empty, because start
+        // already cleared it; a failure is reported.
+        if (e.Error != null)
+        {
+            MessageBox.Show("The scan failed:\n" + e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+        else if (!e.Cancelled)
         {
             totalScores = new double[priceSeries.Length];
             sorted_result = new double[priceSeries.Length];

@@ -730,7 +730,7 @@ internal partial class Module1
 		{
 			mean = mean + Math.Log(prices[i] / prices[i - 1]);
 		}
-		mean = mean / (window - 1);
+		mean = mean / window;
 		double variance = 0d;
 		for (int i = prices.Length - window; i < prices.Length; i++)
 		{
@@ -1188,7 +1188,13 @@ internal partial class Module1
 		{
 			if (append && File.Exists(path))
 			{
-				content = DecryptFileToString(path, key, iv) + content;
+				// A file that cannot be read back (the failure is already shown) is kept as it is.
+				string previous = DecryptFileToString(path, key, iv);
+				if (previous == null)
+				{
+					return;
+				}
+				content = previous + content;
 			}
 			fileStream = File.Open(path, FileMode.Create);
 			cryptoStream = new CryptoStream(fileStream, new TripleDESCryptoServiceProvider().CreateEncryptor(key, iv), CryptoStreamMode.Write);
@@ -1205,6 +1211,13 @@ internal partial class Module1
 		catch (UnauthorizedAccessException ex)
 		{
 			MessageBox.Show("A file access error occurred:\n" + ex.ToString());
+		}
+		finally
+		{
+			if (fileStream != null)
+			{
+				fileStream.Close();
+			}
 		}
 	}
 
@@ -1321,9 +1334,13 @@ internal partial class Module1
 		return System.Text.Encoding.GetEncoding(1252).GetString(output);
 	}
 
+	/// <summary>
+	/// True when the two differ by less than tolerance times the machine epsilon (2^-52).
+	/// </summary>
 	internal static bool ApproximatelyEqual(double first, double second, double tolerance)
 	{
-		return first - second < tolerance * double.Epsilon && second - first < tolerance * double.Epsilon;
+		const double machineEpsilon = 2.220446049250313E-16;
+		return first - second < tolerance * machineEpsilon && second - first < tolerance * machineEpsilon;
 	}
 
 	internal static double RaiseToIntegerPower(double value, int power)

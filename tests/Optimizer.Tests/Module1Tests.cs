@@ -17,6 +17,13 @@ public unsafe class Module1Tests
 	}
 
 	[Fact]
+	public void ApproximatelyEqualAllowsRoundingButNotARealDifference()
+	{
+		Assert.True(Module1.ApproximatelyEqual(0.1 + 0.2, 0.3, 1000));
+		Assert.False(Module1.ApproximatelyEqual(-1.0001, -1, 1000));
+	}
+
+	[Fact]
 	public void RoundToDecimalPlacesRoundsNegativeValuesAwayFromZero()
 	{
 		Assert.Equal(-2.35, Module1.RoundToDecimalPlaces(-2.345, 2));

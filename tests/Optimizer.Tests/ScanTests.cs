@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Xunit;
@@ -88,6 +89,45 @@ public class ScanTests : FormTests
 			Assert.Equal(15, main.settings.weight_scan[7]);
 			Assert.Equal(2, main.settings.market_scan_trading_horizon);
 		}
+	}
+
+	[Fact]
+	public void AScanThatFailsIsReportedAndRanksNothing()
+	{
+		using (MainForm main = WithThreeEquities(80))
+		{
+			TestSupport.CountMessages(() => main.PortfolioMenu.DropDownItems[0].PerformClick());
+			MarketScanForm scan = main.ScanView;
+			Assert.Empty(ScanMessages(scan));
+			Assert.All(scan.totalScores, v => Assert.NotEqual(0d, v));
+			// Too short a history for the network's time range.
+			scan.settings[3] = 10;
+			Assert.StartsWith("The scan failed", Assert.Single(ScanMessages(scan)));
+			Assert.Equal(0, TestSupport.Field<DataGridView>(scan, "final_result_table").Rows.Count);
+		}
+	}
+
+	/// <summary>
+	/// Starts a scan and waits for its end; gives the texts of the message boxes it showed.
+	/// </summary>
+	private static List<string> ScanMessages(MarketScanForm scan)
+	{
+		List<string> messages = new List<string>();
+		TestSupport.Answer(delegate(Form form)
+		{
+			if (form.GetType().Name != "MessageBoxForm")
+			{
+				return false;
+			}
+			messages.Add(TestSupport.Field<string>(form, "msgbox_text"));
+			form.Close();
+			return true;
+		}, delegate
+		{
+			TestSupport.Click(scan, "start_scan_button_Click");
+			TestSupport.WaitFor(() => scan.Enabled);
+		});
+		return messages;
 	}
 
 	[Fact]
