@@ -1,8 +1,8 @@
 /*
  * Keeps a list of parameter series for the regression forecast indicator. Their data sits in eight
  * parallel per-series arrays, with integer range pairs and a double dmax row. Three native
- * buffers, sized at construction, hold the trend and two signal series read back by the Read
- * methods. SetDefaults must run before AddSeries appends a copy of the defaults. RemoveSeries and
+ * buffers, sized at construction and grown by SetDefaults for a longer series, hold the trend and
+ * two signal series read back by the Read methods; the finalizer frees them. SetDefaults must run before AddSeries appends a copy of the defaults. RemoveSeries and
  * MoveSeries change one position in every array together. M, counted from 1, selects the series
  * used by the period, offset and Read methods.
  */
@@ -10,8 +10,8 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// The native pointers are NonSerialized, so they are left out when the object is saved and
-/// restored.
+/// The native pointers are NonSerialized, so they are left out when the object is saved; a
+/// restored instance allocates new buffers of the saved size.
 /// </summary>
 [Serializable()]
 unsafe public class RegressionModel2
@@ -60,9 +60,10 @@ unsafe public class RegressionModel2
 
         double[][] dmax;
         /// <summary>
-        /// These buffers are sized from N_def in the constructor and never reallocated, even when
-        /// SetDefaults later changes N_def.
+        /// These buffers hold bufferLength entries: N_def in the constructor, reallocated when
+        /// SetDefaults asks for a longer series.
         /// </summary>
+        int bufferLength;
         [NonSerialized]
         double* PosSig;
         [NonSerialized]
@@ -104,9 +105,37 @@ unsafe public class RegressionModel2
             PosSig = PosSig1;
             double* NegSig1 = (double*)Module1.AllocateNativeArray((uint)(N_def * sizeof(double)));
             NegSig = NegSig1;
+            bufferLength = N_def;
         }
+
+        [System.Runtime.Serialization.OnDeserialized]
+        void AllocateBuffers(System.Runtime.Serialization.StreamingContext context)
+        {
+            trend = (Int32*)Module1.AllocateNativeArray((uint)(bufferLength * sizeof(Int32)));
+            PosSig = (double*)Module1.AllocateNativeArray((uint)(bufferLength * sizeof(double)));
+            NegSig = (double*)Module1.AllocateNativeArray((uint)(bufferLength * sizeof(double)));
+        }
+
+        void ReleaseBuffers()
+        {
+            Module1.ReleaseNativeMemory(trend);
+            Module1.ReleaseNativeMemory(PosSig);
+            Module1.ReleaseNativeMemory(NegSig);
+        }
+
+        ~RegressionModel2()
+        {
+            ReleaseBuffers();
+        }
+
         public void SetDefaults(int N, int t0)
         {
+            if (N > bufferLength)
+            {
+                ReleaseBuffers();
+                bufferLength = N;
+                AllocateBuffers(new System.Runtime.Serialization.StreamingContext());
+            }
             this.N_def = N;this.t0_def = t0;
             dmax_def_0 = 49; dmax_def_1 = 145; dmax_def_2 = 1; dmax_def_3 = 2;
             Period1Default[0] = 1; Period1Default[1] = 75;

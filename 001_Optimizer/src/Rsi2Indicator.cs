@@ -83,7 +83,15 @@ public class Rsi2Indicator
 		intBuffer = (int*)Module1.AllocateNativeArray((uint)((uint)N_def <= 1073741823u ? N_def * 4 : -1));
 		doubleBuffer1 = (double*)Module1.AllocateNativeArray((uint)((uint)N_def <= 536870911u ? N_def * 8 : -1));
 		doubleBuffer2 = (double*)Module1.AllocateNativeArray((uint)((uint)N_def <= 536870911u ? N_def * 8 : -1));
-	}	
+	}
+
+	unsafe ~Rsi2Indicator()
+	{
+		Module1.ReleaseNativeMemory(intBuffer);
+		Module1.ReleaseNativeMemory(doubleBuffer1);
+		Module1.ReleaseNativeMemory(doubleBuffer2);
+	}
+
 	/// <summary>
 	/// Unlike the stochastic holders, parameter 0 here is the OptAMA period and parameter 1 the RSI
 	/// period. Each default maximum lies in its matching range, for example 91.25 between 50 and

@@ -65,8 +65,8 @@ public class RsiIndicator
 	private double[][] dmax;
 
 /// <summary>
-/// Native buffers of N_def elements each. Being NonSerialized, they are left out of serialized
-/// data, so a deserialized instance holds null pointers here.
+/// Native buffers of N_def elements each, freed by the finalizer. Being NonSerialized, they are
+/// left out of serialized data, so a deserialized instance holds null pointers here.
 /// </summary>
 [NonSerialized]
 unsafe double* zc;
@@ -115,6 +115,13 @@ zd =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
 }
 
 
+	}
+
+	unsafe ~RsiIndicator()
+	{
+		Module1.ReleaseNativeMemory(ze);
+		Module1.ReleaseNativeMemory(zc);
+		Module1.ReleaseNativeMemory(zd);
 	}
 	/// <summary>
 	/// Changes only the template for later AddEntry calls. Rows added earlier keep their ranges and

@@ -1,7 +1,8 @@
 /*
  * Holds the indicator's names and three native buffers of N elements each: an int window and two
  * double series. The constructor allocates them, and the getters copy out the part from index M0-2
- * onward. The pointer fields are not serialized, so they are null after deserialization.
+ * onward. The pointer fields are not serialized, so a restored instance allocates new buffers of
+ * the saved length.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -28,6 +29,8 @@ public class classmodel
 
 	[NonSerialized]
 	private unsafe int* indexWindow;
+
+	private int bufferLength;
 
 	public unsafe classmodel(int N, int M0, int t0, int mask)
 	{
@@ -69,6 +72,15 @@ public class classmodel
 			num6 = -1;
 		}
 		seriesB = (double*)Module1.AllocateNativeArray((uint)num6);
+		bufferLength = N;
+	}
+
+	[System.Runtime.Serialization.OnDeserialized]
+	private unsafe void AllocateBuffers(System.Runtime.Serialization.StreamingContext context)
+	{
+		indexWindow = (int*)Module1.AllocateNativeArray((uint)(bufferLength * 4));
+		seriesA = (double*)Module1.AllocateNativeArray((uint)(bufferLength * 8));
+		seriesB = (double*)Module1.AllocateNativeArray((uint)(bufferLength * 8));
 	}
 
 	public double GetValue(int N, int M0)

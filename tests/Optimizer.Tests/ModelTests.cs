@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 
 public class ModelTests : FormTests
@@ -22,6 +24,35 @@ public class ModelTests : FormTests
 			Assert.InRange(main.MedelskarIir.GetWeight(1, 0), main.MedelskarIir.FirstRanges[1][0], main.MedelskarIir.FirstRanges[1][1]);
 			Assert.InRange(main.StopLoss.GetDmax(1, 2), main.StopLoss.Param3Rows[1][0], main.StopLoss.Param3Rows[1][1]);
 			Assert.InRange(main.Combination.GetDmax(1, 4), main.Combination.d55_int[1][0], main.Combination.d55_int[1][1]);
+		}
+	}
+
+	private static T Restored<T>(T holder)
+	{
+		BinaryFormatter formatter = new BinaryFormatter();
+		using (MemoryStream stream = new MemoryStream())
+		{
+			formatter.Serialize(stream, holder);
+			stream.Position = 0;
+			return (T)formatter.Deserialize(stream);
+		}
+	}
+
+	[Fact]
+	public void SavedAndRestoredHoldersReadAndComputeAsBefore()
+	{
+		using (MainForm main = TestSupport.NewMainForm())
+		{
+			TestSupport.ImportFile(main, TestSupport.WriteSeries("WAVE", 300, t => 100 + t + 5 * Math.Sin(t / 4.0)));
+			int n = main.SeriesLength(0), t0 = main.SeriesStart(0);
+			int[] regression = main.ModelSignals(9, 0);
+			int[] classification = main.ModelSignals(18, 0);
+			main.Regression2 = Restored(main.Regression2);
+			main.ClassModel = Restored(main.ClassModel);
+			Assert.Equal(n - t0 + 2, main.Regression2.ReadIndices(n).Length);
+			Assert.Equal(n - t0 + 2, main.ClassModel.GetSeriesB(n, t0).Length);
+			Assert.Equal(regression, main.ModelSignals(9, 0));
+			Assert.Equal(classification, main.ModelSignals(18, 0));
 		}
 	}
 
