@@ -336,8 +336,8 @@ partial class BackTestResultsForm
 
 		zedGraphControl.GraphPane.XAxis.Scale.Min = (double)x[0];
 		zedGraphControl.GraphPane.XAxis.Scale.Max = (double)x[x.Length - 1];
-		zedGraphControl.GraphPane.YAxis.Scale.Min = 0.99 * (double)min_value;
-		zedGraphControl.GraphPane.YAxis.Scale.Max = 1.01 * (double)max_value;
+		zedGraphControl.GraphPane.YAxis.Scale.Min = min_value - 0.01 * Math.Abs(min_value);
+		zedGraphControl.GraphPane.YAxis.Scale.Max = max_value + 0.01 * Math.Abs(max_value);
 
 		zedGraphControl.AxisChange();
 		zedGraphControl.Invalidate();

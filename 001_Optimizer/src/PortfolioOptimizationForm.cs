@@ -1355,11 +1355,13 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         bkgrnd1.RunWorkerAsync(); bkgrnd2.RunWorkerAsync(); bkgrnd3.RunWorkerAsync(); bkgrnd4.RunWorkerAsync();
         // BackgroundWorker posts ProgressChanged and RunWorkerCompleted to the UI thread, and
         // IsBusy clears only once that completion runs, so without DoEvents this loop would never
-        // end. Pumping messages also keeps the progress bar and the cancel button responsive. Any
-        // other UI event, including another click, can run inside this loop.
+        // end. Pumping messages also keeps the progress bar and the cancel button responsive; the
+        // short sleep keeps the wait from taking a whole core. Any other UI event, including
+        // another click, can run inside this loop, and Optimize refuses to start again meanwhile.
         while (bkgrnd1.IsBusy == true || bkgrnd2.IsBusy == true || bkgrnd3.IsBusy == true || bkgrnd4.IsBusy == true)
         {
             System.Windows.Forms.Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
         }
 
         // Find index of portfolio with minimum standard deviation
@@ -1913,6 +1915,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
             System.Windows.Forms.MessageBox.Show("Global price data length is too short for Portfolio Optimization!\nTry removing equities with short data length.", "Information", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             p_link2qv2_p = false;
         }
+        syncHelp.Dispose();
         return p_link2qv2_p;
     }
 
@@ -2389,7 +2392,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         if (dataGridViewEstimated.Columns[dataGridViewEstimated.CurrentCell.ColumnIndex].Name == "ExpReturn")
         {
             // Setting one value for every row marks all rows as non-default.
-            ret = Module1.ParseInvariantDouble(dataGridViewEstimated.CurrentCell.Value.ToString());
+            ret = Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.CurrentCell.Value, System.Globalization.CultureInfo.InvariantCulture));
 
             for (int i = 0; i < dataGridViewEstimated.Rows.Count; i++)
             {
@@ -2401,7 +2404,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // StandardDev
         if (dataGridViewEstimated.Columns[dataGridViewEstimated.CurrentCell.ColumnIndex].Name == "StandardDev")
         {
-            sd = Module1.ParseInvariantDouble(dataGridViewEstimated.CurrentCell.Value.ToString());
+            sd = Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.CurrentCell.Value, System.Globalization.CultureInfo.InvariantCulture));
 
             for (int i = 0; i < dataGridViewEstimated.Rows.Count; i++)
             {
@@ -2413,7 +2416,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // MinWeight
         if (dataGridViewEstimated.Columns[dataGridViewEstimated.CurrentCell.ColumnIndex].Name == "MinWeight")
         {
-            double w = Module1.ParseInvariantDouble(dataGridViewEstimated.CurrentCell.Value.ToString());
+            double w = Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.CurrentCell.Value, System.Globalization.CultureInfo.InvariantCulture));
 
             int[] include = this.EvaluateInclude();
             int tmp = Module1.SumInts(include);
@@ -2440,7 +2443,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
             {
                 // Rows whose maximum is below the new minimum get their maximum reset to 100%,
                 // which keeps min no larger than max.
-                if (w > Module1.ParseInvariantDouble(dataGridViewEstimated.Rows[i].Cells["MaxWeight"].Value.ToString()))
+                if (w > Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.Rows[i].Cells["MaxWeight"].Value, System.Globalization.CultureInfo.InvariantCulture)))
                     dataGridViewEstimated.Rows[i].Cells["MaxWeight"].Value = 1.0D;
             }
 
@@ -2454,7 +2457,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // MaxWeight
         if (dataGridViewEstimated.Columns[dataGridViewEstimated.CurrentCell.ColumnIndex].Name == "MaxWeight")
         {
-            double w = Module1.ParseInvariantDouble(dataGridViewEstimated.CurrentCell.Value.ToString());
+            double w = Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.CurrentCell.Value, System.Globalization.CultureInfo.InvariantCulture));
 
             int[] include = this.EvaluateInclude();
             int tmp = Module1.SumInts(include);
@@ -2481,7 +2484,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
             for (int i = 0; i < dataGridViewEstimated.Rows.Count; i++)
             {
                 // Rows whose minimum exceeds the new maximum drop their minimum to 0.
-                if (w < Module1.ParseInvariantDouble(dataGridViewEstimated.Rows[i].Cells["MinWeight"].Value.ToString()))
+                if (w < Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.Rows[i].Cells["MinWeight"].Value, System.Globalization.CultureInfo.InvariantCulture)))
                     dataGridViewEstimated.Rows[i].Cells["MinWeight"].Value = 0.0D;
             }
 
@@ -2495,7 +2498,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // WeightLimit
         if (dataGridViewEstimated.Columns[dataGridViewEstimated.CurrentCell.ColumnIndex].Name == "WeightLimit")
         {
-            double w = Module1.ParseInvariantDouble(dataGridViewEstimated.CurrentCell.Value.ToString());
+            double w = Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.CurrentCell.Value, System.Globalization.CultureInfo.InvariantCulture));
             // The weight limit must lie in [0, 1), so 100% is refused.
             if (w >= 1.0 || w < 0.0)
             {
@@ -2581,7 +2584,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
 
                         // Compared with this row's current MaxWeight; the matching test for
                         // MaxWeight compares with MinWeight, so min never exceeds max.
-                        if (ret > Module1.ParseInvariantDouble(dataGridViewEstimated.Rows[e.RowIndex].Cells["MaxWeight"].Value.ToString()))
+                        if (ret > Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.Rows[e.RowIndex].Cells["MaxWeight"].Value, System.Globalization.CultureInfo.InvariantCulture)))
                         {
                             System.Windows.Forms.MessageBox.Show("Min values can not be larger than max values");
                             e.Cancel = true;
@@ -2611,7 +2614,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
                             return;
                         }
 
-                        if (ret < Module1.ParseInvariantDouble(dataGridViewEstimated.Rows[e.RowIndex].Cells["MinWeight"].Value.ToString()))
+                        if (ret < Module1.ParseInvariantDouble(System.Convert.ToString(dataGridViewEstimated.Rows[e.RowIndex].Cells["MinWeight"].Value, System.Globalization.CultureInfo.InvariantCulture)))
                         {
                             System.Windows.Forms.MessageBox.Show("Min values can not be larger than max values");
                             e.Cancel = true;

@@ -56,8 +56,8 @@ using System;
                 var findbyname = arraylist[1] as string;
                 System.Windows.Forms.Control control = this.Findcontrol(panel, findbyname);
                 // TabPage entries keep their bounds, while their children are still scaled through
-                // their own entries.
-                if (control.GetType()!= System.Type.GetType("System.Windows.Forms.TabPage")) {
+                // their own entries. A recorded control no longer found is skipped.
+                if (control != null && control.GetType()!= typeof(System.Windows.Forms.TabPage)) {
                     arraylist = this.contlist[i] as System.Collections.ArrayList;
                     // Scaling always starts from the recorded values, so repeated resizes do not
                     // accumulate rounding: X of 45 at ratio 2.0 gives 90, and Math.Round rounds

@@ -59,6 +59,10 @@ internal class VelteRenClient {
 		httpWebResponse.Close();
 		regex = new System.Text.RegularExpressions.Regex(">[a-z,A-Z,0-9,=,\\.\\,]+<");
 		matchCollection = regex.Matches(text2);
+		if (matchCollection.Count == 0) 
+		{
+			return false;
+		}
 		text = matchCollection[0].Value;
 		text = text.Replace("<", "");
 		text = text.Replace(">", "");

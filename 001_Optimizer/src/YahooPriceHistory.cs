@@ -64,6 +64,10 @@ internal class YahooPriceHistory {
 		httpWebResponse.Close();
 		regex = new System.Text.RegularExpressions.Regex(">[a-z,A-Z,0-9,=,\\/,\\+]+<");
 		matchCollection = regex.Matches(text2);
+		if (matchCollection.Count == 0) 
+		{
+			return false;
+		}
 		text = matchCollection[0].Value;
 		text = text.Replace("<", "");
 		text = text.Replace(">", "");
@@ -186,7 +190,8 @@ internal class YahooPriceHistory {
 		text = match.Value;
 		text = text.Replace("\"", "");
 		text = text.Replace(",", "");
-		System.DateTime dateTime = System.DateTime.Parse(match2.Value, cultureInfo);
+		// The quote's date is month/day/year, as the invariant culture reads it.
+		System.DateTime dateTime = System.DateTime.Parse(match2.Value, System.Globalization.CultureInfo.InvariantCulture);
 		if (dateTime >= this.Dates[this.Dates.Length - 1]) 
 		{
 			double num = double.Parse(text, numberFormat);
@@ -322,6 +327,10 @@ internal class YahooPriceHistory {
 		text2 = match.Value;
 		text2 = text2.Replace("- Yahoo!", "");
 		int num = text2.IndexOf("Summary for");
+		if (num < 0) 
+		{
+			return "";
+		}
 		text2 = text2.Remove(0, num);
 		text2 = text2.Replace("Summary for", "");
 		text2 = text2.Trim();

@@ -72,7 +72,10 @@ public class currency_class
             currencyUsed = FetchCurrency(name, bs);
             if (currencyUsed)
             {
-                return ConvertPrices(value, vdates, name);
+                // ConvertPrices hands back value itself when no rate date meets the prices.
+                double[] converted = ConvertPrices(value, vdates, name);
+                currencyUsed = converted != value;
+                return converted;
             }
             else
             {
@@ -361,8 +364,13 @@ public class currency_class
                 datets = k1.Dates;
                 vals = k1.Prices;
 
-                // figure out where to update from
+                // figure out where to update from: the first downloaded date, or where it would
+                // stand among the held dates when they lack it
                 count = Array.IndexOf(FindItem(name).dates, datets[0]);
+                if (count < 0)
+                {
+                    count = ~Array.BinarySearch(FindItem(name).dates, datets[0]);
+                }
 
                 // resize the downloaded currency item
                 Array.Resize(ref FindItem(name).dates, count + datets.Length);

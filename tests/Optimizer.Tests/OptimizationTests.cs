@@ -161,10 +161,19 @@ public unsafe class OptimizationTests : FormTests
 		{
 			PortfolioOptimizationForm form = Open(main);
 			DataGridView grid = TestSupport.Field<DataGridView>(form, "dataGridViewEstimated");
+			main.LastScanScores = new double[] { 0.3, 0.2, 0.1 };
+			TestSupport.CountMessages(() => TestSupport.Click(form, "toolStripMenuItem_scan_Click"));
 			TestSupport.CountMessages(() => TestSupport.Click(form, "toolStripMenuItem_statistical_Click"));
-			main.ModelSignals(18, 0);
-			double[] daily = main.ClassModel.GetSeriesB(main.SeriesLength(0), main.SeriesStart(0));
-			Assert.Equal(Math.Pow(1 + daily[daily.Length - 1], 252) - 1, (double)grid.Rows[0].Cells["ExpReturn"].Value, 9);
+			double[] latest = new double[3];
+			for (int i = 0; i < 3; i++)
+			{
+				main.ModelSignals(18, i);
+				double[] daily = main.ClassModel.GetSeriesB(main.SeriesLength(i), main.SeriesStart(i));
+				latest[i] = daily[daily.Length - 1];
+			}
+			Assert.Equal(Math.Pow(1 + latest[0], 252) - 1, (double)grid.Rows[0].Cells["ExpReturn"].Value, 9);
+			// The frontier reaches the best daily return, not the yearly one.
+			Assert.Equal(latest.Max(), TestSupport.Field<double[]>(form, "portReturnPercentage").Where(r => !double.IsNaN(r)).Max(), 9);
 		}
 	}
 }
