@@ -117,6 +117,9 @@ public unsafe class OptimizationTests : FormTests
 			Assert.Equal(0.3, (double)grid.Rows[1].Cells["MaxWeight"].Value, 9);
 			Assert.Equal(false, grid.Rows[1].Cells["DefaultSettings"].Value);
 			Assert.All(TestSupport.Field<double[][]>(form, "weights").Where(w => w != null), w => Assert.True(w[0] <= 0.2 + 1e-9 && w[1] <= 0.3 + 1e-9));
+			// A minimum under the best equity's cap: every target return is still reachable.
+			Assert.Equal(0, Type(grid, 0, "MinWeight", "10"));
+			Assert.All(TestSupport.Field<double[][]>(form, "weights"), w => Assert.True(w[0] >= 0.1 - 1e-9 && w[0] <= 0.2 + 1e-9));
 		}
 	}
 
