@@ -2,9 +2,10 @@
  * Builds a key from the two trimmed names through serial.KeyGenerator, saves it to ui.ini under
  * the local application data folder, and shows Module1.EncryptStringTripleDes of it in the
  * read-only box. The form never closes itself: both Close and the window close are turned into
- * _Deleted or action_failed depending on IsActivated. A successful key creation raises
- * action_proceed, and closing the form is left to the handlers. SetSecretKey must be called before
- * the form is shown, because Shown and Create Key both pass keyValue.
+ * _Deleted or action_failed depending on IsActivated (an exit, shutdown or owner's close goes
+ * through). A successful key creation raises action_proceed, and closing the form is left to the
+ * handlers. SetSecretKey must be called before the form is shown, because Shown and Create Key
+ * both pass keyValue.
  */
 using System;
 using System.Diagnostics;
@@ -381,8 +382,12 @@ public partial class RegistrationForm : System.Windows.Forms.Form
 		{
 			var bool_ObjectValue2 = true;
 			System.EventArgs localEventArgs2 = null;
-			// Every close attempt is cancelled, so the form stays open until a handler of the
-			// raised event removes it.
+			// Every user's close attempt is cancelled, so the form stays open until a handler of the
+			// raised event removes it; any other close (exit, shutdown, owner) goes through.
+			if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing)
+			{
+				return;
+			}
 			e.Cancel = true;
 			localEventArgs2 = new System.EventArgs();
 			if (IsActivated == bool_ObjectValue2)

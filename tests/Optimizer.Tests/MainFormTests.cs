@@ -68,7 +68,7 @@ public class MainFormTests : FormTests
 			main.ModelsMenu.DropDownItems[0].PerformClick();
 			main.ModelsMenu.DropDownItems[1].PerformClick();
 			main.ModelsMenu.DropDownItems[2].PerformClick();
-			foreach (Form dialog in new Form[] { main.AddEquityView, main.OptionsView, TestSupport.Field<AboutForm>(main.OptionsView, "aboutView"), main.ModelChooserView, main.ModelInclusionView, main.BestModelsView })
+			foreach (Form dialog in new Form[] { main.AddEquityView, main.OptionsView, TestSupport.Field<AboutForm>(main.OptionsView, "aboutView"), main.OptionsView.RegistrationView, main.ModelChooserView, main.ModelInclusionView, main.BestModelsView })
 			{
 				Assert.False(CloseCancelled(dialog, CloseReason.ApplicationExitCall));
 				Assert.False(CloseCancelled(dialog, CloseReason.WindowsShutDown));
