@@ -4,7 +4,7 @@
  * by SetDefaults into each new run. RemoveAt and SwapEntries move every array together, so an
  * index names the same run throughout. The 1-based selection M picks the run whose period and
  * start offset the getters use, and signal values are read from three native buffers, allocated
- * once in the constructor, as trimmed managed arrays.
+ * in the constructor and grown by SetDefaults for a longer series, as trimmed managed arrays.
  */
 using System;
 
@@ -47,6 +47,10 @@ public class medelskar_iir
 	[ NonSerialized ] private unsafe double* wk ;
 	[ NonSerialized ] private unsafe double* wl ;
 	[ NonSerialized ] private unsafe int* wm ;
+	/// <summary>
+	/// The number of entries each of the three buffers holds.
+	/// </summary>
+	private int bufferLength ;
 	private int[] N ;
 	private int[] t0 ;
 	private double[] d11 ;
@@ -97,13 +101,25 @@ public class medelskar_iir
 			secondBuffer=(double*)Module1.AllocateNativeArray((uint)secondBytes) ;
 			wl=secondBuffer ;
 		}
+		bufferLength=N_def ;
 	}
 	
 	/// <summary>
-	/// Only runs added afterwards take these values; existing runs are not touched.
+	/// Only runs added afterwards take these values; existing runs are not touched. A period
+	/// longer than the buffers gets new buffers of that length.
 	/// </summary>
-	public void SetDefaults(int period , int start)
+	public unsafe void SetDefaults(int period , int start)
 	{
+		if (period>bufferLength)
+		{
+			Module1.ReleaseNativeMemory(wm) ;
+			Module1.ReleaseNativeMemory(wk) ;
+			Module1.ReleaseNativeMemory(wl) ;
+			wm=(int*)Module1.AllocateNativeArray((uint)(period*4)) ;
+			wk=(double*)Module1.AllocateNativeArray((uint)(period*8)) ;
+			wl=(double*)Module1.AllocateNativeArray((uint)(period*8)) ;
+			bufferLength=period ;
+		}
 		N_def=period ;
 		t0_def=start ;
 		dmax_def_0=0.5 ;
