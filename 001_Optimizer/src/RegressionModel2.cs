@@ -2,9 +2,10 @@
  * Keeps a list of parameter series for the regression forecast indicator. Their data sits in eight
  * parallel per-series arrays, with integer range pairs and a double dmax row. Three native
  * buffers, sized at construction and grown by SetDefaults for a longer series, hold the trend and
- * two signal series read back by the Read methods; the finalizer frees them. SetDefaults must run before AddSeries appends a copy of the defaults. RemoveSeries and
- * MoveSeries change one position in every array together. M, counted from 1, selects the series
- * used by the period, offset and Read methods.
+ * two signal series read back by the Read methods; the finalizer frees them. SetDefaults must run
+ * before AddSeries appends a copy of the defaults. RemoveSeries and MoveSeries change one position
+ * in every array together. M, counted from 1, selects the series used by the period, offset and
+ * Read methods.
  */
 using System;
 using System.Windows.Forms;
