@@ -2,8 +2,8 @@
  * Holds the choice of how best models are selected automatically, with report and apply-to-all
  * options, in a reusable window that is hidden rather than closed. OK raises _Deleted through
  * RaiseDismissed and leaves the form shown, so the subscriber reads the public radio buttons and
- * check boxes and decides what follows. Cancel and any user's close attempt call RaiseHidden and hide the
- * form, which keeps the instance alive for the next showing.
+ * check boxes and decides what follows. Cancel and any user's close attempt call RaiseHidden and
+ * hide the form, which keeps the instance alive for the next showing.
  */
 using System;
 using System.Windows.Forms;

@@ -1,7 +1,7 @@
 /*
  * A download progress dialog that works the same way as the scan dialog. Its Cancel button and
- * every user's close attempt raise _Deleted, and the window never closes by itself. The icon is loaded
- * from resources, but ShowIcon is false, so it does not appear in the title bar.
+ * every user's close attempt raise _Deleted, and the window never closes by itself. The icon is
+ * loaded from resources, but ShowIcon is false, so it does not appear in the title bar.
  */
 using System;
 using System.Drawing;

@@ -3,8 +3,8 @@
  * models" option with three modes, and OK and Cancel buttons. The caller assigns selectedModels
  * and subscribes to _Deleted. Each numbered box's handler consults that array so that, while the
  * combined box is checked, a listed model cannot be cleared. Checking the combined box ticks every
- * listed model at once. Closing the window by hand only hides it, so one instance can be shown again, and
- * its public fields expose the boxes' states.
+ * listed model at once. Closing the window by hand only hides it, so one instance can be shown
+ * again, and its public fields expose the boxes' states.
  */
 using System;
 using System.Collections.Generic;
