@@ -37,41 +37,11 @@ public class classmodel
 		name_long = "Statistical Classification Indicator";
 		name_short = "Stat.Class.Ind.";
 		parameters = new string[0];
-		int num = N;
-		int num2;
-		// An N that is negative, or too large to multiply by 4 within an int, becomes -1, which
-		// the uint cast turns into uint.MaxValue bytes. For example, N = 100 requests 400 bytes.
-		if ((uint)num <= 1073741823u)
-		{
-			num2 = num * 4;
-		}
-		else
-		{
-			num2 = -1;
-		}
-		indexWindow = (int*)Module1.AllocateNativeArray((uint)num2);
-		int num3 = N;
-		int num4;
-		if ((uint)num3 <= 536870911u)
-		{
-			num4 = num3 * 8;
-		}
-		else
-		{
-			num4 = -1;
-		}
-		seriesA = (double*)Module1.AllocateNativeArray((uint)num4);
-		int num5 = N;
-		int num6;
-		if ((uint)num5 <= 536870911u)
-		{
-			num6 = num5 * 8;
-		}
-		else
-		{
-			num6 = -1;
-		}
-		seriesB = (double*)Module1.AllocateNativeArray((uint)num6);
+		// An N that is negative, or too large to multiply by 4 within an int, requests uint.MaxValue
+		// bytes. For example, N = 100 requests 400 bytes.
+		indexWindow = (int*)Module1.AllocateNativeArray((uint)N <= 1073741823u ? (uint)(N * 4) : uint.MaxValue);
+		seriesA = (double*)Module1.AllocateNativeArray((uint)N <= 536870911u ? (uint)(N * 8) : uint.MaxValue);
+		seriesB = (double*)Module1.AllocateNativeArray((uint)N <= 536870911u ? (uint)(N * 8) : uint.MaxValue);
 		bufferLength = N;
 	}
 

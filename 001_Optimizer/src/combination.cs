@@ -224,30 +224,10 @@ public class combination
 		d44 = new double[1];
 		d55 = new double[1];
 		parameters = new string[5];
-		// The same size guard as the pointer buffers in classmodel: an out-of-range N_def becomes
-		// -1, which is uint.MaxValue bytes.
-		int num2 = N_def;
-		int num3;
-		if ((uint)num2 <= 1073741823u)
-		{
-			num3 = num2 * 4;
-		}
-		else
-		{
-			num3 = -1;
-		}
-		t0Series = (int*)Module1.AllocateNativeArray((uint)num3);
-		int num4 = N_def;
-		int num5;
-		if ((uint)num4 <= 536870911u)
-		{
-			num5 = num4 * 8;
-		}
-		else
-		{
-			num5 = -1;
-		}
-		delaySeries = (double*)Module1.AllocateNativeArray((uint)num5);
+		// The same size guard as the pointer buffers in classmodel: an out-of-range N_def requests
+		// uint.MaxValue bytes.
+		t0Series = (int*)Module1.AllocateNativeArray((uint)N_def <= 1073741823u ? (uint)(N_def * 4) : uint.MaxValue);
+		delaySeries = (double*)Module1.AllocateNativeArray((uint)N_def <= 536870911u ? (uint)(N_def * 8) : uint.MaxValue);
 	}
 
 	/// <summary>
@@ -330,44 +310,44 @@ public class combination
 
 	public void AddEntry()
 	{
-		// num is the new entry count, so num-1 is the slot being filled.
-		int num = checked(d11_int.Length + 1);
+		// count is the new entry count, so count - 1 is the slot being filled.
+		int count = checked(d11_int.Length + 1);
 		Array.Resize(ref d11_int, checked(d11_int.Length + 1));
 		Array.Resize(ref d22_int, checked(d22_int.Length + 1));
 		Array.Resize(ref d33_int, checked(d33_int.Length + 1));
 		Array.Resize(ref d44_int, checked(d44_int.Length + 1));
 		Array.Resize(ref d55_int, checked(d55_int.Length + 1));
 		Array.Resize(ref dmax, checked(dmax.Length + 1));
-		Array.Resize(ref N, num);
-		Array.Resize(ref t0, num);
-		Array.Resize(ref delay, num);
-		d11_int[checked(num - 1)] = new double[2];
-		d22_int[checked(num - 1)] = new double[2];
-		d33_int[checked(num - 1)] = new double[2];
-		d44_int[checked(num - 1)] = new double[2];
-		d55_int[checked(num - 1)] = new double[2];
-		dmax[checked(num - 1)] = new double[5];
+		Array.Resize(ref N, count);
+		Array.Resize(ref t0, count);
+		Array.Resize(ref delay, count);
+		d11_int[checked(count - 1)] = new double[2];
+		d22_int[checked(count - 1)] = new double[2];
+		d33_int[checked(count - 1)] = new double[2];
+		d44_int[checked(count - 1)] = new double[2];
+		d55_int[checked(count - 1)] = new double[2];
+		dmax[checked(count - 1)] = new double[5];
 		checked
 		{
-			d11_int[num - 1][0] = d11_int_def[0];
-			d11_int[num - 1][1] = d11_int_def[1];
-			d22_int[num - 1][0] = d22_int_def[0];
-			d22_int[num - 1][1] = d22_int_def[1];
-			d33_int[num - 1][0] = d33_int_def[0];
-			d33_int[num - 1][1] = d33_int_def[1];
-			d44_int[num - 1][0] = d44_int_def[0];
-			d44_int[num - 1][1] = d44_int_def[1];
-			d55_int[num - 1][0] = d55_int_def[0];
-			d55_int[num - 1][1] = d55_int_def[1];
-			dmax[num - 1][0] = dmax_def_0;
-			dmax[num - 1][1] = dmax_def_1;
-			dmax[num - 1][2] = dmax_def_2;
-			dmax[num - 1][3] = dmax_def_3;
-			dmax[num - 1][4] = dmax_def_4;
+			d11_int[count - 1][0] = d11_int_def[0];
+			d11_int[count - 1][1] = d11_int_def[1];
+			d22_int[count - 1][0] = d22_int_def[0];
+			d22_int[count - 1][1] = d22_int_def[1];
+			d33_int[count - 1][0] = d33_int_def[0];
+			d33_int[count - 1][1] = d33_int_def[1];
+			d44_int[count - 1][0] = d44_int_def[0];
+			d44_int[count - 1][1] = d44_int_def[1];
+			d55_int[count - 1][0] = d55_int_def[0];
+			d55_int[count - 1][1] = d55_int_def[1];
+			dmax[count - 1][0] = dmax_def_0;
+			dmax[count - 1][1] = dmax_def_1;
+			dmax[count - 1][2] = dmax_def_2;
+			dmax[count - 1][3] = dmax_def_3;
+			dmax[count - 1][4] = dmax_def_4;
 			// The new t0 comes from t0_def, which both the constructor and SetDefaults take from
 			// their mask argument.
-			N[num - 1] = N_def;
-			t0[num - 1] = t0_def;
+			N[count - 1] = N_def;
+			t0[count - 1] = t0_def;
 		}
 	}
 
