@@ -124,47 +124,38 @@ public class Rsi2Indicator
 	/// </summary>
 	public void RemoveAt(int i)
 	{
-		int[][] tmpResult47 = null;
-		int[][] tmpResult46 = null;
-		double[][] tmpResult45 = null;
-		double[][] tmpResult44 = null;
-		double[][] tmpResult43 = null;
-		int[] tmpResult42 = null;
-		int[] tmpResult41 = null;
-		int[] tmpResult40 = null;
-		tmpResult47 = new int[Period1Ranges.Length - 1][];
-		Array.Copy(Period1Ranges, 0, tmpResult47, 0, i);
-		Array.Copy(Period1Ranges, i + 1, tmpResult47, i, Period1Ranges.Length - i - 1);
-		Period1Ranges = tmpResult47;
-		tmpResult46 = new int[Period2Ranges.Length - 1][];
-		Array.Copy(Period2Ranges, 0, tmpResult46, 0, i);
-		Array.Copy(Period2Ranges, i + 1, tmpResult46, i, Period2Ranges.Length - i - 1);
-		Period2Ranges = tmpResult46;
-		tmpResult45 = new double[Limit3Ranges.Length - 1][];
-		Array.Copy(Limit3Ranges, 0, tmpResult45, 0, i);
-		Array.Copy(Limit3Ranges, i + 1, tmpResult45, i, Limit3Ranges.Length - i - 1);
-		Limit3Ranges = tmpResult45;
-		tmpResult44 = new double[Limit4Ranges.Length - 1][];
-		Array.Copy(Limit4Ranges, 0, tmpResult44, 0, i);
-		Array.Copy(Limit4Ranges, i + 1, tmpResult44, i, Limit4Ranges.Length - i - 1);
-		Limit4Ranges = tmpResult44;
-		tmpResult43 = new double[dmax.Length - 1][];
-		Array.Copy(dmax, 0, tmpResult43, 0, i);
-		Array.Copy(dmax, i + 1, tmpResult43, i, dmax.Length - i - 1);
-		dmax = tmpResult43;
-		tmpResult42 = new int[N.Length - 1];
-		Array.Copy(N, 0, tmpResult42, 0, i);
-		Array.Copy(N, i + 1, tmpResult42, i, N.Length - i - 1);
-		N = tmpResult42;
-		tmpResult41 = new int[t0.Length - 1];
-		Array.Copy(t0, 0, tmpResult41, 0, i);
-		Array.Copy(t0, i + 1, tmpResult41, i, t0.Length - i - 1);
-		t0 = tmpResult41;
-		tmpResult40 = new int[delay.Length - 1];
-		Array.Copy(delay, 0, tmpResult40, 0, i);
-		Array.Copy(delay, i + 1, tmpResult40, i, delay.Length - i - 1);
-		delay = tmpResult40;
-		return;
+		int[][] remainingPeriod1Ranges = new int[Period1Ranges.Length - 1][];
+		Array.Copy(Period1Ranges, 0, remainingPeriod1Ranges, 0, i);
+		Array.Copy(Period1Ranges, i + 1, remainingPeriod1Ranges, i, Period1Ranges.Length - i - 1);
+		Period1Ranges = remainingPeriod1Ranges;
+		int[][] remainingPeriod2Ranges = new int[Period2Ranges.Length - 1][];
+		Array.Copy(Period2Ranges, 0, remainingPeriod2Ranges, 0, i);
+		Array.Copy(Period2Ranges, i + 1, remainingPeriod2Ranges, i, Period2Ranges.Length - i - 1);
+		Period2Ranges = remainingPeriod2Ranges;
+		double[][] remainingLimit3Ranges = new double[Limit3Ranges.Length - 1][];
+		Array.Copy(Limit3Ranges, 0, remainingLimit3Ranges, 0, i);
+		Array.Copy(Limit3Ranges, i + 1, remainingLimit3Ranges, i, Limit3Ranges.Length - i - 1);
+		Limit3Ranges = remainingLimit3Ranges;
+		double[][] remainingLimit4Ranges = new double[Limit4Ranges.Length - 1][];
+		Array.Copy(Limit4Ranges, 0, remainingLimit4Ranges, 0, i);
+		Array.Copy(Limit4Ranges, i + 1, remainingLimit4Ranges, i, Limit4Ranges.Length - i - 1);
+		Limit4Ranges = remainingLimit4Ranges;
+		double[][] remainingDmax = new double[dmax.Length - 1][];
+		Array.Copy(dmax, 0, remainingDmax, 0, i);
+		Array.Copy(dmax, i + 1, remainingDmax, i, dmax.Length - i - 1);
+		dmax = remainingDmax;
+		int[] remainingN = new int[N.Length - 1];
+		Array.Copy(N, 0, remainingN, 0, i);
+		Array.Copy(N, i + 1, remainingN, i, N.Length - i - 1);
+		N = remainingN;
+		int[] remainingT0 = new int[t0.Length - 1];
+		Array.Copy(t0, 0, remainingT0, 0, i);
+		Array.Copy(t0, i + 1, remainingT0, i, t0.Length - i - 1);
+		t0 = remainingT0;
+		int[] remainingDelay = new int[delay.Length - 1];
+		Array.Copy(delay, 0, remainingDelay, 0, i);
+		Array.Copy(delay, i + 1, remainingDelay, i, delay.Length - i - 1);
+		delay = remainingDelay;
 	}
 	/// <summary>
 	/// Appended values come from the defaults, so SetDefaults must have run, or the new ranges and
@@ -172,68 +163,57 @@ public class Rsi2Indicator
 	/// </summary>
 	public void AddEntry()
 	{
-		int tmpVar = Period1Ranges.Length + 1;
-		System.Array.Resize(ref Period1Ranges, tmpVar);
-		System.Array.Resize(ref Period2Ranges, tmpVar);
-		System.Array.Resize(ref Limit3Ranges, tmpVar);
-		System.Array.Resize(ref Limit4Ranges, tmpVar);
-		System.Array.Resize(ref dmax, tmpVar);
-		System.Array.Resize(ref N, tmpVar);
-		System.Array.Resize(ref t0, tmpVar);
-		System.Array.Resize(ref delay, tmpVar);
-		Period1Ranges[tmpVar - 1] = new int[2];
-		Period2Ranges[tmpVar - 1] = new int[2];
-		Limit3Ranges[tmpVar - 1] = new double[2];
-		Limit4Ranges[tmpVar - 1] = new double[2];
-		dmax[tmpVar - 1] = new double[4];
-		Period1Ranges[tmpVar - 1][0] = Period1Default[0];
-		Period1Ranges[tmpVar - 1][1] = Period1Default[1];
-		Period2Ranges[tmpVar - 1][0] = Period2Default[0];
-		Period2Ranges[tmpVar - 1][1] = Period2Default[1];
-		Limit3Ranges[tmpVar - 1][0] = Limit3Default[0];
-		Limit3Ranges[tmpVar - 1][1] = Limit3Default[1];
-		Limit4Ranges[tmpVar - 1][0] = Limit4Default[0];
-		Limit4Ranges[tmpVar - 1][1] = Limit4Default[1];
-		dmax[tmpVar - 1][0] = dmax_def_0;
-		dmax[tmpVar - 1][1] = dmax_def_1;
-		dmax[tmpVar - 1][2] = dmax_def_2;
-		dmax[tmpVar - 1][3] = dmax_def_3;
-		N[tmpVar - 1] = N_def;
-		t0[tmpVar - 1] = t0_def;
-		return;
+		int count = Period1Ranges.Length + 1;
+		System.Array.Resize(ref Period1Ranges, count);
+		System.Array.Resize(ref Period2Ranges, count);
+		System.Array.Resize(ref Limit3Ranges, count);
+		System.Array.Resize(ref Limit4Ranges, count);
+		System.Array.Resize(ref dmax, count);
+		System.Array.Resize(ref N, count);
+		System.Array.Resize(ref t0, count);
+		System.Array.Resize(ref delay, count);
+		Period1Ranges[count - 1] = new int[2];
+		Period2Ranges[count - 1] = new int[2];
+		Limit3Ranges[count - 1] = new double[2];
+		Limit4Ranges[count - 1] = new double[2];
+		dmax[count - 1] = new double[4];
+		Period1Ranges[count - 1][0] = Period1Default[0];
+		Period1Ranges[count - 1][1] = Period1Default[1];
+		Period2Ranges[count - 1][0] = Period2Default[0];
+		Period2Ranges[count - 1][1] = Period2Default[1];
+		Limit3Ranges[count - 1][0] = Limit3Default[0];
+		Limit3Ranges[count - 1][1] = Limit3Default[1];
+		Limit4Ranges[count - 1][0] = Limit4Default[0];
+		Limit4Ranges[count - 1][1] = Limit4Default[1];
+		dmax[count - 1][0] = dmax_def_0;
+		dmax[count - 1][1] = dmax_def_1;
+		dmax[count - 1][2] = dmax_def_2;
+		dmax[count - 1][3] = dmax_def_3;
+		N[count - 1] = N_def;
+		t0[count - 1] = t0_def;
 	}
 	/// <summary>
 	/// Reads the period of entry M - 1, so M must lie between 1 and the entry count.
 	/// </summary>
 	public int GetPeriod()
 	{
-		int tmpResult37 = 0;
-		tmpResult37 = N[M - 1];
-		return tmpResult37;
+		return N[M - 1];
 	}
 	public int GetActiveIndex()
 	{
-		int tmpResult36 = 0;
-		tmpResult36 = M;
-		return tmpResult36;
+		return M;
 	}
 	public int GetStartBar()
 	{
-		int tmpResult35 = 0;
-		tmpResult35 = t0[M - 1];
-		return tmpResult35;
+		return t0[M - 1];
 	}
 	public double GetMax(int i1,int i2)
 	{
-		double tmpResult34 = 0.0;
-		tmpResult34 = dmax[i1][i2];
-		return tmpResult34;
+		return dmax[i1][i2];
 	}
 	public double[][] GetMaxes()
 	{
-		double[][] tmpResult33 = null;
-		tmpResult33 = dmax;
-		return tmpResult33;
+		return dmax;
 	}
 	/// <summary>
 	/// For t0 = 20 and last = 100 the arguments are 18 and 82, starting two bars before the start
@@ -241,11 +221,7 @@ public class Rsi2Indicator
 	/// </summary>
 	public unsafe int[] GetIntBuffer(int last)
 	{
-		int[] tmpResult32 = null;
-		int[] trans = null;
-		trans = Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
-		tmpResult32 = trans;
-		return tmpResult32;
+		return Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
 	}
 	/// <summary>
 	/// Copies last values out of native memory before slicing, so the copy's size follows last, not
@@ -253,23 +229,17 @@ public class Rsi2Indicator
 	/// </summary>
 	public unsafe double[] GetDoubleBuffer1(int last)
 	{
-		double[] tmpResult31 = null;
-		double[] trans = null;
-		trans = new double[last];
-		Module1.CopyPointerToArrayLocked(doubleBuffer1, trans, last);
-		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
-		tmpResult31 = trans;
-		return tmpResult31;
+		double[] values = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer1, values, last);
+		values = Module1.SliceDoubles(values, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		return values;
 	}
 	public unsafe double[] GetDoubleBuffer2(int last)
 	{
-		double[] tmpResult30 = null;
-		double[] trans = null;
-		trans = new double[last];
-		Module1.CopyPointerToArrayLocked(doubleBuffer2, trans, last);
-		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
-		tmpResult30 = trans;
-		return tmpResult30;
+		double[] values = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer2, values, last);
+		values = Module1.SliceDoubles(values, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		return values;
 	}
 	/// <summary>
 	/// Writes only the active entry's period, at M - 1.
@@ -277,7 +247,6 @@ public class Rsi2Indicator
 	public void SetPeriod(int x)
 	{
 		N[M - 1] = x;
-		return;
 	}
 	/// <summary>
 	/// No range check: an out-of-range m fails later, when an accessor indexes M - 1.
@@ -285,12 +254,10 @@ public class Rsi2Indicator
 	public void SetActiveIndex(int m)
 	{
 		M = m;
-		return;
 	}
 	public void SetStartBar(int x,int index)
 	{
 		t0[index - 1] = x;
-		return;
 	}
 	/// <summary>
 	/// i1 and i2 are zero-based, as in GetMax.
@@ -298,7 +265,6 @@ public class Rsi2Indicator
 	public void SetMax(double pa,int i1,int i2)
 	{
 		dmax[i1][i2] = pa;
-		return;
 	}
 	/// <summary>
 	/// Swaps two zero-based entries in every parallel array, leaving M untouched.
@@ -313,7 +279,6 @@ public class Rsi2Indicator
 		Module1.SwapInts(delay, i, j);
 		Module1.SwapInts(N, i, j);
 		Module1.SwapInts(t0, i, j);
-		return;
 	}
 
 	/// <summary>

@@ -126,46 +126,38 @@ unsafe public class stoch1
         /// </summary>
         public void RemoveSeries(int i)
         {
-            int[][] a1_int;
-            double[][] a2_double;
-            int[][] a3_int;
-            double[][] a4_double;
-            double[][] a5_double;
-            a1_int = null; a3_int = null; a4_double = null; a2_double = null; a5_double = null;
-            int[] a1, a2, a3;
-            a1 = null; a2 = null; a3 = null;
-            a1_int = new int[Period1Ranges.Length - 1][];
-            Array.Copy(Period1Ranges, 0, a1_int, 0, i);
-            Array.Copy(Period1Ranges, i + 1, a1_int, i, Period1Ranges.Length - i - 1);
-            Period1Ranges = a1_int;
-            a3_int = new int[Period2Ranges.Length - 1][];
-            Array.Copy(Period2Ranges, 0, a3_int, 0, i);
-            Array.Copy(Period2Ranges, i + 1, a3_int, i, Period2Ranges.Length - i - 1);
-            Period2Ranges = a3_int;
-            a2_double = new double[Limit1Ranges.Length - 1][];
-            Array.Copy(Limit1Ranges, 0, a2_double, 0, i);
-            Array.Copy(Limit1Ranges, i + 1, a2_double, i, Limit1Ranges.Length - i - 1);
-            Limit1Ranges = a2_double;
-            a4_double = new double[Limit2Ranges.Length - 1][];
-            Array.Copy(Limit2Ranges, 0, a4_double, 0, i);
-            Array.Copy(Limit2Ranges, i + 1, a4_double, i, Limit2Ranges.Length - i - 1);
-            Limit2Ranges = a4_double;
-            a5_double = new double[dmax.Length - 1][];
-            Array.Copy(dmax, 0, a5_double, 0, i);
-            Array.Copy(dmax, i + 1, a5_double, i, dmax.Length - i - 1);
-            dmax = a5_double;
-            a2 = new int[N.Length - 1];
-            Array.Copy(N, 0, a2, 0, i);
-            Array.Copy(N, i + 1, a2, i, N.Length - i - 1);
-            N = a2;
-            a1 = new int[t0.Length - 1];
-            Array.Copy(t0, 0, a1, 0, i);
-            Array.Copy(t0, i + 1, a1, i, t0.Length - i - 1);
-            t0 = a1;
-            a3 = new int[delay.Length - 1];
-            Array.Copy(delay, 0, a3, 0, i);
-            Array.Copy(delay, i + 1, a3, i, delay.Length - i - 1);
-            delay = a3;
+            int[][] remainingPeriod1Ranges = new int[Period1Ranges.Length - 1][];
+            Array.Copy(Period1Ranges, 0, remainingPeriod1Ranges, 0, i);
+            Array.Copy(Period1Ranges, i + 1, remainingPeriod1Ranges, i, Period1Ranges.Length - i - 1);
+            Period1Ranges = remainingPeriod1Ranges;
+            int[][] remainingPeriod2Ranges = new int[Period2Ranges.Length - 1][];
+            Array.Copy(Period2Ranges, 0, remainingPeriod2Ranges, 0, i);
+            Array.Copy(Period2Ranges, i + 1, remainingPeriod2Ranges, i, Period2Ranges.Length - i - 1);
+            Period2Ranges = remainingPeriod2Ranges;
+            double[][] remainingLimit1Ranges = new double[Limit1Ranges.Length - 1][];
+            Array.Copy(Limit1Ranges, 0, remainingLimit1Ranges, 0, i);
+            Array.Copy(Limit1Ranges, i + 1, remainingLimit1Ranges, i, Limit1Ranges.Length - i - 1);
+            Limit1Ranges = remainingLimit1Ranges;
+            double[][] remainingLimit2Ranges = new double[Limit2Ranges.Length - 1][];
+            Array.Copy(Limit2Ranges, 0, remainingLimit2Ranges, 0, i);
+            Array.Copy(Limit2Ranges, i + 1, remainingLimit2Ranges, i, Limit2Ranges.Length - i - 1);
+            Limit2Ranges = remainingLimit2Ranges;
+            double[][] remainingDmax = new double[dmax.Length - 1][];
+            Array.Copy(dmax, 0, remainingDmax, 0, i);
+            Array.Copy(dmax, i + 1, remainingDmax, i, dmax.Length - i - 1);
+            dmax = remainingDmax;
+            int[] remainingN = new int[N.Length - 1];
+            Array.Copy(N, 0, remainingN, 0, i);
+            Array.Copy(N, i + 1, remainingN, i, N.Length - i - 1);
+            N = remainingN;
+            int[] remainingT0 = new int[t0.Length - 1];
+            Array.Copy(t0, 0, remainingT0, 0, i);
+            Array.Copy(t0, i + 1, remainingT0, i, t0.Length - i - 1);
+            t0 = remainingT0;
+            int[] remainingDelay = new int[delay.Length - 1];
+            Array.Copy(delay, 0, remainingDelay, 0, i);
+            Array.Copy(delay, i + 1, remainingDelay, i, delay.Length - i - 1);
+            delay = remainingDelay;
         }
         /// <summary>
         /// Grows every parallel array by one, taking the count from Period1Ranges. The new last
@@ -174,57 +166,53 @@ unsafe public class stoch1
         /// </summary>
         public void AddSeries()
         {
-            int a1 = Period1Ranges.Length + 1;
-            Array.Resize(ref Period1Ranges, a1);
-            Array.Resize(ref Period2Ranges, a1);
-            Array.Resize(ref Limit1Ranges, a1);
-            Array.Resize(ref Limit2Ranges, a1);
-            Array.Resize(ref dmax, a1);
-            Array.Resize(ref N, a1);
-            Array.Resize(ref t0, a1);
-            Array.Resize(ref delay, a1);
-            Period1Ranges[a1 - 1] = new int[2];
-            Period2Ranges[a1 - 1] = new int[2];
-            Limit1Ranges[a1 - 1] = new double[2];
-            Limit2Ranges[a1 - 1] = new double[2];
-            dmax[a1 - 1] = new double[4];
-            Period1Ranges[a1 - 1][0] = Period1Default[0];
-            Period1Ranges[a1 - 1][1] = Period1Default[1];
-            Period2Ranges[a1 - 1][0] = Period2Default[0];
-            Period2Ranges[a1 - 1][1] = Period2Default[1];
-            Limit1Ranges[a1 - 1][0] = Limit1Default[0];
-            Limit1Ranges[a1 - 1][1] = Limit1Default[1];
-            Limit2Ranges[a1 - 1][0] = Limit2Default[0];
-            Limit2Ranges[a1 - 1][1] = Limit2Default[1];
-            dmax[a1 - 1][0] = dmax_def_0;
-            dmax[a1 - 1][1] = dmax_def_1;
-            dmax[a1 - 1][2] = dmax_def_2;
-            dmax[a1 - 1][3] = dmax_def_3;
-            N[a1 - 1] = N_def;
-            t0[a1 - 1] = t0_def;
+            int count = Period1Ranges.Length + 1;
+            Array.Resize(ref Period1Ranges, count);
+            Array.Resize(ref Period2Ranges, count);
+            Array.Resize(ref Limit1Ranges, count);
+            Array.Resize(ref Limit2Ranges, count);
+            Array.Resize(ref dmax, count);
+            Array.Resize(ref N, count);
+            Array.Resize(ref t0, count);
+            Array.Resize(ref delay, count);
+            Period1Ranges[count - 1] = new int[2];
+            Period2Ranges[count - 1] = new int[2];
+            Limit1Ranges[count - 1] = new double[2];
+            Limit2Ranges[count - 1] = new double[2];
+            dmax[count - 1] = new double[4];
+            Period1Ranges[count - 1][0] = Period1Default[0];
+            Period1Ranges[count - 1][1] = Period1Default[1];
+            Period2Ranges[count - 1][0] = Period2Default[0];
+            Period2Ranges[count - 1][1] = Period2Default[1];
+            Limit1Ranges[count - 1][0] = Limit1Default[0];
+            Limit1Ranges[count - 1][1] = Limit1Default[1];
+            Limit2Ranges[count - 1][0] = Limit2Default[0];
+            Limit2Ranges[count - 1][1] = Limit2Default[1];
+            dmax[count - 1][0] = dmax_def_0;
+            dmax[count - 1][1] = dmax_def_1;
+            dmax[count - 1][2] = dmax_def_2;
+            dmax[count - 1][3] = dmax_def_3;
+            N[count - 1] = N_def;
+            t0[count - 1] = t0_def;
         }
         public int CurrentPeriod()
         {
-            int result = N[M - 1];
-            return result;
+            return N[M - 1];
         }
         /// <summary>
         /// Returns M, the current series number, not the length of the per-series arrays.
         /// </summary>
         public int SeriesCount()
         {
-            int result = M;
-            return result;
+            return M;
         }
         public int CurrentOffset()
         {
-            int result = t0[M - 1];
-            return result;
+            return t0[M - 1];
         }
         public double GetMaxValue(int i, int j)
         {
-            double result = dmax[i][j];
-            return result;
+            return dmax[i][j];
         }
         /// <summary>
         /// Returns the dmax array itself. AddSeries and RemoveSeries replace it, so a reference
@@ -232,8 +220,7 @@ unsafe public class stoch1
         /// </summary>
         public double[][] GetMaxValues()
         {
-            double[][] result = dmax;
-            return result;
+            return dmax;
         }
         /// <summary>
         /// The start t0 - 2 and the count N - t0 + 2 always add up to N. For t0 = 10 and N = 100
@@ -241,10 +228,7 @@ unsafe public class stoch1
         /// </summary>
         public int[] ReadIndices(int N)
         {
-            int[] Xl = null;
-            Xl = Module1.SliceIntsFromPointer(trend, t0[M - 1] - 2, N - t0[M - 1] + 2);
-            int[] result = Xl;
-            return result;
+            return Module1.SliceIntsFromPointer(trend, t0[M - 1] - 2, N - t0[M - 1] + 2);
         }
         /// <summary>
         /// First copies N entries of PosSig into a new array, then cuts it with the same start and
@@ -252,21 +236,17 @@ unsafe public class stoch1
         /// </summary>
         public double[] ReadValues(int N)
         {
-            double[] Xl = null;
-            Xl = new double[N];
-            Module1.CopyPointerToArrayLocked(PosSig, Xl, N);
-            Xl = Module1.SliceDoubles(Xl, t0[M - 1] - 2, N - t0[M - 1] + 2);
-            double[] result = Xl;
-            return result;
+            double[] values = new double[N];
+            Module1.CopyPointerToArrayLocked(PosSig, values, N);
+            values = Module1.SliceDoubles(values, t0[M - 1] - 2, N - t0[M - 1] + 2);
+            return values;
         }
         public double[] ReadSignal(int N)
         {
-            double[] Xl = null;
-            Xl = new double[N];
-            Module1.CopyPointerToArrayLocked(NegSig, Xl, N);
-            Xl = Module1.SliceDoubles(Xl, t0[M - 1] - 2, N - t0[M - 1] + 2);
-            double[] result = Xl;
-            return result;
+            double[] values = new double[N];
+            Module1.CopyPointerToArrayLocked(NegSig, values, N);
+            values = Module1.SliceDoubles(values, t0[M - 1] - 2, N - t0[M - 1] + 2);
+            return values;
         }
         public void SetPeriod(int v)
         {

@@ -119,47 +119,38 @@ public class stoch1_inv
 	/// </summary>
 	public void RemoveAt(int i)
 	{
-		int[][] tmpResult38 = null;
-		int[][] tmpResult37 = null;
-		double[][] tmpResult36 = null;
-		double[][] tmpResult35 = null;
-		double[][] tmpResult34 = null;
-		int[] tmpResult33 = null;
-		int[] tmpResult32 = null;
-		int[] tmpResult31 = null;
-		tmpResult38 = new int[Period1Ranges.Length - 1][];
-		Array.Copy(Period1Ranges, 0, tmpResult38, 0, i);
-		Array.Copy(Period1Ranges, i + 1, tmpResult38, i, Period1Ranges.Length - i - 1);
-		Period1Ranges = tmpResult38;
-		tmpResult37 = new int[Period2Ranges.Length - 1][];
-		Array.Copy(Period2Ranges, 0, tmpResult37, 0, i);
-		Array.Copy(Period2Ranges, i + 1, tmpResult37, i, Period2Ranges.Length - i - 1);
-		Period2Ranges = tmpResult37;
-		tmpResult36 = new double[Limit3Ranges.Length - 1][];
-		Array.Copy(Limit3Ranges, 0, tmpResult36, 0, i);
-		Array.Copy(Limit3Ranges, i + 1, tmpResult36, i, Limit3Ranges.Length - i - 1);
-		Limit3Ranges = tmpResult36;
-		tmpResult35 = new double[Limit4Ranges.Length - 1][];
-		Array.Copy(Limit4Ranges, 0, tmpResult35, 0, i);
-		Array.Copy(Limit4Ranges, i + 1, tmpResult35, i, Limit4Ranges.Length - i - 1);
-		Limit4Ranges = tmpResult35;
-		tmpResult34 = new double[dmax.Length - 1][];
-		Array.Copy(dmax, 0, tmpResult34, 0, i);
-		Array.Copy(dmax, i + 1, tmpResult34, i, dmax.Length - i - 1);
-		dmax = tmpResult34;
-		tmpResult33 = new int[N.Length - 1];
-		Array.Copy(N, 0, tmpResult33, 0, i);
-		Array.Copy(N, i + 1, tmpResult33, i, N.Length - i - 1);
-		N = tmpResult33;
-		tmpResult32 = new int[t0.Length - 1];
-		Array.Copy(t0, 0, tmpResult32, 0, i);
-		Array.Copy(t0, i + 1, tmpResult32, i, t0.Length - i - 1);
-		t0 = tmpResult32;
-		tmpResult31 = new int[delay.Length - 1];
-		Array.Copy(delay, 0, tmpResult31, 0, i);
-		Array.Copy(delay, i + 1, tmpResult31, i, delay.Length - i - 1);
-		delay = tmpResult31;
-		return;
+		int[][] remainingPeriod1Ranges = new int[Period1Ranges.Length - 1][];
+		Array.Copy(Period1Ranges, 0, remainingPeriod1Ranges, 0, i);
+		Array.Copy(Period1Ranges, i + 1, remainingPeriod1Ranges, i, Period1Ranges.Length - i - 1);
+		Period1Ranges = remainingPeriod1Ranges;
+		int[][] remainingPeriod2Ranges = new int[Period2Ranges.Length - 1][];
+		Array.Copy(Period2Ranges, 0, remainingPeriod2Ranges, 0, i);
+		Array.Copy(Period2Ranges, i + 1, remainingPeriod2Ranges, i, Period2Ranges.Length - i - 1);
+		Period2Ranges = remainingPeriod2Ranges;
+		double[][] remainingLimit3Ranges = new double[Limit3Ranges.Length - 1][];
+		Array.Copy(Limit3Ranges, 0, remainingLimit3Ranges, 0, i);
+		Array.Copy(Limit3Ranges, i + 1, remainingLimit3Ranges, i, Limit3Ranges.Length - i - 1);
+		Limit3Ranges = remainingLimit3Ranges;
+		double[][] remainingLimit4Ranges = new double[Limit4Ranges.Length - 1][];
+		Array.Copy(Limit4Ranges, 0, remainingLimit4Ranges, 0, i);
+		Array.Copy(Limit4Ranges, i + 1, remainingLimit4Ranges, i, Limit4Ranges.Length - i - 1);
+		Limit4Ranges = remainingLimit4Ranges;
+		double[][] remainingDmax = new double[dmax.Length - 1][];
+		Array.Copy(dmax, 0, remainingDmax, 0, i);
+		Array.Copy(dmax, i + 1, remainingDmax, i, dmax.Length - i - 1);
+		dmax = remainingDmax;
+		int[] remainingN = new int[N.Length - 1];
+		Array.Copy(N, 0, remainingN, 0, i);
+		Array.Copy(N, i + 1, remainingN, i, N.Length - i - 1);
+		N = remainingN;
+		int[] remainingT0 = new int[t0.Length - 1];
+		Array.Copy(t0, 0, remainingT0, 0, i);
+		Array.Copy(t0, i + 1, remainingT0, i, t0.Length - i - 1);
+		t0 = remainingT0;
+		int[] remainingDelay = new int[delay.Length - 1];
+		Array.Copy(delay, 0, remainingDelay, 0, i);
+		Array.Copy(delay, i + 1, remainingDelay, i, delay.Length - i - 1);
+		delay = remainingDelay;
 	}
 	/// <summary>
 	/// Gives the new entry its own range and dmax arrays, so no two entries share one. delay grows
@@ -167,65 +158,54 @@ public class stoch1_inv
 	/// </summary>
 	public void AddEntry()
 	{
-		int tmpVar = Period1Ranges.Length + 1;
-		System.Array.Resize(ref Period1Ranges, tmpVar);
-		System.Array.Resize(ref Period2Ranges, tmpVar);
-		System.Array.Resize(ref Limit3Ranges, tmpVar);
-		System.Array.Resize(ref Limit4Ranges, tmpVar);
-		System.Array.Resize(ref dmax, tmpVar);
-		System.Array.Resize(ref N, tmpVar);
-		System.Array.Resize(ref t0, tmpVar);
-		System.Array.Resize(ref delay, tmpVar);
-		Period1Ranges[tmpVar - 1] = new int[2];
-		Period2Ranges[tmpVar - 1] = new int[2];
-		Limit3Ranges[tmpVar - 1] = new double[2];
-		Limit4Ranges[tmpVar - 1] = new double[2];
-		dmax[tmpVar - 1] = new double[4];
-		Period1Ranges[tmpVar - 1][0] = Period1Default[0];
-		Period1Ranges[tmpVar - 1][1] = Period1Default[1];
-		Period2Ranges[tmpVar - 1][0] = Period2Default[0];
-		Period2Ranges[tmpVar - 1][1] = Period2Default[1];
-		Limit3Ranges[tmpVar - 1][0] = Limit3Default[0];
-		Limit3Ranges[tmpVar - 1][1] = Limit3Default[1];
-		Limit4Ranges[tmpVar - 1][0] = Limit4Default[0];
-		Limit4Ranges[tmpVar - 1][1] = Limit4Default[1];
-		dmax[tmpVar - 1][0] = dmax_def_0;
-		dmax[tmpVar - 1][1] = dmax_def_1;
-		dmax[tmpVar - 1][2] = dmax_def_2;
-		dmax[tmpVar - 1][3] = dmax_def_3;
-		N[tmpVar - 1] = N_def;
-		t0[tmpVar - 1] = t0_def;
-		return;
+		int count = Period1Ranges.Length + 1;
+		System.Array.Resize(ref Period1Ranges, count);
+		System.Array.Resize(ref Period2Ranges, count);
+		System.Array.Resize(ref Limit3Ranges, count);
+		System.Array.Resize(ref Limit4Ranges, count);
+		System.Array.Resize(ref dmax, count);
+		System.Array.Resize(ref N, count);
+		System.Array.Resize(ref t0, count);
+		System.Array.Resize(ref delay, count);
+		Period1Ranges[count - 1] = new int[2];
+		Period2Ranges[count - 1] = new int[2];
+		Limit3Ranges[count - 1] = new double[2];
+		Limit4Ranges[count - 1] = new double[2];
+		dmax[count - 1] = new double[4];
+		Period1Ranges[count - 1][0] = Period1Default[0];
+		Period1Ranges[count - 1][1] = Period1Default[1];
+		Period2Ranges[count - 1][0] = Period2Default[0];
+		Period2Ranges[count - 1][1] = Period2Default[1];
+		Limit3Ranges[count - 1][0] = Limit3Default[0];
+		Limit3Ranges[count - 1][1] = Limit3Default[1];
+		Limit4Ranges[count - 1][0] = Limit4Default[0];
+		Limit4Ranges[count - 1][1] = Limit4Default[1];
+		dmax[count - 1][0] = dmax_def_0;
+		dmax[count - 1][1] = dmax_def_1;
+		dmax[count - 1][2] = dmax_def_2;
+		dmax[count - 1][3] = dmax_def_3;
+		N[count - 1] = N_def;
+		t0[count - 1] = t0_def;
 	}
 	public int GetPeriod()
 	{
-		int tmpResult30 = 0;
-		tmpResult30 = N[M - 1];
-		return tmpResult30;
+		return N[M - 1];
 	}
 	public int GetActiveIndex()
 	{
-		int tmpResult29 = 0;
-		tmpResult29 = M;
-		return tmpResult29;
+		return M;
 	}
 	public int GetStartBar()
 	{
-		int tmpResult28 = 0;
-		tmpResult28 = t0[M - 1];
-		return tmpResult28;
+		return t0[M - 1];
 	}
 	public double GetMax(int i1,int i2)
 	{
-		double tmpResult27 = 0.0;
-		tmpResult27 = dmax[i1][i2];
-		return tmpResult27;
+		return dmax[i1][i2];
 	}
 	public double[][] GetMaxes()
 	{
-		double[][] tmpResult26 = null;
-		tmpResult26 = dmax;
-		return tmpResult26;
+		return dmax;
 	}
 	/// <summary>
 	/// Passes t0 - 2 and last - t0 + 2 for the active entry. With t0 = 10 and last = 50 these are 8
@@ -233,11 +213,7 @@ public class stoch1_inv
 	/// </summary>
 	public unsafe int[] GetIntBuffer(int last)
 	{
-		int[] tmpResult25 = null;
-		int[] trans = null;
-		trans = Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
-		tmpResult25 = trans;
-		return tmpResult25;
+		return Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
 	}
 	/// <summary>
 	/// Copies the first last values from native memory into a managed array, then slices it with
@@ -245,43 +221,33 @@ public class stoch1_inv
 	/// </summary>
 	public unsafe double[] GetDoubleBuffer1(int last)
 	{
-		double[] tmpResult24 = null;
-		double[] trans = null;
-		trans = new double[last];
-		Module1.CopyPointerToArrayLocked(doubleBuffer1, trans, last);
-		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
-		tmpResult24 = trans;
-		return tmpResult24;
+		double[] values = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer1, values, last);
+		values = Module1.SliceDoubles(values, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		return values;
 	}
 	public unsafe double[] GetDoubleBuffer2(int last)
 	{
-		double[] tmpResult23 = null;
-		double[] trans = null;
-		trans = new double[last];
-		Module1.CopyPointerToArrayLocked(doubleBuffer2, trans, last);
-		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
-		tmpResult23 = trans;
-		return tmpResult23;
+		double[] values = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer2, values, last);
+		values = Module1.SliceDoubles(values, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		return values;
 	}
 	public void SetPeriod(int x)
 	{
 		N[M - 1] = x;
-		return;
 	}
 	public void SetActiveIndex(int m)
 	{
 		M = m;
-		return;
 	}
 	public void SetStartBar(int x,int index)
 	{
 		t0[index - 1] = x;
-		return;
 	}
 	public void SetMax(double pa,int i1,int i2)
 	{
 		dmax[i1][i2] = pa;
-		return;
 	}
 	/// <summary>
 	/// Swaps zero-based entries i and j in every parallel array, so each entry stays whole. M is
@@ -297,7 +263,6 @@ public class stoch1_inv
 		Module1.SwapInts(delay, i, j);
 		Module1.SwapInts(N, i, j);
 		Module1.SwapInts(t0, i, j);
-		return;
 	}
 
 	/// <summary>

@@ -126,112 +126,95 @@ public class stoch2
 	/// </summary>
 	public void RemoveAt(int i)
 	{
-		int[][] tmpResult46 = null;
-		int[][] tmpResult45 = null;
-		double[][] tmpResult44 = null;
-		double[][] tmpResult43 = null;
-		double[][] tmpResult42 = null;
-		double[][] tmpResult41 = null;
-		int[] tmpResult40 = null;
-		int[] tmpResult39 = null;
-		int[] tmpResult38 = null;
-		tmpResult46 = new int[Period1Ranges.Length - 1][];
-		Array.Copy(Period1Ranges, 0, tmpResult46, 0, i);
-		Array.Copy(Period1Ranges, i + 1, tmpResult46, i, Period1Ranges.Length - i - 1);
-		Period1Ranges = tmpResult46;
-		tmpResult45 = new int[Period2Ranges.Length - 1][];
-		Array.Copy(Period2Ranges, 0, tmpResult45, 0, i);
-		Array.Copy(Period2Ranges, i + 1, tmpResult45, i, Period2Ranges.Length - i - 1);
-		Period2Ranges = tmpResult45;
-		tmpResult44 = new double[Limit3Ranges.Length - 1][];
-		Array.Copy(Limit3Ranges, 0, tmpResult44, 0, i);
-		Array.Copy(Limit3Ranges, i + 1, tmpResult44, i, Limit3Ranges.Length - i - 1);
-		Limit3Ranges = tmpResult44;
-		tmpResult43 = new double[Limit4Ranges.Length - 1][];
-		Array.Copy(Limit4Ranges, 0, tmpResult43, 0, i);
-		Array.Copy(Limit4Ranges, i + 1, tmpResult43, i, Limit4Ranges.Length - i - 1);
-		Limit4Ranges = tmpResult43;
-		tmpResult42 = new double[Limit5Ranges.Length - 1][];
-		Array.Copy(Limit5Ranges, 0, tmpResult42, 0, i);
-		Array.Copy(Limit5Ranges, i + 1, tmpResult42, i, Limit5Ranges.Length - i - 1);
-		Limit5Ranges = tmpResult42;
-		tmpResult41 = new double[dmax.Length - 1][];
-		Array.Copy(dmax, 0, tmpResult41, 0, i);
-		Array.Copy(dmax, i + 1, tmpResult41, i, dmax.Length - i - 1);
-		dmax = tmpResult41;
-		tmpResult40 = new int[N.Length - 1];
-		Array.Copy(N, 0, tmpResult40, 0, i);
-		Array.Copy(N, i + 1, tmpResult40, i, N.Length - i - 1);
-		N = tmpResult40;
-		tmpResult39 = new int[t0.Length - 1];
-		Array.Copy(t0, 0, tmpResult39, 0, i);
-		Array.Copy(t0, i + 1, tmpResult39, i, t0.Length - i - 1);
-		t0 = tmpResult39;
-		tmpResult38 = new int[delay.Length - 1];
-		Array.Copy(delay, 0, tmpResult38, 0, i);
-		Array.Copy(delay, i + 1, tmpResult38, i, delay.Length - i - 1);
-		delay = tmpResult38;
-		return;
+		int[][] remainingPeriod1Ranges = new int[Period1Ranges.Length - 1][];
+		Array.Copy(Period1Ranges, 0, remainingPeriod1Ranges, 0, i);
+		Array.Copy(Period1Ranges, i + 1, remainingPeriod1Ranges, i, Period1Ranges.Length - i - 1);
+		Period1Ranges = remainingPeriod1Ranges;
+		int[][] remainingPeriod2Ranges = new int[Period2Ranges.Length - 1][];
+		Array.Copy(Period2Ranges, 0, remainingPeriod2Ranges, 0, i);
+		Array.Copy(Period2Ranges, i + 1, remainingPeriod2Ranges, i, Period2Ranges.Length - i - 1);
+		Period2Ranges = remainingPeriod2Ranges;
+		double[][] remainingLimit3Ranges = new double[Limit3Ranges.Length - 1][];
+		Array.Copy(Limit3Ranges, 0, remainingLimit3Ranges, 0, i);
+		Array.Copy(Limit3Ranges, i + 1, remainingLimit3Ranges, i, Limit3Ranges.Length - i - 1);
+		Limit3Ranges = remainingLimit3Ranges;
+		double[][] remainingLimit4Ranges = new double[Limit4Ranges.Length - 1][];
+		Array.Copy(Limit4Ranges, 0, remainingLimit4Ranges, 0, i);
+		Array.Copy(Limit4Ranges, i + 1, remainingLimit4Ranges, i, Limit4Ranges.Length - i - 1);
+		Limit4Ranges = remainingLimit4Ranges;
+		double[][] remainingLimit5Ranges = new double[Limit5Ranges.Length - 1][];
+		Array.Copy(Limit5Ranges, 0, remainingLimit5Ranges, 0, i);
+		Array.Copy(Limit5Ranges, i + 1, remainingLimit5Ranges, i, Limit5Ranges.Length - i - 1);
+		Limit5Ranges = remainingLimit5Ranges;
+		double[][] remainingDmax = new double[dmax.Length - 1][];
+		Array.Copy(dmax, 0, remainingDmax, 0, i);
+		Array.Copy(dmax, i + 1, remainingDmax, i, dmax.Length - i - 1);
+		dmax = remainingDmax;
+		int[] remainingN = new int[N.Length - 1];
+		Array.Copy(N, 0, remainingN, 0, i);
+		Array.Copy(N, i + 1, remainingN, i, N.Length - i - 1);
+		N = remainingN;
+		int[] remainingT0 = new int[t0.Length - 1];
+		Array.Copy(t0, 0, remainingT0, 0, i);
+		Array.Copy(t0, i + 1, remainingT0, i, t0.Length - i - 1);
+		t0 = remainingT0;
+		int[] remainingDelay = new int[delay.Length - 1];
+		Array.Copy(delay, 0, remainingDelay, 0, i);
+		Array.Copy(delay, i + 1, remainingDelay, i, delay.Length - i - 1);
+		delay = remainingDelay;
 	}
 	/// <summary>
-	/// The new entry is appended at index tmpVar - 1. With two existing entries, tmpVar is 3 and
+	/// The new entry is appended at index count - 1. With two existing entries, count is 3 and
 	/// the new data lands at index 2.
 	/// </summary>
 	public void AddEntry()
 	{
-		int tmpVar = Period1Ranges.Length + 1;
-		System.Array.Resize(ref Period1Ranges, tmpVar);
-		System.Array.Resize(ref Period2Ranges, tmpVar);
-		System.Array.Resize(ref Limit3Ranges, tmpVar);
-		System.Array.Resize(ref Limit4Ranges, tmpVar);
-		System.Array.Resize(ref Limit5Ranges, tmpVar);
-		System.Array.Resize(ref dmax, tmpVar);
-		System.Array.Resize(ref N, tmpVar);
-		System.Array.Resize(ref t0, tmpVar);
-		System.Array.Resize(ref delay, tmpVar);
-		Period1Ranges[tmpVar - 1] = new int[2];
-		Period2Ranges[tmpVar - 1] = new int[2];
-		Limit3Ranges[tmpVar - 1] = new double[2];
-		Limit4Ranges[tmpVar - 1] = new double[2];
-		Limit5Ranges[tmpVar - 1] = new double[2];
+		int count = Period1Ranges.Length + 1;
+		System.Array.Resize(ref Period1Ranges, count);
+		System.Array.Resize(ref Period2Ranges, count);
+		System.Array.Resize(ref Limit3Ranges, count);
+		System.Array.Resize(ref Limit4Ranges, count);
+		System.Array.Resize(ref Limit5Ranges, count);
+		System.Array.Resize(ref dmax, count);
+		System.Array.Resize(ref N, count);
+		System.Array.Resize(ref t0, count);
+		System.Array.Resize(ref delay, count);
+		Period1Ranges[count - 1] = new int[2];
+		Period2Ranges[count - 1] = new int[2];
+		Limit3Ranges[count - 1] = new double[2];
+		Limit4Ranges[count - 1] = new double[2];
+		Limit5Ranges[count - 1] = new double[2];
 		// Five slots, one for each name in parameters.
-		dmax[tmpVar - 1] = new double[5];
-		Period1Ranges[tmpVar - 1][0] = Period1Default[0];
-		Period1Ranges[tmpVar - 1][1] = Period1Default[1];
-		Period2Ranges[tmpVar - 1][0] = Period2Default[0];
-		Period2Ranges[tmpVar - 1][1] = Period2Default[1];
-		Limit3Ranges[tmpVar - 1][0] = Limit3Default[0];
-		Limit3Ranges[tmpVar - 1][1] = Limit3Default[1];
-		Limit4Ranges[tmpVar - 1][0] = Limit4Default[0];
-		Limit4Ranges[tmpVar - 1][1] = Limit4Default[1];
-		Limit5Ranges[tmpVar - 1][0] = Limit5Default[0];
-		Limit5Ranges[tmpVar - 1][1] = Limit5Default[1];
-		dmax[tmpVar - 1][0] = dmax_def_0;
-		dmax[tmpVar - 1][1] = dmax_def_1;
-		dmax[tmpVar - 1][2] = dmax_def_2;
-		dmax[tmpVar - 1][3] = dmax_def_3;
-		dmax[tmpVar - 1][4] = dmax_def_4;
-		N[tmpVar - 1] = N_def;
-		t0[tmpVar - 1] = t0_def;
-		return;
+		dmax[count - 1] = new double[5];
+		Period1Ranges[count - 1][0] = Period1Default[0];
+		Period1Ranges[count - 1][1] = Period1Default[1];
+		Period2Ranges[count - 1][0] = Period2Default[0];
+		Period2Ranges[count - 1][1] = Period2Default[1];
+		Limit3Ranges[count - 1][0] = Limit3Default[0];
+		Limit3Ranges[count - 1][1] = Limit3Default[1];
+		Limit4Ranges[count - 1][0] = Limit4Default[0];
+		Limit4Ranges[count - 1][1] = Limit4Default[1];
+		Limit5Ranges[count - 1][0] = Limit5Default[0];
+		Limit5Ranges[count - 1][1] = Limit5Default[1];
+		dmax[count - 1][0] = dmax_def_0;
+		dmax[count - 1][1] = dmax_def_1;
+		dmax[count - 1][2] = dmax_def_2;
+		dmax[count - 1][3] = dmax_def_3;
+		dmax[count - 1][4] = dmax_def_4;
+		N[count - 1] = N_def;
+		t0[count - 1] = t0_def;
 	}
 	public int GetPeriod()
 	{
-		int tmpResult37 = 0;
-		tmpResult37 = N[M - 1];
-		return tmpResult37;
+		return N[M - 1];
 	}
 	public int GetActiveIndex()
 	{
-		int tmpResult36 = 0;
-		tmpResult36 = M;
-		return tmpResult36;
+		return M;
 	}
 	public int GetStartBar()
 	{
-		int tmpResult35 = 0;
-		tmpResult35 = t0[M - 1];
-		return tmpResult35;
+		return t0[M - 1];
 	}
 	/// <summary>
 	/// i1 indexes dmax directly, so it is zero-based, unlike M and the index argument of
@@ -239,18 +222,14 @@ public class stoch2
 	/// </summary>
 	public double GetMax(int i1,int i2)
 	{
-		double tmpResult34 = 0.0;
-		tmpResult34 = dmax[i1][i2];
-		return tmpResult34;
+		return dmax[i1][i2];
 	}
 	/// <summary>
 	/// Returns the live array, not a copy, so a write through it changes this object's maxima.
 	/// </summary>
 	public double[][] GetMaxes()
 	{
-		double[][] tmpResult33 = null;
-		tmpResult33 = dmax;
-		return tmpResult33;
+		return dmax;
 	}
 	/// <summary>
 	/// Reads from two bars before the active entry's start bar. With t0 = 5 and last = 30 the
@@ -258,11 +237,7 @@ public class stoch2
 	/// </summary>
 	public unsafe int[] GetIntBuffer(int last)
 	{
-		int[] tmpResult32 = null;
-		int[] trans = null;
-		trans = Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
-		tmpResult32 = trans;
-		return tmpResult32;
+		return Module1.SliceIntsFromPointer(intBuffer,t0[M - 1] - 2,last - t0[M - 1] + 2);
 	}
 	/// <summary>
 	/// The managed copy holds exactly last values, then the same window as GetIntBuffer is sliced
@@ -270,33 +245,25 @@ public class stoch2
 	/// </summary>
 	public unsafe double[] GetDoubleBuffer1(int last)
 	{
-		double[] tmpResult31 = null;
-		double[] trans = null;
-		trans = new double[last];
-		Module1.CopyPointerToArrayLocked(doubleBuffer1, trans, last);
-		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
-		tmpResult31 = trans;
-		return tmpResult31;
+		double[] values = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer1, values, last);
+		values = Module1.SliceDoubles(values, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		return values;
 	}
 	public unsafe double[] GetDoubleBuffer2(int last)
 	{
-		double[] tmpResult30 = null;
-		double[] trans = null;
-		trans = new double[last];
-		Module1.CopyPointerToArrayLocked(doubleBuffer2, trans, last);
-		trans = Module1.SliceDoubles(trans, t0[M - 1] - 2, last - t0[M - 1] + 2);
-		tmpResult30 = trans;
-		return tmpResult30;
+		double[] values = new double[last];
+		Module1.CopyPointerToArrayLocked(doubleBuffer2, values, last);
+		values = Module1.SliceDoubles(values, t0[M - 1] - 2, last - t0[M - 1] + 2);
+		return values;
 	}
 	public void SetPeriod(int x)
 	{
 		N[M - 1] = x;
-		return;
 	}
 	public void SetActiveIndex(int m)
 	{
 		M = m;
-		return;
 	}
 	/// <summary>
 	/// index is one-based, so index 1 writes the start bar of entry 0.
@@ -304,12 +271,10 @@ public class stoch2
 	public void SetStartBar(int x,int index)
 	{
 		t0[index - 1] = x;
-		return;
 	}
 	public void SetMax(double pa,int i1,int i2)
 	{
 		dmax[i1][i2] = pa;
-		return;
 	}
 	/// <summary>
 	/// All nine per-entry arrays are swapped, including delay, so an entry's values never split
@@ -326,7 +291,6 @@ public class stoch2
 		Module1.SwapInts(delay, i, j);
 		Module1.SwapInts(N, i, j);
 		Module1.SwapInts(t0, i, j);
-		return;
 	}
 
 	/// <summary>
