@@ -22,31 +22,24 @@ internal class database
 		name = "";
 		name_short = "";
 		company = "";
-		checked
-		{
-			// -1 + 1 is 0, so both arrays start empty rather than null.
-			kursdata = new double[-1 + 1];
-			dates = new DateTime[-1 + 1];
-		}
+		// Both arrays start empty rather than null.
+		kursdata = new double[0];
+		dates = new DateTime[0];
 	}
 
 	public database Clone()
 	{
-		database obj = new database();
-		obj.name = string.Copy(name);
-		obj.name_short = string.Copy(name_short);
-		obj.company = string.Copy(company);
-		double[] array = kursdata;
+		database copy = new database();
+		copy.name = string.Copy(name);
+		copy.name_short = string.Copy(name_short);
+		copy.company = string.Copy(company);
 		// Clone creates new arrays sized to the source and copies into them, so the copy shares no
 		// array with the original.
-		Array.Resize(ref obj.kursdata, array.Length);
-		array = kursdata;
-		Array.Copy(array, obj.kursdata, array.Length);
-		DateTime[] array2 = dates;
-		Array.Resize(ref obj.dates, array2.Length);
-		array2 = dates;
-		Array.Copy(array2, obj.dates, array2.Length);
-		return obj;
+		Array.Resize(ref copy.kursdata, kursdata.Length);
+		Array.Copy(kursdata, copy.kursdata, kursdata.Length);
+		Array.Resize(ref copy.dates, dates.Length);
+		Array.Copy(dates, copy.dates, dates.Length);
+		return copy;
 	}
 }
 
@@ -57,22 +50,19 @@ internal class database_array
 
 	public database_array()
 	{
-		checked
-		{
-			item = new database[-1 + 1];
-		}
+		item = new database[0];
 	}
 
 	public void RemoveAt(int Num)
 	{
 		checked
 		{
-			database[] array = new database[item.Length - 1];
+			database[] remaining = new database[item.Length - 1];
 			// Keeps items 0 to Num-1, then shifts the rest down over Num. Num is 0-based, and an
 			// empty list throws.
-			Array.Copy(item, 0, array, 0, Num - 1 + 1);
-			Array.Copy(item, Num + 1, array, Num, item.Length - Num - 1);
-			item = array;
+			Array.Copy(item, 0, remaining, 0, Num);
+			Array.Copy(item, Num + 1, remaining, Num, item.Length - Num - 1);
+			item = remaining;
 		}
 	}
 }

@@ -14,13 +14,11 @@ public class ListItem
     //Methods
     public ListItem Clone()
     {
-        ListItem copy = null;
-        copy = new ListItem();
+        ListItem copy = new ListItem();
         // string.Copy throws ArgumentNullException on null, so both names must be set before Clone
         // is called.
         copy.item_name_long = string.Copy(item_name_long);
         copy.item_name_short = string.Copy(item_name_short);
-        ListItem result = copy;
-        return result;
+        return copy;
     }
 }
