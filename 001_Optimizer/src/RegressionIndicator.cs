@@ -70,13 +70,13 @@ public class RegressionIndicator
 /// excluded from serialization, so a deserialized copy carries null pointers.
 /// </summary>
 [NonSerialized]
-unsafe double* zf;
+unsafe double* valueBuffer;
 [NonSerialized]
-unsafe double* zg ;
+unsafe double* smoothedBuffer ;
 [NonSerialized]
-unsafe int*zh;
+unsafe int*indexBuffer;
 [NonSerialized]
-unsafe double* zi;
+unsafe double* predictionBuffer;
 
 	/// <summary>
 	/// All lists start empty, so call SetDefaults and then AddEntry before using the getters. Until
@@ -112,10 +112,10 @@ unsafe double* zi;
 		parameters = new string[4];
 
 unsafe{
-zh =(int*) Module1.AllocateNativeArray((uint)(N_def*sizeof( int ) ));
-zf =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
-zg =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
-zi =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+indexBuffer =(int*) Module1.AllocateNativeArray((uint)(N_def*sizeof( int ) ));
+valueBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+smoothedBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+predictionBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
 }
 
 
@@ -319,7 +319,7 @@ unsafe	public int[] GetIndexSeries(int N)
 	{
 		int[] indices = null;
 
-indices = Module1.SliceIntsFromPointer( zh , t0[M-1]-2 , N - t0[M - 1]+2);
+indices = Module1.SliceIntsFromPointer( indexBuffer , t0[M-1]-2 , N - t0[M - 1]+2);
 
 
 
@@ -332,7 +332,7 @@ indices = Module1.SliceIntsFromPointer( zh , t0[M-1]-2 , N - t0[M - 1]+2);
 	unsafe	public double[] GetValues(int N)
 	{
 		double[] doubles=new double[N];
-		Module1.CopyPointerToArrayLocked(zf , doubles , N);
+		Module1.CopyPointerToArrayLocked(valueBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -344,7 +344,7 @@ indices = Module1.SliceIntsFromPointer( zh , t0[M-1]-2 , N - t0[M - 1]+2);
 	unsafe	public double[] GetSmoothed(int N)
 	{
 		double[] doubles=new double[N];
-		Module1.CopyPointerToArrayLocked(zg , doubles , N);
+		Module1.CopyPointerToArrayLocked(smoothedBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -356,7 +356,7 @@ indices = Module1.SliceIntsFromPointer( zh , t0[M-1]-2 , N - t0[M - 1]+2);
 	unsafe	public double[] GetPredictions(int N)
 	{
 		double[] doubles=new double[N];
-		Module1.CopyPointerToArrayLocked(zi , doubles , N);
+		Module1.CopyPointerToArrayLocked(predictionBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -416,7 +416,7 @@ public void SetLevel(double dmax_def,int count,int j)
 		fixed (double* q = quotes, d = dates, w = window, m = dmax[M - 1])
 		fixed (int* r1 = Param1Ranges[M - 1], r2 = Param2Ranges[M - 1], r3 = Param3Ranges[M - 1], r4 = Param4Ranges[M - 1])
 		{
-			Module1.reg1_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], zh, r1, 2, r2, 2, r3, 2, r4, 2, zf, zg, zi, m, m + 1, m + 2, m + 3);
+			Module1.reg1_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], indexBuffer, r1, 2, r2, 2, r3, 2, r4, 2, valueBuffer, smoothedBuffer, predictionBuffer, m, m + 1, m + 2, m + 3);
 		}
 		NativeStructOps.Clear(&text);
 	}

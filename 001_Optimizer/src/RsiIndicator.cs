@@ -69,11 +69,11 @@ public class RsiIndicator
 /// left out of serialized data, so a deserialized instance holds null pointers here.
 /// </summary>
 [NonSerialized]
-unsafe double* zc;
+unsafe double* valueBuffer;
 [NonSerialized]
-unsafe double* zd ;
+unsafe double* signalBuffer ;
 [NonSerialized]
-unsafe int*ze;
+unsafe int*indexBuffer;
 
 	/// <summary>
 	/// The instance starts with zero variants, so AddEntry must run before any getter or setter
@@ -109,9 +109,9 @@ unsafe int*ze;
 		parameters = new string[4];
 
 unsafe{
-ze =(int*) Module1.AllocateNativeArray((uint)(N_def*sizeof( int ) ));
-zc =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
-zd =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+indexBuffer =(int*) Module1.AllocateNativeArray((uint)(N_def*sizeof( int ) ));
+valueBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+signalBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
 }
 
 
@@ -119,9 +119,9 @@ zd =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
 
 	unsafe ~RsiIndicator()
 	{
-		Module1.ReleaseNativeMemory(ze);
-		Module1.ReleaseNativeMemory(zc);
-		Module1.ReleaseNativeMemory(zd);
+		Module1.ReleaseNativeMemory(indexBuffer);
+		Module1.ReleaseNativeMemory(valueBuffer);
+		Module1.ReleaseNativeMemory(signalBuffer);
 	}
 	/// <summary>
 	/// Changes only the template for later AddEntry calls. Rows added earlier keep their ranges and
@@ -321,7 +321,7 @@ unsafe	public int[] GetIndexSeries(int N)
 	{
 		int[] indices = null;
 
-indices = Module1.SliceIntsFromPointer( ze , t0[M-1]-2 , N - t0[M - 1]+2);
+indices = Module1.SliceIntsFromPointer( indexBuffer , t0[M-1]-2 , N - t0[M - 1]+2);
 
 
 
@@ -339,7 +339,7 @@ indices = Module1.SliceIntsFromPointer( ze , t0[M-1]-2 , N - t0[M - 1]+2);
 unsafe	public double[] GetValues(int N)
 	{
 		double[] doubles=new double[N];
-Module1.CopyPointerToArrayLocked(zc , doubles , N);
+Module1.CopyPointerToArrayLocked(valueBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -351,7 +351,7 @@ Module1.CopyPointerToArrayLocked(zc , doubles , N);
 unsafe	public double[] GetSignal(int N)
 	{
 		double[] doubles=new double[N];
-Module1.CopyPointerToArrayLocked(zd , doubles , N);
+Module1.CopyPointerToArrayLocked(signalBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -412,7 +412,7 @@ public void SetLevel(double dmax_def,int count,int j)
 		fixed (double* q = quotes, d = dates, w = window, r3 = Param3Ranges[M - 1], r4 = Param4Ranges[M - 1], m = dmax[M - 1])
 		fixed (int* r1 = Param1Ranges[M - 1], r2 = Param2Ranges[M - 1])
 		{
-			Module1.rsi1_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], ze, r1, 2, r2, 2, r3, 2, r4, 2, zc, zd, m, m + 1, m + 2, m + 3);
+			Module1.rsi1_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], indexBuffer, r1, 2, r2, 2, r3, 2, r4, 2, valueBuffer, signalBuffer, m, m + 1, m + 2, m + 3);
 		}
 		NativeStructOps.Clear(&text);
 	}

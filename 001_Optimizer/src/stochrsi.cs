@@ -73,11 +73,11 @@ public double[] Param5Defaults;
 /// deserialization they are null.
 /// </summary>
 [NonSerialized]
-unsafe double* zj;
+unsafe double* valueBuffer;
 [NonSerialized]
-unsafe double* zk=null;
+unsafe double* signalBuffer=null;
 [NonSerialized]
-unsafe int*zl=null;
+unsafe int*indexBuffer=null;
 
 	/// <summary>
 	/// Allocates empty lists and a five-name parameters array. No row exists until AddEntry, and
@@ -115,9 +115,9 @@ unsafe int*zl=null;
 		parameters = new string[5];
 
 unsafe{
-zl =(int*) Module1.AllocateNativeArray((uint)(N_def*sizeof( int ) ));
-zj =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
-zk =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+indexBuffer =(int*) Module1.AllocateNativeArray((uint)(N_def*sizeof( int ) ));
+valueBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
+signalBuffer =(double*) Module1.AllocateNativeArray((uint)(N_def*sizeof( double ) ));
 }
 	}
 	/// <summary>
@@ -332,7 +332,7 @@ unsafe	public int[] GetIndexSeries(int N)
 	{
 		int[] indices = null;
 
-indices = Module1.SliceIntsFromPointer( zl , t0[M-1]-2 , N - t0[M - 1]+2);
+indices = Module1.SliceIntsFromPointer( indexBuffer , t0[M-1]-2 , N - t0[M - 1]+2);
 
 
 
@@ -345,7 +345,7 @@ indices = Module1.SliceIntsFromPointer( zl , t0[M-1]-2 , N - t0[M - 1]+2);
 unsafe	public double[] GetValues(int N)
 	{
 		double[] doubles=new double[N];
-Module1.CopyPointerToArrayLocked(zj , doubles , N);
+Module1.CopyPointerToArrayLocked(valueBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -357,7 +357,7 @@ Module1.CopyPointerToArrayLocked(zj , doubles , N);
 unsafe	public double[] GetSignal(int N)
 	{
 		double[] doubles=new double[N];
-Module1.CopyPointerToArrayLocked(zk , doubles , N);
+Module1.CopyPointerToArrayLocked(signalBuffer , doubles , N);
 		doubles = Module1.SliceDoubles( doubles , t0[M-1]-2 ,  N - t0[M - 1]+2);
 		return doubles;
 	}
@@ -418,7 +418,7 @@ public void SetLevel(double dmax_def,int count,int j)
 		fixed (double* q = quotes, d = dates, w = window, r3 = Param3Ranges[M - 1], r4 = Param4Ranges[M - 1], r5 = Param5Ranges[M - 1], m = dmax[M - 1])
 		fixed (int* r1 = Param1Ranges[M - 1], r2 = Param2Ranges[M - 1])
 		{
-			Module1.stochrsi_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], zl, r1, 2, r2, 2, r3, 2, r4, 2, r5, 2, zj, zk, m, m + 1, m + 2, m + 3, m + 4);
+			Module1.stochrsi_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], indexBuffer, r1, 2, r2, 2, r3, 2, r4, 2, r5, 2, valueBuffer, signalBuffer, m, m + 1, m + 2, m + 3, m + 4);
 		}
 		NativeStructOps.Clear(&text);
 	}
