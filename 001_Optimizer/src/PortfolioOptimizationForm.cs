@@ -1382,7 +1382,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
     private double[] GenerateCombinations(int nlinecombs)
     {
         int i, j;
-        double ret, minret, maxret, temp;
+        double ret, minret, maxret, totalWeight;
         double[] orr, bmax, bmin;
         double[] minWeights, maxWeights;
         double[] meanPortfolioReturn = null;
@@ -1432,25 +1432,25 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         System.Array.Reverse(bmin);
 
         // Find largest possible return (observing max and min constraints)
-        temp = 0.0;
-        // For example, returns 0.003, 0.002 and 0.001 with minimums 0 and maximums 0.5 leave temp
-        // at 0 here. The next loop then gives 0.5 to each of the top two, so maxret = 0.0015 +
-        // 0.001 = 0.0025 and temp reaches 1.
+        totalWeight = 0.0;
+        // For example, returns 0.003, 0.002 and 0.001 with minimums 0 and maximums 0.5 leave
+        // totalWeight at 0 here. The next loop then gives 0.5 to each of the top two, so maxret =
+        // 0.0015 + 0.001 = 0.0025 and totalWeight reaches 1.
         for (int obs = 0; obs < mu_geom.Length; obs++)
         {
             maxret += orr[obs] * bmin[obs];
-            temp += bmin[obs];
+            totalWeight += bmin[obs];
         }
 
         for (int obs = 0; obs < mu_geom.Length; obs++)
         {
-            ret = (Math.Min(1 - temp, bmax[obs] - bmin[obs]));
+            ret = (Math.Min(1 - totalWeight, bmax[obs] - bmin[obs]));
             maxret += orr[obs] * ret;
-            temp += ret;
+            totalWeight += ret;
 
             // Stops once the weights reach 1. If the maxima add up to less than 1, the loop ends
-            // with temp still below 1.
-            if (temp >= 1)
+            // with totalWeight still below 1.
+            if (totalWeight >= 1)
                 break;
         }
 
@@ -1465,22 +1465,22 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         System.Array.Sort(orr, bmin);
 
         // Find smallest possible return (observing max and min constraints)
-        temp = 0.0;
+        totalWeight = 0.0;
         // In the same example the two lowest stocks take 0.5 each, so minret = 0.0005 + 0.001 =
         // 0.0015 and the targets run from 0.0015 to 0.0025.
         for (int obs = 0; obs < mu_geom.Length; obs++)
         {
             minret += orr[obs] * bmin[obs];
-            temp += bmin[obs];
+            totalWeight += bmin[obs];
         }
 
         for (int obs = 0; obs < mu_geom.Length; obs++)
         {
-            ret = (Math.Min(1 - temp, bmax[obs] - bmin[obs]));
+            ret = (Math.Min(1 - totalWeight, bmax[obs] - bmin[obs]));
             minret += orr[obs] * ret;
-            temp += ret;
+            totalWeight += ret;
 
-            if (temp >= 1)
+            if (totalWeight >= 1)
                 break;
         }
 
@@ -1503,7 +1503,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // Redraws the frontier from rPortSD and portReturnPercentage, one point per finite result
         // in target order. Each point carries hover text built for the current mode: default mode
         // adds yearly figures, and scan mode prints the return unscaled.
-        ZedGraph.PointPair tmp5;
+        ZedGraph.PointPair point;
 
         EfficientZedGraphControl.GraphPane.CurveList.Clear();
 
@@ -1525,7 +1525,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
                     double rPortSDyear = (Math.Pow((1 + portReturnPercentage[t]), 252) - 1);
                     double rPortStDyear = rPortSD[t] * Math.Sqrt(252);
 
-                    tmp5 = new ZedGraph.PointPair(100 * rPortSD[t], 100 * portReturnPercentage[t],
+                    point = new ZedGraph.PointPair(100 * rPortSD[t], 100 * portReturnPercentage[t],
                         "Optimal Portfolio\n" +
                         "Std/D: " + (rPortSD[t]).ToString("P2") + ", Exp. Ret/D: " + (portReturnPercentage[t]).ToString("P3") +
                         "\n" + "Std/Y: " + (rPortStDyear).ToString("P1") + ", Exp. Ret/Y: " + (rPortSDyear).ToString("P2"));
@@ -1536,22 +1536,22 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
 
                     // In scan mode the y value is not multiplied by 100, and the cursor searches
                     // compare against portReturnPercentage in the same way.
-                    tmp5 = new ZedGraph.PointPair(100 * rPortSD[t], portReturnPercentage[t],
+                    point = new ZedGraph.PointPair(100 * rPortSD[t], portReturnPercentage[t],
                         "Optimal Portfolio: Std: " + (rPortSD[t]).ToString("P2") + "/D, Exp. Ret: " + (rPortDRet).ToString("N5") + "/D");
                 }
                 else
                 {
-                    tmp5 = new ZedGraph.PointPair(100 * rPortSD[t], 100 * portReturnPercentage[t],
+                    point = new ZedGraph.PointPair(100 * rPortSD[t], 100 * portReturnPercentage[t],
                         "Optimal Portfolio: Std: " + (rPortSD[t]).ToString("P2") + "/D, Exp. Ret: " + (portReturnPercentage[t]).ToString("P3") + "/D");
                 }
 
-                list.Add(tmp5);
+                list.Add(point);
 
                 // Points up to indexmin are also copied into a second list. Targets rise with the
                 // index, so this is the branch below the minimum-risk portfolio, drawn dashed over
                 // the solid full curve.
                 if (t <= indexmin)
-                    list2.Add(tmp5);
+                    list2.Add(point);
 
                 if (rPortSD[t] > ymax)
                     ymax = rPortSD[t];
