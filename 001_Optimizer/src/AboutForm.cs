@@ -22,8 +22,7 @@ using System.Windows.Forms;
  
 
         private void button_Click(object sender, EventArgs e) {
-            EventArgs ev = new EventArgs();
-            OnDismissed(this, ev);
+            OnDismissed(this, new EventArgs());
             Visible = false;
         }
 
@@ -34,8 +33,7 @@ using System.Windows.Forms;
                 return;
             }
             e.Cancel = true;
-            EventArgs ev = new EventArgs();
-            OnDismissed(this, ev);
+            OnDismissed(this, new EventArgs());
             Visible = false; 
         }
 

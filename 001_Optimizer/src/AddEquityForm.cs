@@ -466,27 +466,23 @@ public class AddEquityForm : System.Windows.Forms.Form
     /// </summary>
     private void addFavouritesCancel_Click(object sender, System.EventArgs e)
     {
-        EventArgs e2 = new EventArgs();
-        OnHideRequested(this, e2);
+        OnHideRequested(this, new EventArgs());
         this.Visible = false;
     }
 
     private void addFavouritesOk_Click(object sender, System.EventArgs e)
     {
-        EventArgs e3 = new EventArgs();
-        OnOkClicked(this, e3);
+        OnOkClicked(this, new EventArgs());
     }
 
 	private void addFavouritesChooseCompanyCombo_SelectionChangeCommitted(object sender, System.EventArgs e)
 	{
-		EventArgs e2 = new EventArgs();
-        OnMarketChanged(this, e2);
+        OnMarketChanged(this, new EventArgs());
 	}
 
 	private void addFavouritesCompanycontinents_SelectionChangeCommitted(object sender, System.EventArgs e)
 	{
-		EventArgs e2 = new EventArgs();
-        OnSubCategoryChanged(this, e2);
+        OnSubCategoryChanged(this, new EventArgs());
 	}
 
 	/// <summary>
@@ -499,10 +495,9 @@ public class AddEquityForm : System.Windows.Forms.Form
 		{
 			return;
 		}
-		EventArgs e2 = new EventArgs();
 		e.Cancel = true;
 
-        OnHideRequested(this, e2);
+        OnHideRequested(this, new EventArgs());
         this.Visible = false;
 	}
 
@@ -566,18 +561,16 @@ public class AddEquityForm : System.Windows.Forms.Form
 
     private void button1_Click(object sender, EventArgs e)
     {
-        EventArgs e2 = new EventArgs();
-        OnMarketUpdateRequested(this, e2);
+        OnMarketUpdateRequested(this, new EventArgs());
     }
     private void updateItems_Click(object sender, EventArgs e)
     {
-        EventArgs e2 = new EventArgs();
 
         // SelectedIndex is -1 when no market is chosen, so the host is never asked to update items
         // without a market.
         if (MarketComboBox.SelectedIndex != -1)
         {
-            OnItemsUpdateRequested(this, e2);
+            OnItemsUpdateRequested(this, new EventArgs());
         }
         else
         {
@@ -587,13 +580,12 @@ public class AddEquityForm : System.Windows.Forms.Form
 
     private void multi_Click(object sender, EventArgs e)
     {
-        EventArgs e2 = new EventArgs();
 
         // Both the market and the sub category must be selected, even though the message mentions
         // only the market.
         if (MarketComboBox.SelectedIndex != -1 && SubCategoryComboBox.SelectedIndex != -1)
         {
-            OnMultiDownloadRequested(this, e2);
+            OnMultiDownloadRequested(this, new EventArgs());
         }
         else
         {

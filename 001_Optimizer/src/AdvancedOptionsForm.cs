@@ -1313,15 +1313,12 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
     /// </summary>
     private void OnCancelClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseHidden((object)this, args);
+        this.RaiseHidden(this, new System.EventArgs());
         this.Visible = false;
     }
 
     private void OnFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-        System.EventArgs args = null;
           // A user's close is always cancelled, whether by the title-bar button or Alt+F4, so the
           // form is never destroyed this way; any other close (exit, shutdown, owner) goes
           // through. Unlike OnCancelClicked, this handler does not set Visible itself; it only
@@ -1331,15 +1328,12 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
               return;
           }
           e.Cancel = true;
-        args = new System.EventArgs();
-        this.RaiseHidden((object)this, args);
+        this.RaiseHidden(this, new System.EventArgs());
     }
 
     private void OnResetClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseResetRequested((object)this, args);
+        this.RaiseResetRequested(this, new System.EventArgs());
     }
     
     private void OnRegistrationClicked(object sender, System.EventArgs e)
@@ -1383,9 +1377,7 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
 
     private void OnUpdateClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseUpdateRequested((object)this, args);
+        this.RaiseUpdateRequested(this, new System.EventArgs());
     }
     
     private void OnAboutClicked(object sender, System.EventArgs e)
@@ -1399,16 +1391,12 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
     
     private void OnExportClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseExportRequested((object)this, args);
+        this.RaiseExportRequested(this, new System.EventArgs());
     }
     
     private void OnImportClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args;
         var startupPath = System.Windows.Forms.Application.StartupPath;
-        args = null;
         // Any result other than Cancel is taken as a selection, and nothing happens on Cancel.
         if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
         {
@@ -1417,8 +1405,7 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
             // run, so any relative paths they use resolve there. The selected FileName is absolute
             // and is not affected.
             System.IO.Directory.SetCurrentDirectory(startupPath);
-            args = new System.EventArgs();
-            this.RaiseImportRequested((object)this, args);
+            this.RaiseImportRequested(this, new System.EventArgs());
             // The options form hides itself after the import request, but without raising Hidden,
             // unlike OnCancelClicked.
             this.Visible = false;
@@ -1427,31 +1414,24 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
     
     private void OnSplitClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseSplitRequested((object)this, args);
+        this.RaiseSplitRequested(this, new System.EventArgs());
     }
     
     private void OnExportPortfolioClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseExportPortfolioRequested(this, args);
+        this.RaiseExportPortfolioRequested(this, new System.EventArgs());
     }
     
     private void OnImportPortfolioClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args;
         var startupPath = System.Windows.Forms.Application.StartupPath;
-        args = null;
         // Uses the same dialog and the same steps as OnImportClicked, including the directory
         // reset and hiding the form. Only the raised notification differs.
         if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
         {
             ImportFileName = openFileDialog.FileName;
             System.IO.Directory.SetCurrentDirectory(startupPath);
-            args = new System.EventArgs();
-            this.RaiseImportPortfolioRequested((object)this, args);
+            this.RaiseImportPortfolioRequested(this, new System.EventArgs());
             this.Visible = false;
         }
     }
@@ -1482,33 +1462,26 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
 
     private void OnBackupClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseBackupRequested(this, args);
+        this.RaiseBackupRequested(this, new System.EventArgs());
     }
     
     private void OnRestoreClicked(object sender, System.EventArgs e)
     {
-        System.EventArgs args = null;
-        args = new System.EventArgs();
-        this.RaiseRestoreRequested(this, args);
+        this.RaiseRestoreRequested(this, new System.EventArgs());
     }
     
     private void OnDaysKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-        System.EventArgs args = null;
         // Enter in the days box runs OnExecuteClicked directly, with this form as the sender. Both
         // '\r' and '\n' are accepted.
         if (((e.KeyChar == '\r') | (e.KeyChar == '\n')))
         {
-            args = new System.EventArgs();
-            this.OnExecuteClicked((object)this, args);
+            this.OnExecuteClicked(this, new System.EventArgs());
         }
     }
     
     private void OnFormKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-        System.EventArgs args = null;
         // KeyPreview is on, so this form-level handler sees every key first. Excluding DaysTextBox
         // stops one Enter from firing both Execute and OK. Example: with the focus on DaysTextBox,
         // Enter reaches only OnDaysKeyPress; with the focus on a checkbox, Enter runs OnOkClicked.
@@ -1516,8 +1489,7 @@ public partial class AdvancedOptionsForm : System.Windows.Forms.Form
         {
             if (((e.KeyChar == '\r') | (e.KeyChar == '\n')))
             {
-                args = new System.EventArgs();
-                this.OnOkClicked((object)this, args);
+                this.OnOkClicked(this, new System.EventArgs());
             }
         }
     }

@@ -379,11 +379,9 @@ partial class BackTestResultsForm
 		bool how_to_close = true;
 		//close by pressing this = true
 
-		EventArgs e_closeAll = null;
 		string messageBoxText = null;
 		string caption = null;
 
-		e_closeAll = null;
 		caption = null;
 
 		if ((this.CloseButton.Enabled == how_to_close))
@@ -399,8 +397,7 @@ partial class BackTestResultsForm
 			}
 			else
 			{
-				e_closeAll = new EventArgs();
-				this.OnCloseConfirmed(this, e_closeAll);
+				this.OnCloseConfirmed(this, new EventArgs());
 			}
 		}
 		else
@@ -408,9 +405,7 @@ partial class BackTestResultsForm
 			//cancel, integration didnt finish yet (the user only do the cancel)
 			e.Cancel = true;
 
-			EventArgs e_cancelcheck = null;
-			e_cancelcheck = new EventArgs();
-			this.cancel_button_Click(sender, e_cancelcheck);
+			this.cancel_button_Click(sender, new EventArgs());
 		}
 	}
 

@@ -136,13 +136,11 @@ public class DownloadProgressForm : Form
 
 	private void download_cancel_button_Click(object sender, EventArgs e)
 	{
-		EventArgs e2 = new EventArgs();
-		OnDeleted(this, e2);
+		OnDeleted(this, new EventArgs());
 	}
 
 	private void download_info_FormClosing(object sender, FormClosingEventArgs e)
 	{
-		EventArgs e2 = new EventArgs();
 		// Cancelling a user's close means even Close() from code leaves the form open, so
 		// subscribers must hide or dispose it; any other close (exit, shutdown, owner) goes through.
 		if (e.CloseReason != CloseReason.UserClosing)
@@ -150,7 +148,7 @@ public class DownloadProgressForm : Form
 			return;
 		}
 		e.Cancel = true;
-		OnDeleted(this, e2);
+		OnDeleted(this, new EventArgs());
 	}
 
 	public delegate void DownloadDismissedHandler(object sender, EventArgs e);

@@ -172,8 +172,7 @@ public partial class MarketScanForm : Form
     private void market_scan_FormClosing(object sender, FormClosingEventArgs e)
     {
         final_result_table.Rows.Clear();
-        EventArgs ez = new EventArgs();
-        OnDeleted(this, ez);
+        OnDeleted(this, new EventArgs());
     }
 
     /// <summary>
@@ -778,8 +777,7 @@ public partial class MarketScanForm : Form
     #endregion
     private void save_button_Click(object sender, EventArgs e)
     {
-        EventArgs ez = new EventArgs();
-        OnSettingsSaved(this, ez);
+        OnSettingsSaved(this, new EventArgs());
     }
 
     private void weight_adjust_Click(object sender, EventArgs e)

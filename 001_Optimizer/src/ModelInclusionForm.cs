@@ -467,14 +467,12 @@ public class ModelInclusionForm : Form
     /// </summary>
     private void simulation_models_choose_FormClosing(object sender, FormClosingEventArgs e)
     {
-        EventArgs args1;
         if (e.CloseReason != CloseReason.UserClosing)
         {
             return;
         }
         e.Cancel = true;
-        args1 = new EventArgs();
-        this.OnHidden(this, args1);
+        this.OnHidden(this, new EventArgs());
         base.Visible = false;
     }
 
@@ -484,9 +482,7 @@ public class ModelInclusionForm : Form
     /// </summary>
     private void ok_button_Click(object sender, EventArgs e)
     {
-        EventArgs args1;
-        args1 = new EventArgs();
-        this.OnDeleted(this, args1);
+        this.OnDeleted(this, new EventArgs());
     }
 
     /// <summary>
@@ -494,9 +490,7 @@ public class ModelInclusionForm : Form
     /// </summary>
     private void cancel_button_Click(object sender, EventArgs e)
     {
-        EventArgs args1;
-        args1 = new EventArgs();
-        this.OnHidden(this, args1);
+        this.OnHidden(this, new EventArgs());
         base.Visible = false;
     }
 

@@ -2104,12 +2104,11 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
     private void toolStripMenuItem_statistical_Click(object sender, System.EventArgs e)
     {
         System.Windows.Forms.DataGridViewCellStyle style_tmp = null;
-        System.EventArgs eArgs = new System.EventArgs();
 
         // statisticalReturns is read right after this synchronous call, so anything a subscriber
         // writes there is what gets used. A first entry approximately equal to -1, as judged by
         // Module1.ApproximatelyEqual with 1000, takes the too-short branch.
-        this.RaiseStatisticalStarting(this, eArgs);
+        this.RaiseStatisticalStarting(this, new System.EventArgs());
 
         if (!Module1.ApproximatelyEqual(statisticalReturns[0], -1D, 1000D))
         {
@@ -2164,8 +2163,7 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
     //
     private void portfolioScan_Click(object sender, System.EventArgs e)
     {
-        System.EventArgs eArgs = new System.EventArgs();
-        this.RaiseScanStarting(sender, eArgs);
+        this.RaiseScanStarting(sender, new System.EventArgs());
     }
 
     //
@@ -2173,9 +2171,8 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
     //
     private void PortfolioOptimization_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-        System.EventArgs eArgs = new System.EventArgs();
         // Closing the form raises _Deleted through ProgressForm.
-        this.ProgressForm(this, eArgs); // fire the _Deleted event
+        this.ProgressForm(this, new System.EventArgs()); // fire the _Deleted event
     }
 
     //
@@ -2188,9 +2185,8 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // and greys it, and a value other than 0 or 1 also triggers the short-history notice. For
         // example, flags 1, 0, 1, -1 keep stocks 0 and 2 and show the notice.
         bool previous_pos = true;
-        System.EventArgs eArgs = new System.EventArgs();
 
-        RaiseDeselectStarting(this, eArgs);
+        RaiseDeselectStarting(this, new System.EventArgs());
 
         // Counts only flags equal to 1; with fewer than two, the grid is left unchanged.
         int nacceptedCount = 0;
@@ -2263,9 +2259,8 @@ public partial class PortfolioOptimizationForm : System.Windows.Forms.Form
         // Same flow as the Model 1 handler, but it raises the top-model deselect event before
         // reading autoSelectFlags.
         bool previous_pos = true;
-        System.EventArgs eArgs = new System.EventArgs();
 
-        this.RaiseDeselectTopStarting(this, eArgs);
+        this.RaiseDeselectTopStarting(this, new System.EventArgs());
 
         // Check how many stocks that are selected
         int nacceptedCount = 0;

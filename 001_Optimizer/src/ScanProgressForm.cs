@@ -77,13 +77,11 @@ public partial class ScanProgressForm : Form
 
 	private void cancel_button_Click(object sender, EventArgs e)
 	{
-		EventArgs e2 = new EventArgs();
-		OnDeleted(this, e2);
+		OnDeleted(this, new EventArgs());
 	}
 
 	private void calc_info_FormClosing(object sender, FormClosingEventArgs e)
 	{
-		EventArgs e2 = new EventArgs();
 		// Cancelling a user's close keeps the form alive, because Close() from code raises
 		// FormClosing too; any other close (exit, shutdown, owner) goes through. Disposing the form
 		// does not go through this handler.
@@ -92,7 +90,7 @@ public partial class ScanProgressForm : Form
 			return;
 		}
 		e.Cancel = true;
-		OnDeleted(this, e2);
+		OnDeleted(this, new EventArgs());
 	}
 
 	public delegate void ScanDismissedHandler(object sender, EventArgs e);

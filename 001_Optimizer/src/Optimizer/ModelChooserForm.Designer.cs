@@ -326,14 +326,12 @@ namespace Optimizer
 
 		private void models_ok_button_Click(object sender, EventArgs e)
 		{
-			EventArgs arg = new EventArgs();
-			this.OnAccepted(this, arg);
+			this.OnAccepted(this, new EventArgs());
 		}
 
 		private void models_cancel_button_Click(object sender, EventArgs e)
 		{
-			EventArgs arg = new EventArgs();
-			this.OnCancelled(this, arg);
+			this.OnCancelled(this, new EventArgs());
 			this.Visible = false;
 		}
 
@@ -345,8 +343,7 @@ namespace Optimizer
 				return;
 			}
 			e.Cancel = true;
-			EventArgs arg = new EventArgs();
-			this.OnCancelled(this, arg);
+			this.OnCancelled(this, new EventArgs());
 			this.Visible = false;
 		}
 
