@@ -38,9 +38,9 @@ public class medelskar
 	/// These pointers are not serialized, so a deserialized instance holds null here, and only the
 	/// constructor sets them.
 	/// </summary>
-	[ NonSerialized ] private unsafe double* wh ;
-	[ NonSerialized ] private unsafe double* wi ;
-	[ NonSerialized ] private unsafe int* wj ;
+	[ NonSerialized ] private unsafe double* hanningBuffer ;
+	[ NonSerialized ] private unsafe double* expAverageBuffer ;
+	[ NonSerialized ] private unsafe int* indexBuffer ;
 	private int[] N ;
 	private int[] t0 ;
 	private int[] d11 ;
@@ -67,7 +67,7 @@ public class medelskar
 		unsafe
 		{
 			// Each buffer holds N_def elements at 4 bytes per int and 8 per double, so a period of
-			// 200 gives 800 bytes for wj and 1600 bytes each for wh and wi.
+			// 200 gives 800 bytes for indexBuffer and 1600 bytes each for hanningBuffer and expAverageBuffer.
 			int firstCount ;
 			firstCount=N_def;
 			int secondCount ;
@@ -79,13 +79,13 @@ public class medelskar
 			
 			int* intBuffer ;
 			intBuffer=(int*)Module1.AllocateNativeArray((uint)(intCount*4)) ;
-			wj=intBuffer ;
+			indexBuffer=intBuffer ;
 			double* firstBuffer ;
 			firstBuffer=(double*)Module1.AllocateNativeArray((uint)(firstCount*8)) ;
-			wh=firstBuffer ;
+			hanningBuffer=firstBuffer ;
 			double* secondBuffer ;
 			secondBuffer=(double*)Module1.AllocateNativeArray((uint)secondBytes) ;
-			wi=secondBuffer ;
+			expAverageBuffer=secondBuffer ;
 		}
 	}
 	
@@ -112,42 +112,30 @@ public class medelskar
 	/// </summary>
 	public void RemoveAt(int index)
 	{
-		int[][] a11_1 ;
-		a11_1=null;
-		int[][] a22_1 ;
-		a22_1=null;
-		double[][] dmax_temp ;
-		dmax_temp=null;
-		int[] a33 ;
-		a33=null;
-		int[] t0_temp ;
-		t0_temp=null;
-		int[] delay_temp ;
-		delay_temp=null;
-		a11_1=new int [ FirstRanges.Length-1 ][] ;
-		Array.Copy(FirstRanges , 0 , a11_1 , 0 , index) ;
-		Array.Copy(FirstRanges , index+1 , a11_1 , index , FirstRanges.Length-index-1) ;
-		FirstRanges=a11_1 ;
-		a22_1=new int [ SecondRanges.Length-1 ][] ;
-		Array.Copy(SecondRanges , 0 , a22_1 , 0 , index) ;
-		Array.Copy(SecondRanges , index+1 , a22_1 , index , SecondRanges.Length-index-1) ;
-		SecondRanges=a22_1 ;
-		dmax_temp=new double [ dmax.Length-1 ][] ;
-		Array.Copy(dmax , 0 , dmax_temp , 0 , index) ;
-		Array.Copy(dmax , index+1 , dmax_temp , index , dmax.Length-index-1) ;
-		dmax=dmax_temp ;
-		a33=new int [ N.Length-1 ] ;
-		Array.Copy(N , 0 , a33 , 0 , index) ;
-		Array.Copy(N , index+1 , a33 , index , N.Length-index-1) ;
-		N=a33 ;
-		t0_temp=new int [ t0.Length-1 ] ;
-		Array.Copy(t0 , 0 , t0_temp , 0 , index) ;
-		Array.Copy(t0 , index+1 , t0_temp , index , t0.Length-index-1) ;
-		t0=t0_temp ;
-		delay_temp=new int [ delay.Length-1 ] ;
-		Array.Copy(delay , 0 , delay_temp , 0 , index) ;
-		Array.Copy(delay , index+1 , delay_temp , index , delay.Length-index-1) ;
-		delay=delay_temp ;
+		int[][] remainingFirstRanges=new int [ FirstRanges.Length-1 ][] ;
+		Array.Copy(FirstRanges , 0 , remainingFirstRanges , 0 , index) ;
+		Array.Copy(FirstRanges , index+1 , remainingFirstRanges , index , FirstRanges.Length-index-1) ;
+		FirstRanges=remainingFirstRanges ;
+		int[][] remainingSecondRanges=new int [ SecondRanges.Length-1 ][] ;
+		Array.Copy(SecondRanges , 0 , remainingSecondRanges , 0 , index) ;
+		Array.Copy(SecondRanges , index+1 , remainingSecondRanges , index , SecondRanges.Length-index-1) ;
+		SecondRanges=remainingSecondRanges ;
+		double[][] remainingDmax=new double [ dmax.Length-1 ][] ;
+		Array.Copy(dmax , 0 , remainingDmax , 0 , index) ;
+		Array.Copy(dmax , index+1 , remainingDmax , index , dmax.Length-index-1) ;
+		dmax=remainingDmax ;
+		int[] remainingN=new int [ N.Length-1 ] ;
+		Array.Copy(N , 0 , remainingN , 0 , index) ;
+		Array.Copy(N , index+1 , remainingN , index , N.Length-index-1) ;
+		N=remainingN ;
+		int[] remainingT0=new int [ t0.Length-1 ] ;
+		Array.Copy(t0 , 0 , remainingT0 , 0 , index) ;
+		Array.Copy(t0 , index+1 , remainingT0 , index , t0.Length-index-1) ;
+		t0=remainingT0 ;
+		int[] remainingDelay=new int [ delay.Length-1 ] ;
+		Array.Copy(delay , 0 , remainingDelay , 0 , index) ;
+		Array.Copy(delay , index+1 , remainingDelay , index , delay.Length-index-1) ;
+		delay=remainingDelay ;
 	}
 	
 	/// <summary>
@@ -155,59 +143,51 @@ public class medelskar
 	/// </summary>
 	public void Add()
 	{
-		int r22_1 ;
-		r22_1=FirstRanges.Length+1 ;
-		Array.Resize<int[]> (ref FirstRanges , r22_1) ;
-		Array.Resize<int[]> (ref SecondRanges , r22_1) ;
-		Array.Resize<double[]> (ref dmax , r22_1) ;
-		Array.Resize<int> (ref N , r22_1) ;
-		Array.Resize<int> (ref t0 , r22_1) ;
-		Array.Resize<int> (ref delay , r22_1) ;
-		FirstRanges[ r22_1 -1] =new int[ 2 ] ;
-		SecondRanges[ r22_1 -1] =new int[ 2 ] ;
-		dmax[ r22_1 -1] =new double[ 2 ] ;
-		FirstRanges[ r22_1 -1][ 0 ] =FirstRangeDefault[ 0 ] ;
-		FirstRanges[ r22_1 -1][ 1 ] =FirstRangeDefault[ 1 ] ;
-		SecondRanges[ r22_1 -1][ 0 ] =SecondRangeDefault[ 0 ] ;
-		SecondRanges[ r22_1 -1][ 1 ] =SecondRangeDefault[ 1 ] ;
+		int count=FirstRanges.Length+1 ;
+		Array.Resize<int[]> (ref FirstRanges , count) ;
+		Array.Resize<int[]> (ref SecondRanges , count) ;
+		Array.Resize<double[]> (ref dmax , count) ;
+		Array.Resize<int> (ref N , count) ;
+		Array.Resize<int> (ref t0 , count) ;
+		Array.Resize<int> (ref delay , count) ;
+		FirstRanges[ count -1] =new int[ 2 ] ;
+		SecondRanges[ count -1] =new int[ 2 ] ;
+		dmax[ count -1] =new double[ 2 ] ;
+		FirstRanges[ count -1][ 0 ] =FirstRangeDefault[ 0 ] ;
+		FirstRanges[ count -1][ 1 ] =FirstRangeDefault[ 1 ] ;
+		SecondRanges[ count -1][ 0 ] =SecondRangeDefault[ 0 ] ;
+		SecondRanges[ count -1][ 1 ] =SecondRangeDefault[ 1 ] ;
 		
-		dmax[ r22_1 -1][ 0 ] =dmax_def_0 ;
-		dmax[ r22_1 -1][ 1 ] =dmax_def_1 ;
+		dmax[ count -1][ 0 ] =dmax_def_0 ;
+		dmax[ count -1][ 1 ] =dmax_def_1 ;
 		
-		N[ r22_1 -1] =N_def ;
-		t0[ r22_1 -1] =t0_def ;
+		N[ count -1] =N_def ;
+		t0[ count -1] =t0_def ;
 	}
 	
 	public int GetPeriod()
 	{
-		int r22_1=N[ M-1] ;
-		return r22_1 ;
+		return N[ M-1] ;
 	}
 	
 	public int GetSelectedIndex()
 	{
-		int r22_1 ;
-		r22_1=M ;
-		return r22_1 ;
+		return M ;
 	}
 	
 	public int GetStartIndex()
 	{
-		int r22_1=t0[ M-1] ;
-		return r22_1 ;
+		return t0[ M-1] ;
 	}
 	
-	public double GetWeight(int a11_1 , int a22_2)
+	public double GetWeight(int row , int column)
 	{
-		double r22_1=dmax[ a11_1 ][ a22_2 ] ;
-		return r22_1 ;
+		return dmax[ row ][ column ] ;
 	}
 	
 	public double[][] GetWeights()
 	{
-		double[][] r22_1 ;
-		r22_1=dmax ;
-		return r22_1 ;
+		return dmax ;
 	}
 	
 	/// <summary>
@@ -216,49 +196,36 @@ public class medelskar
 	/// </summary>
 	public unsafe int[] GetIndices(int length)
 	{
-		int[] slice ;
-		slice=null;
-		slice=Module1.SliceIntsFromPointer(wj , t0[ M-1] -2 , length-t0[ M-1] +2) ;
-		int[] result ;
-		result=slice ;
-		return result ;
+		return Module1.SliceIntsFromPointer(indexBuffer , t0[ M-1] -2 , length-t0[ M-1] +2) ;
 	}
 	
 	/// <summary>
-	/// Copies length values from wh into a new array, then trims it with the same arguments as
+	/// Copies length values from hanningBuffer into a new array, then trims it with the same arguments as
 	/// GetIndices.
 	/// </summary>
 	public unsafe double[] GetHanning(int length)
 	{
-		double[] values ;
-		values=null;
-		values=new double [length ];
+		double[] values=new double [length ];
 		unsafe
 		{
-			Module1.CopyPointerToArrayLocked(wh , values , length ) ;
+			Module1.CopyPointerToArrayLocked(hanningBuffer , values , length ) ;
 		}
 		values=Module1.SliceDoubles(values , t0[ M-1] -2 , length-t0[ M-1] +2) ;
-		double[] result ;
-		result=values ;
-		return result ;
+		return values ;
 	}
 	
 	/// <summary>
-	/// Same steps as GetHanning, applied to wi.
+	/// Same steps as GetHanning, applied to expAverageBuffer.
 	/// </summary>
 	public unsafe double[] GetExpAverage(int length)
 	{
-		double[] values ;
-		values=null;
-		values=new double [length ];
+		double[] values=new double [length ];
 		unsafe
 		{
-			Module1.CopyPointerToArrayLocked(wi , values , length ) ;
+			Module1.CopyPointerToArrayLocked(expAverageBuffer , values , length ) ;
 		}
 		values=Module1.SliceDoubles(values , t0[ M-1] -2 , length-t0[ M-1] +2) ;
-		double[] result ;
-		result=values ;
-		return result ;
+		return values ;
 	}
 	
 	public void SetPeriod(int period) { N[ M-1]=period; }
@@ -299,7 +266,7 @@ public class medelskar
 		fixed (double* q = quotes, d = dates, w = window, m = dmax[M - 1])
 		fixed (int* r1 = FirstRanges[M - 1], r2 = SecondRanges[M - 1])
 		{
-			Module1.medelskar_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], wj, r1, 2, r2, 2, wh, wi, m, m + 1);
+			Module1.medelskar_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], indexBuffer, r1, 2, r2, 2, hanningBuffer, expAverageBuffer, m, m + 1);
 		}
 		NativeStructOps.Clear(&text);
 	}

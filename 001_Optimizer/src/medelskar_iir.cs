@@ -44,9 +44,9 @@ public class medelskar_iir
 	/// These pointers are not serialized, so a deserialized instance holds null here until the
 	/// constructor runs again.
 	/// </summary>
-	[ NonSerialized ] private unsafe double* wk ;
-	[ NonSerialized ] private unsafe double* wl ;
-	[ NonSerialized ] private unsafe int* wm ;
+	[ NonSerialized ] private unsafe double* optAmaBuffer ;
+	[ NonSerialized ] private unsafe double* emaBuffer ;
+	[ NonSerialized ] private unsafe int* indexBuffer ;
 	/// <summary>
 	/// The number of entries each of the three buffers holds.
 	/// </summary>
@@ -81,7 +81,7 @@ public class medelskar_iir
 		unsafe
 		{
 			// Each buffer holds N_def elements, so a period of 50 gives 200 bytes for the int
-			// buffer wm and 400 bytes each for wk and wl.
+			// buffer indexBuffer and 400 bytes each for optAmaBuffer and emaBuffer.
 			int firstCount ;
 			firstCount=N_def;
 			int secondCount ;
@@ -93,13 +93,13 @@ public class medelskar_iir
 			
 			int* intBuffer ;
 			intBuffer=(int*)Module1.AllocateNativeArray((uint)(intCount*4)) ;
-			wm=intBuffer ;
+			indexBuffer=intBuffer ;
 			double* firstBuffer ;
 			firstBuffer=(double*)Module1.AllocateNativeArray((uint)(firstCount*8)) ;
-			wk=firstBuffer ;
+			optAmaBuffer=firstBuffer ;
 			double* secondBuffer ;
 			secondBuffer=(double*)Module1.AllocateNativeArray((uint)secondBytes) ;
-			wl=secondBuffer ;
+			emaBuffer=secondBuffer ;
 		}
 		bufferLength=N_def ;
 	}
@@ -112,12 +112,12 @@ public class medelskar_iir
 	{
 		if (period>bufferLength)
 		{
-			Module1.ReleaseNativeMemory(wm) ;
-			Module1.ReleaseNativeMemory(wk) ;
-			Module1.ReleaseNativeMemory(wl) ;
-			wm=(int*)Module1.AllocateNativeArray((uint)(period*4)) ;
-			wk=(double*)Module1.AllocateNativeArray((uint)(period*8)) ;
-			wl=(double*)Module1.AllocateNativeArray((uint)(period*8)) ;
+			Module1.ReleaseNativeMemory(indexBuffer) ;
+			Module1.ReleaseNativeMemory(optAmaBuffer) ;
+			Module1.ReleaseNativeMemory(emaBuffer) ;
+			indexBuffer=(int*)Module1.AllocateNativeArray((uint)(period*4)) ;
+			optAmaBuffer=(double*)Module1.AllocateNativeArray((uint)(period*8)) ;
+			emaBuffer=(double*)Module1.AllocateNativeArray((uint)(period*8)) ;
 			bufferLength=period ;
 		}
 		N_def=period ;
@@ -143,48 +143,34 @@ public class medelskar_iir
 	/// </summary>
 	public void RemoveAt(int index)
 	{
-		int[] t0_temp ;
-		t0_temp=null;
-		int[] N_temp ;
-		N_temp=null;
-		double[][] dmax_temp ;
-		dmax_temp=null;
-		int[][] a33_temp ;
-		a33_temp=null;
-		int[][] a22_temp ;
-		a22_temp=null;
-		int[] delay_temp ;
-		delay_temp=null;
-		double[][] a11_temp ;
-		a11_temp=null;
-		a11_temp=new double [ FirstRanges.Length-1 ][] ;
-		Array.Copy(FirstRanges , 0 , a11_temp , 0 , index) ;
-		Array.Copy(FirstRanges , index+1 , a11_temp , index , FirstRanges.Length-index-1) ;
-		FirstRanges=a11_temp ;
-		a22_temp=new int [ SecondRanges.Length-1 ][] ;
-		Array.Copy(SecondRanges , 0 , a22_temp , 0 , index) ;
-		Array.Copy(SecondRanges , index+1 , a22_temp , index , SecondRanges.Length-index-1) ;
-		SecondRanges=a22_temp ;
-		a33_temp=new int [ ThirdRanges.Length-1 ][] ;
-		Array.Copy(ThirdRanges , 0 , a33_temp , 0 , index) ;
-		Array.Copy(ThirdRanges , index+1 , a33_temp , index , ThirdRanges.Length-index-1) ;
-		ThirdRanges=a33_temp ;
-		dmax_temp=new double [ dmax.Length-1 ][] ;
-		Array.Copy(dmax , 0 , dmax_temp , 0 , index) ;
-		Array.Copy(dmax , index+1 , dmax_temp , index , dmax.Length-index-1) ;
-		dmax=dmax_temp ;
-		N_temp=new int [ N.Length-1 ] ;
-		Array.Copy(N , 0 , N_temp , 0 , index) ;
-		Array.Copy(N , index+1 , N_temp , index , N.Length-index-1) ;
-		N=N_temp ;
-		t0_temp=new int [ t0.Length-1 ] ;
-		Array.Copy(t0 , 0 , t0_temp , 0 , index) ;
-		Array.Copy(t0 , index+1 , t0_temp , index , t0.Length-index-1) ;
-		t0=t0_temp ;
-		delay_temp=new int [ delay.Length-1 ] ;
-		Array.Copy(delay , 0 , delay_temp , 0 , index) ;
-		Array.Copy(delay , index+1 , delay_temp , index , delay.Length-index-1) ;
-		delay=delay_temp ;
+		double[][] remainingFirstRanges=new double [ FirstRanges.Length-1 ][] ;
+		Array.Copy(FirstRanges , 0 , remainingFirstRanges , 0 , index) ;
+		Array.Copy(FirstRanges , index+1 , remainingFirstRanges , index , FirstRanges.Length-index-1) ;
+		FirstRanges=remainingFirstRanges ;
+		int[][] remainingSecondRanges=new int [ SecondRanges.Length-1 ][] ;
+		Array.Copy(SecondRanges , 0 , remainingSecondRanges , 0 , index) ;
+		Array.Copy(SecondRanges , index+1 , remainingSecondRanges , index , SecondRanges.Length-index-1) ;
+		SecondRanges=remainingSecondRanges ;
+		int[][] remainingThirdRanges=new int [ ThirdRanges.Length-1 ][] ;
+		Array.Copy(ThirdRanges , 0 , remainingThirdRanges , 0 , index) ;
+		Array.Copy(ThirdRanges , index+1 , remainingThirdRanges , index , ThirdRanges.Length-index-1) ;
+		ThirdRanges=remainingThirdRanges ;
+		double[][] remainingDmax=new double [ dmax.Length-1 ][] ;
+		Array.Copy(dmax , 0 , remainingDmax , 0 , index) ;
+		Array.Copy(dmax , index+1 , remainingDmax , index , dmax.Length-index-1) ;
+		dmax=remainingDmax ;
+		int[] remainingN=new int [ N.Length-1 ] ;
+		Array.Copy(N , 0 , remainingN , 0 , index) ;
+		Array.Copy(N , index+1 , remainingN , index , N.Length-index-1) ;
+		N=remainingN ;
+		int[] remainingT0=new int [ t0.Length-1 ] ;
+		Array.Copy(t0 , 0 , remainingT0 , 0 , index) ;
+		Array.Copy(t0 , index+1 , remainingT0 , index , t0.Length-index-1) ;
+		t0=remainingT0 ;
+		int[] remainingDelay=new int [ delay.Length-1 ] ;
+		Array.Copy(delay , 0 , remainingDelay , 0 , index) ;
+		Array.Copy(delay , index+1 , remainingDelay , index , delay.Length-index-1) ;
+		delay=remainingDelay ;
 	}
 	
 	/// <summary>
@@ -193,55 +179,49 @@ public class medelskar_iir
 	/// </summary>
 	public void Add()
 	{
-		int r22_1 ;
-		r22_1=FirstRanges.Length+1 ;
-		Array.Resize<double[]> (ref FirstRanges , r22_1) ;
-		Array.Resize<int[]> (ref SecondRanges , r22_1) ;
-		Array.Resize<int[]> (ref ThirdRanges , r22_1) ;
-		Array.Resize<double[]> (ref dmax , r22_1) ;
-		Array.Resize<int> (ref N , r22_1) ;
-		Array.Resize<int> (ref t0 , r22_1) ;
-		Array.Resize<int> (ref delay , r22_1) ;
-		FirstRanges[ r22_1 -1] =new double[ 2 ] ;
-		SecondRanges[ r22_1 -1] =new int[ 2 ] ;
-		ThirdRanges[ r22_1 -1] =new int[ 2 ] ;
-		dmax[ r22_1 -1] =new double[ 3 ] ;
-		FirstRanges[ r22_1 -1][ 0 ] =FirstRangeDefault[ 0 ] ;
-		FirstRanges[ r22_1 -1][ 1 ] =FirstRangeDefault[ 1 ] ;
-		SecondRanges[ r22_1 -1][ 0 ] =SecondRangeDefault[ 0 ] ;
-		SecondRanges[ r22_1 -1][ 1 ] =SecondRangeDefault[ 1 ] ;
-		ThirdRanges[ r22_1 -1][ 0 ] =ThirdRangeDefault[ 0 ] ;
-		ThirdRanges[ r22_1 -1][ 1 ] =ThirdRangeDefault[ 1 ] ;
-		dmax[ r22_1 -1][ 0 ] =dmax_def_0 ;
-		dmax[ r22_1 -1][ 1 ] =dmax_def_1 ;
-		dmax[ r22_1 -1][ 2 ] =dmax_def_2 ;
-		N[ r22_1 -1] =N_def ;
-		t0[ r22_1 -1] =t0_def ;
+		int count=FirstRanges.Length+1 ;
+		Array.Resize<double[]> (ref FirstRanges , count) ;
+		Array.Resize<int[]> (ref SecondRanges , count) ;
+		Array.Resize<int[]> (ref ThirdRanges , count) ;
+		Array.Resize<double[]> (ref dmax , count) ;
+		Array.Resize<int> (ref N , count) ;
+		Array.Resize<int> (ref t0 , count) ;
+		Array.Resize<int> (ref delay , count) ;
+		FirstRanges[ count -1] =new double[ 2 ] ;
+		SecondRanges[ count -1] =new int[ 2 ] ;
+		ThirdRanges[ count -1] =new int[ 2 ] ;
+		dmax[ count -1] =new double[ 3 ] ;
+		FirstRanges[ count -1][ 0 ] =FirstRangeDefault[ 0 ] ;
+		FirstRanges[ count -1][ 1 ] =FirstRangeDefault[ 1 ] ;
+		SecondRanges[ count -1][ 0 ] =SecondRangeDefault[ 0 ] ;
+		SecondRanges[ count -1][ 1 ] =SecondRangeDefault[ 1 ] ;
+		ThirdRanges[ count -1][ 0 ] =ThirdRangeDefault[ 0 ] ;
+		ThirdRanges[ count -1][ 1 ] =ThirdRangeDefault[ 1 ] ;
+		dmax[ count -1][ 0 ] =dmax_def_0 ;
+		dmax[ count -1][ 1 ] =dmax_def_1 ;
+		dmax[ count -1][ 2 ] =dmax_def_2 ;
+		N[ count -1] =N_def ;
+		t0[ count -1] =t0_def ;
 	}
 	
 	public int GetPeriod()
 	{
-		int r22_1=N[ M-1] ;
-		return r22_1 ;
+		return N[ M-1] ;
 	}
 	
 	public int GetSelectedIndex()
 	{
-		int r22_1 ;
-		r22_1=M ;
-		return r22_1 ;
+		return M ;
 	}
 	
 	public int GetStartIndex()
 	{
-		int r22_1=t0[ M-1] ;
-		return r22_1 ;
+		return t0[ M-1] ;
 	}
 	
-	public double GetWeight(int a11_1 , int a22_2)
+	public double GetWeight(int row , int column)
 	{
-		double r22_1=dmax[ a11_1 ][ a22_2 ] ;
-		return r22_1 ;
+		return dmax[ row ][ column ] ;
 	}
 	
 	/// <summary>
@@ -249,9 +229,7 @@ public class medelskar_iir
 	/// </summary>
 	public double[][] GetWeights()
 	{
-		double[][] r22_1 ;
-		r22_1=dmax ;
-		return r22_1 ;
+		return dmax ;
 	}
 	
 	/// <summary>
@@ -260,49 +238,36 @@ public class medelskar_iir
 	/// </summary>
 	public unsafe int[] GetIndices(int length)
 	{
-		int[] slice ;
-		slice=null;
-		slice=Module1.SliceIntsFromPointer(wm , t0[ M-1] -2 , length-t0[ M-1] +2) ;
-		int[] result ;
-		result=slice ;
-		return result ;
+		return Module1.SliceIntsFromPointer(indexBuffer , t0[ M-1] -2 , length-t0[ M-1] +2) ;
 	}
 	
 	/// <summary>
-	/// Copies length values from wk into a new array, then trims it with the same two arguments as
+	/// Copies length values from optAmaBuffer into a new array, then trims it with the same two arguments as
 	/// GetIndices.
 	/// </summary>
 	public unsafe double[] GetOptAma(int length)
 	{
-		double[] values ;
-		values=null;
-		values=new double [length ];
+		double[] values=new double [length ];
 		unsafe
 		{
-			Module1.CopyPointerToArrayLocked(wk , values , length ) ;
+			Module1.CopyPointerToArrayLocked(optAmaBuffer , values , length ) ;
 		}
 		values=Module1.SliceDoubles(values , t0[ M-1] -2 , length-t0[ M-1] +2) ;
-		double[] result ;
-		result=values ;
-		return result ;
+		return values ;
 	}
 	
 	/// <summary>
-	/// Same steps as GetOptAma, applied to the wl buffer.
+	/// Same steps as GetOptAma, applied to the emaBuffer buffer.
 	/// </summary>
 	public unsafe double[] GetEma(int length)
 	{
-		double[] values ;
-		values=null;
-		values=new double [length ];
+		double[] values=new double [length ];
 		unsafe
 		{
-			Module1.CopyPointerToArrayLocked(wl , values , length ) ;
+			Module1.CopyPointerToArrayLocked(emaBuffer , values , length ) ;
 		}
 		values=Module1.SliceDoubles(values , t0[ M-1] -2 , length-t0[ M-1] +2) ;
-		double[] result ;
-		result=values ;
-		return result ;
+		return values ;
 	}
 	
 	public void SetPeriod(int period) { N[ M-1]=period; }
@@ -347,7 +312,7 @@ public class medelskar_iir
 		fixed (double* q = quotes, d = dates, w = window, r1 = FirstRanges[M - 1], m = dmax[M - 1])
 		fixed (int* r2 = SecondRanges[M - 1], r3 = ThirdRanges[M - 1])
 		{
-			Module1.medelskar_iir_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], wm, r1, 2, r2, 2, r3, 2, wk, wl, m, m + 1, m + 2);
+			Module1.medelskar_iir_func(q, d, w, N[M - 1], t0[M - 1], options.compress[index] ? 1 : 0, &text, options.start_condition[index], options.courtage[index], options.robopt[index], options.robpar[index], delay[M - 1], indexBuffer, r1, 2, r2, 2, r3, 2, optAmaBuffer, emaBuffer, m, m + 1, m + 2);
 		}
 		NativeStructOps.Clear(&text);
 	}
