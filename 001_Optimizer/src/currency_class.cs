@@ -255,25 +255,25 @@ public class currency_class
         // currencies
 
         currency_item tempItem;
-        VelteRenClient k1 = null;
+        VelteRenClient client = null;
 
         tempItem = null;
         try
         {
-            k1 = new VelteRenClient();
-            k1.LoadQuotes("CURRENCY_" + name, "1985", "01", "01", Endpoint,
+            client = new VelteRenClient();
+            client.LoadQuotes("CURRENCY_" + name, "1985", "01", "01", Endpoint,
                  bs);
 
             // handles returning of and empty array ie not online or 
             // not able to fetch data
 
-            if ((k1.Prices.Length > 99) && (k1.Dates.Length > 99))
+            if ((client.Prices.Length > 99) && (client.Dates.Length > 99))
             {
                 // create a new item
                 tempItem = new currency_item();
                 tempItem.name = name;
-                tempItem.dates = k1.Dates;
-                tempItem.price = k1.Prices;
+                tempItem.dates = client.Dates;
+                tempItem.price = client.Prices;
                 tempItem.LastUpdate = DateTime.Now;
 
                 // assign new arrays
@@ -337,7 +337,7 @@ public class currency_class
     public bool UpdateCurrency(string name, byte[] bs)
     {
         // function to add new data to currency class
-        VelteRenClient k1 = null;
+        VelteRenClient client = null;
         DateTime[] datets = null;
         int count;
 
@@ -345,7 +345,7 @@ public class currency_class
 
         try
         {
-            k1 = new VelteRenClient();
+            client = new VelteRenClient();
 
             // collect new data start 10 days back from last data set
             DateTime tempDate = FindItem(name).dates[FindItem(name).dates.Length - 1];
@@ -355,14 +355,14 @@ public class currency_class
             // data, so the last few days are downloaded again and overwritten.
             tempDate = tempDate.AddDays(-10);
 
-            k1.LoadQuotes("CURRENCY_" + name, tempDate.Year.ToString(), tempDate.Month.ToString(), tempDate.Day.ToString(),
+            client.LoadQuotes("CURRENCY_" + name, tempDate.Year.ToString(), tempDate.Month.ToString(), tempDate.Day.ToString(),
                  Endpoint, bs);
 
 
-            if (k1.Prices.Length > 0 && k1.Dates.Length > 0)
+            if (client.Prices.Length > 0 && client.Dates.Length > 0)
             {
-                datets = k1.Dates;
-                vals = k1.Prices;
+                datets = client.Dates;
+                vals = client.Prices;
 
                 // figure out where to update from: the first downloaded date, or where it would
                 // stand among the held dates when they lack it
