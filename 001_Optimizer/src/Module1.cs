@@ -91,8 +91,7 @@ internal partial class Module1
 
 	internal static double RaiseToPowerChecked(double value, int power)
 	{
-		double result = RaiseToIntegerPower(value, power);
-		return result;
+		return RaiseToIntegerPower(value, power);
 	}
 
 	internal static double SumDoubles(double[] values)
@@ -719,8 +718,7 @@ internal partial class Module1
 		CultureInfo culture = new CultureInfo("en-US", false);
 		NumberFormatInfo format = culture.NumberFormat;
 		format.NumberDecimalSeparator = ".";
-		double result = double.Parse(text.Replace(",", "."), format);
-		return result;
+		return double.Parse(text.Replace(",", "."), format);
 	}
 
 	internal static double ComputeAnnualizedVolatility(double[] prices, int window)
@@ -845,14 +843,12 @@ internal partial class Module1
 		}
 		double range = MaxValueOf(cumulative) - MinValueOf(cumulative);
 		double deviation = StandardDeviation(values, 1);
-		double result = range / (deviation + double.Epsilon);
-		return result;
+		return range / (deviation + double.Epsilon);
 	}
 
 	internal static double Log2(double value)
 	{
-		double result = Math.Log(value) / 0.693147180559945;
-		return result;
+		return Math.Log(value) / 0.693147180559945;
 	}
 
 	internal static double[] NaturalLogArray(double[] values)
@@ -1175,8 +1171,7 @@ internal partial class Module1
 		{
 			products[i] = DotProduct(vector, matrix[i]);
 		}
-		double result = DotProduct(vector, products);
-		return result;
+		return DotProduct(vector, products);
 	}
 
 	internal static void EncryptFileWithCipher(string content, string path, byte[] key, byte[] iv, bool append)

@@ -104,13 +104,13 @@ public class stoploss
         int[][] intRows = null; double[][] doubleRows = null;
         int[] newDelay; int[] newN; int[] newT0;
 
-        intRows = new int[Param1Rows.Length - 1][]; Array.Copy(Param1Rows, 0, intRows, 0, (int)index); Array.Copy(Param1Rows, (int)index + 1, intRows, index, Param1Rows.Length - (int)index - 1); Param1Rows = intRows;
-        doubleRows = new double[Param2Rows.Length - 1][]; Array.Copy(Param2Rows, 0, doubleRows, 0, (int)index); Array.Copy(Param2Rows, (int)index + 1, doubleRows, index, Param2Rows.Length - (int)index - 1); Param2Rows = doubleRows;
-        doubleRows = new double[Param3Rows.Length - 1][]; Array.Copy(Param3Rows, 0, doubleRows, 0, (int)index); Array.Copy(Param3Rows, (int)index + 1, doubleRows, index, Param3Rows.Length - (int)index - 1); Param3Rows = doubleRows;
-        doubleRows = new double[dmax.Length - 1][]; Array.Copy(dmax, 0, doubleRows, 0, (int)index); Array.Copy(dmax, (int)index + 1, doubleRows, index, dmax.Length - (int)index - 1); dmax = doubleRows;
-        newN = new int[N.Length - 1]; Array.Copy(N, 0, newN, 0, (int)index); Array.Copy(N, (int)index + 1, newN, index, N.Length - (int)index - 1); N = newN;
-        newT0 = new int[t0.Length - 1]; Array.Copy(t0, 0, newT0, 0, (int)index); Array.Copy(t0, (int)index + 1, newT0, index, t0.Length - (int)index - 1); t0 = newT0;
-        newDelay = new int[delay.Length - 1]; Array.Copy(delay, 0, newDelay, 0, (int)index); Array.Copy(delay, (int)index + 1, newDelay, index, delay.Length - (int)index - 1); delay = newDelay;
+        intRows = new int[Param1Rows.Length - 1][]; Array.Copy(Param1Rows, 0, intRows, 0, index); Array.Copy(Param1Rows, index + 1, intRows, index, Param1Rows.Length - index - 1); Param1Rows = intRows;
+        doubleRows = new double[Param2Rows.Length - 1][]; Array.Copy(Param2Rows, 0, doubleRows, 0, index); Array.Copy(Param2Rows, index + 1, doubleRows, index, Param2Rows.Length - index - 1); Param2Rows = doubleRows;
+        doubleRows = new double[Param3Rows.Length - 1][]; Array.Copy(Param3Rows, 0, doubleRows, 0, index); Array.Copy(Param3Rows, index + 1, doubleRows, index, Param3Rows.Length - index - 1); Param3Rows = doubleRows;
+        doubleRows = new double[dmax.Length - 1][]; Array.Copy(dmax, 0, doubleRows, 0, index); Array.Copy(dmax, index + 1, doubleRows, index, dmax.Length - index - 1); dmax = doubleRows;
+        newN = new int[N.Length - 1]; Array.Copy(N, 0, newN, 0, index); Array.Copy(N, index + 1, newN, index, N.Length - index - 1); N = newN;
+        newT0 = new int[t0.Length - 1]; Array.Copy(t0, 0, newT0, 0, index); Array.Copy(t0, index + 1, newT0, index, t0.Length - index - 1); t0 = newT0;
+        newDelay = new int[delay.Length - 1]; Array.Copy(delay, 0, newDelay, 0, index); Array.Copy(delay, index + 1, newDelay, index, delay.Length - index - 1); delay = newDelay;
     }
 
     public void AddRow()
@@ -171,8 +171,7 @@ public class stoploss
         // = 10 it starts at 8 with length 92. The start index must be at least 2 to keep the
         // offset non-negative.
         int[] series = null; series = Module1.SliceIntsFromPointer(indexBuffer, t0[M - 1] - 2, (N - t0[M - 1] + 2));
-        int[] result = series;
-        return result;
+        return series;
     }
 
     unsafe public double[] GetPrimarySeries(int N)
@@ -181,24 +180,21 @@ public class stoploss
         // the same offset and count as GetIndexSeries.
         double[] series = null; series = new double[N]; Module1.CopyPointerToArrayLocked(primaryBuffer, series, N);
         series = Module1.SliceDoubles(series, t0[M - 1] - 2, N - t0[M - 1] + 2);
-        double[] result = series;
-        return result;
+        return series;
     }
 
     unsafe public double[] GetSecondarySeries(int N)
     {
         double[] series = null; series = new double[N]; Module1.CopyPointerToArrayLocked(secondaryBuffer, series, N);
         series = Module1.SliceDoubles(series, t0[M - 1] - 2, N - t0[M - 1] + 2);
-        double[] result = series;
-        return result;
+        return series;
     }
 
     unsafe public double[] GetTertiarySeries(int N)
     {
         double[] series = null; series = new double[N]; Module1.CopyPointerToArrayLocked(tertiaryBuffer, series, N);
         series = Module1.SliceDoubles(series, t0[M - 1] - 2, N - t0[M - 1] + 2);
-        double[] result = series;
-        return result;
+        return series;
     }
 
     public void SetWindow(int window)
