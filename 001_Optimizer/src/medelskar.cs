@@ -67,7 +67,8 @@ public class medelskar
 		unsafe
 		{
 			// Each buffer holds N_def elements at 4 bytes per int and 8 per double, so a period of
-			// 200 gives 800 bytes for indexBuffer and 1600 bytes each for hanningBuffer and expAverageBuffer.
+			// 200 gives 800 bytes for indexBuffer and 1600 bytes each for hanningBuffer and
+			// expAverageBuffer.
 			int firstCount ;
 			firstCount=N_def;
 			int secondCount ;
@@ -200,8 +201,8 @@ public class medelskar
 	}
 	
 	/// <summary>
-	/// Copies length values from hanningBuffer into a new array, then trims it with the same arguments as
-	/// GetIndices.
+	/// Copies length values from hanningBuffer into a new array, then trims it with the same
+	/// arguments as GetIndices.
 	/// </summary>
 	public unsafe double[] GetHanning(int length)
 	{

@@ -81,7 +81,7 @@ public class medelskar_iir
 		unsafe
 		{
 			// Each buffer holds N_def elements, so a period of 50 gives 200 bytes for the int
-			// buffer indexBuffer and 400 bytes each for optAmaBuffer and emaBuffer.
+			// buffer, indexBuffer, and 400 bytes each for optAmaBuffer and emaBuffer.
 			int firstCount ;
 			firstCount=N_def;
 			int secondCount ;
@@ -242,8 +242,8 @@ public class medelskar_iir
 	}
 	
 	/// <summary>
-	/// Copies length values from optAmaBuffer into a new array, then trims it with the same two arguments as
-	/// GetIndices.
+	/// Copies length values from optAmaBuffer into a new array, then trims it with the same two
+	/// arguments as GetIndices.
 	/// </summary>
 	public unsafe double[] GetOptAma(int length)
 	{
@@ -257,7 +257,7 @@ public class medelskar_iir
 	}
 	
 	/// <summary>
-	/// Same steps as GetOptAma, applied to the emaBuffer buffer.
+	/// Same steps as GetOptAma, applied to emaBuffer.
 	/// </summary>
 	public unsafe double[] GetEma(int length)
 	{
